@@ -1,0 +1,83 @@
+using Android.OS;
+using Android.Support.V4.App;
+using Android.Views;
+using Android.Widget;
+using Android.Content;
+using Android.Graphics;
+using Android.Views.Animations;
+using Square.Picasso;
+using System;
+using System.Threading;
+using Android.Media;
+using Android.Net;
+
+namespace LanneTra.Droid.Fragments
+{
+    /// <summary>
+    /// Intro screen for step 2: title and caption text over a looping video.
+    /// </summary>
+    public class FirstTestIntroButtKicksFragment :Android.Support.V4.App.Fragment
+    {
+        View _view;
+        TextView _catchPhraseTextView;
+        TextView _titleTextView;
+        System.Resources.ResourceManager _resourceManager;
+        System.Globalization.CultureInfo _cultureInfo;
+        VideoView _videoView;
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            base.OnCreateView(inflater, container, savedInstanceState);
+            _view = inflater.Inflate(2130903120, null);
+
+            _resourceManager = LanneTra.Resources.Strings.Resources.ResourceManager;
+            _cultureInfo = Thread.CurrentThread.CurrentCulture;
+            var cultureManager = new CultureInfoManager();
+            _cultureInfo = cultureManager.DetermineCulture(_cultureInfo);
+            InitializeViewComponents();
+            InitializeFontTypeFace();
+            return _view;
+        }
+
+
+       private void InitializeViewComponents()
+        {
+            _titleTextView = _view.FindViewById<TextView>(Resource.Id.titleTextView);
+            _catchPhraseTextView = _view.FindViewById<TextView>(Resource.Id.catchPhraseTextView);
+            _titleTextView.Text = _resourceManager.GetString("app-testPresentation-step2", _cultureInfo);
+            _catchPhraseTextView.Text = _resourceManager.GetString("app-testPresentation-text2", _cultureInfo);
+        }
+
+        /// <summary>
+        /// Reloads the video on every resume, since OnPause stops playback and the VideoView needs
+        /// its URI again before Start.
+        /// </summary>
+        public override void OnResume()
+        {
+            _videoView = (VideoView)_view.FindViewById(Resource.Id.videoView);
+            // Builds an android.resource URI from the package name and raw resource id of the
+            // Intro2 clip.
+            global::Android.Net.Uri uri = global::Android.Net.Uri.Parse("android.resource://" + ((Context)Activity).PackageName + "/" + Resource.Raw.Intro2);
+            _videoView.SetVideoURI(uri);
+            // Looping is set from the prepared callback because the player is not ready before
+            // then.
+            _videoView.SetOnPreparedListener(new FirstTestIntroRestingFragmentVideoLoop());
+            _videoView.Start();
+            base.OnResume();
+        }
+
+        public override void OnPause()
+        {
+            _videoView.StopPlayback();
+            base.OnPause();
+        }
+
+        private void InitializeFontTypeFace()
+        {
+            var lightTypeFace = Android.Graphics.Typeface.CreateFromAsset(Activity.Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
+            var regular = Android.Graphics.Typeface.CreateFromAsset(Activity.Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
+
+            _catchPhraseTextView.Typeface = regular;
+        }
+    }
+}

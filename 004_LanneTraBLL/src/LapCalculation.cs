@@ -1,0 +1,222 @@
+using DrariZo.Models.DTO;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace LanneTra.BLL
+{
+    public class LapCalculation
+    {
+        public LapCalculation() { }
+
+        //Calculating elevation gain for a lap
+        public double CalculateElevationGainForLap(List<LocationPointDTO> locationPoints, DateTime startTime, DateTime stopTime)
+        {
+            try
+            {
+                var elevationGain = new List<double>();
+                // Because this starts at 0, the first counted rise must reach at least 0.7 in
+                // absolute altitude.
+                double last = 0;
+
+                var lopsList = new List<double>();
+                foreach (var lop in locationPoints)
+                {
+                    // Both bounds are exclusive, so a point stamped exactly at the start or stop
+                    // time is left out.
+                    if (lop.Time > startTime && lop.Time < stopTime)
+                    {
+                        lopsList.Add(lop.Altitude);
+                    }
+                }
+
+                for (int i = 1; i < lopsList.Count; i++)
+                {
+                    // A rise only counts once the altitude is at least 0.7 above the last counted
+                    // altitude, which keeps small GPS jitter out. Only the single step's rise is
+                    // added, though. For example, 100 to 100.5 to 101 counts just 0.5.
+                    if ((lopsList[i - 1] < lopsList[i]) && (lopsList[i] - last) >= 0.7)
+                    {
+                        elevationGain.Add(lopsList[i] - lopsList[i - 1]);
+                        last = lopsList[i];
+                    }
+                }
+                return elevationGain.Sum();
+            }
+            catch (Exception)
+            {
+                // Any failure while reading the points gives 0 rather than an error.
+                return 0;
+            }
+        }
+
+        //Calculating elevation loss for a lap
+        public double CalculateElevationLossForLap(List<LocationPointDTO> locationPoints, DateTime startTime, DateTime stopTime)
+        {
+            try
+            {
+                var elevationGain = new List<double>();
+                // Starting at MaxValue lets the first descent always pass the 0.7 threshold.
+                double last = double.MaxValue;
+
+                var lopsList = new List<double>();
+                foreach (var lop in locationPoints)
+                {
+                    if (lop.Time > startTime && lop.Time < stopTime)
+                    {
+                        lopsList.Add(lop.Altitude);
+                    }
+                }
+
+                for (int i = 1; i < lopsList.Count; i++)
+                {
+                    // This mirrors the gain rule: a drop counts once the altitude is at least 0.7
+                    // below the last counted point, and only the step's own drop is added.
+                    if ((lopsList[i - 1] > lopsList[i]) && (last - lopsList[i]) >= 0.7)
+                    {
+                        elevationGain.Add(lopsList[i - 1] - lopsList[i]);
+                        last = lopsList[i];
+                    }
+                }
+                return elevationGain.Sum();
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+
+        }
+
+        //Calculating pace for a lap
+        public TimeSpan CalculatePaceForLap(double distance, TimeSpan duration)
+        {
+            TimeSpan pace;
+            try
+            {
+                // A distance under 0.01 would give a huge or meaningless pace, so it returns a
+                // zero pace.
+                if (distance < 0.01)
+                {
+                    return new TimeSpan();
+                }
+                else
+                {
+                    // The pace is minutes per unit of distance. For example, 25 minutes over 5
+                    // gives 5 minutes.
+                    var minPerKm = duration.TotalMinutes / distance;
+
+                    // A non-finite result would make TimeSpan.FromMinutes throw, so zero is
+                    // returned first.
+                    if (double.IsInfinity(minPerKm) || double.IsNaN(minPerKm))
+                    {
+                        return new TimeSpan();
+                    }
+                    else
+                    {
+                        pace = TimeSpan.FromMinutes(minPerKm);
+                        return pace;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // Any failure, including an overflowing minute count, gives a zero pace.
+                return new TimeSpan();
+            }
+
+        }
+
+        //Calculating max heartbeat for a lap
+        public int CalculateMaxHeartrateForLap(List<HeartRateDTO> heartRates, DateTime startTime, DateTime stopTime)
+        {
+            try
+            {
+                var heartRateList = new List<int>();
+                foreach (var heartRate in heartRates)
+                {
+                    if (heartRate.Time > startTime && heartRate.Time < stopTime)
+                    {
+                        heartRateList.Add(heartRate.HeartRate);
+                    }
+                }
+                // No samples inside the window gives 0 rather than letting Max throw on an empty
+                // list.
+                if (heartRateList.Any())
+                {
+                    return heartRateList.Max();
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+
+
+        }
+
+        //Calcualting max speed for a lap
+        public double CalculateMaxSpeedForLap(List<LocationPointDTO> locationPoints, DateTime startTime, DateTime stopTime)
+        {
+            try
+            {
+                var speedsList = new List<double>();
+                foreach (var lop in locationPoints)
+                {
+                    if (lop.Time > startTime && lop.Time < stopTime)
+                    {
+                        speedsList.Add(lop.Speed);
+                    }
+                }
+                if (speedsList.Any())
+                {
+                    return speedsList.Max();
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+
+        }
+
+        //Calculating average heartbeat for a lap
+        public int CalculateAverageHeartrateForLap(List<HeartRateDTO> heartRates, DateTime startTime, DateTime stopTime)
+        {
+            try
+            {
+                var heartRateList = new List<int>();
+                foreach (var heartRate in heartRates)
+                {
+                    if (heartRate.Time > startTime && heartRate.Time < stopTime)
+                    {
+                        heartRateList.Add(heartRate.HeartRate);
+                    }
+                }
+
+                if (heartRateList.Any())
+                {
+                    // Integer division truncates. For example, 140, 141 and 141 average to 140.
+                    return heartRateList.Sum() / heartRateList.Count;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+
+
+        }
+    }
+}
