@@ -19,8 +19,15 @@ namespace LanneTra.BLL.Requests
     {
         public string AccessToken { get; set; }
 
-        const string ApiString = "https://fitnessapi.example/api/";
-        private const string API_AUTHENTICATION_URL = "https://fitnessapi.example/token";
+        static readonly string ApiString = ApiBase("api/", "https://fitnessapi.example/api/");
+        private static readonly string API_AUTHENTICATION_URL = ApiBase("token", "https://fitnessapi.example/token");
+
+        // The setting LANNETRA_API_URL (e.g. "http://127.0.0.1:5080/") points both addresses at another server.
+        static string ApiBase(string path, string written)
+        {
+            string url = Environment.GetEnvironmentVariable("LANNETRA_API_URL");
+            return string.IsNullOrEmpty(url) ? written : url.TrimEnd('/') + "/" + path;
+        }
 
 
         #region Authentication
@@ -36,7 +43,7 @@ namespace LanneTra.BLL.Requests
             // EscapeDataString keeps '&', '=' and '+' in a credential from splitting or altering
             // the form fields, for example "a&b" becomes "a%26b". A null username or password is
             // sent as an empty value instead of throwing.
-            string username = $"&username={Uri.EscapeDataString(userToAuthenticate.Username ?? string.Empty)}";
+            string username = $"&username={Uri.EscapeDataString(userToAuthenticate.Email ?? string.Empty)}";
             string password = $"&password={Uri.EscapeDataString(userToAuthenticate.Password ?? string.Empty)}";
 
             // For user "ann" and password "x y" the body is

@@ -26,7 +26,10 @@ namespace DrariZo.Models.Enums
         RunningRace,
 
         Elliptical,
-        EllipticalTraining
+        EllipticalTraining,
+
+        Treadmill,
+        IndoorCycling
 
     }
 }
