@@ -845,14 +845,14 @@ namespace Lannetra.Droid
         }
 
         /// <summary>
-        /// Builds "&lt;MyDocuments&gt;/&lt;login in lower case&gt;/InProgress.db3". Logins that
-        /// differ only in letter case share one database. A null login throws here, which the
+        /// Builds "&lt;MyDocuments&gt;/&lt;login&gt;/InProgress.db3", in the login's folder as
+        /// LocalStorageManager.SaveLogin creates it. A null login throws here, which the
         /// callers' catch blocks turn into their fallback value.
         /// </summary>
         static string GetPath(string login)
         {
             return System.IO.Path.Combine(string.Format("{0}{1}{2}", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments),
-                                          Slash, login.ToLowerInvariant()), _inProgressDbName);
+                                          Slash, login), _inProgressDbName);
         }
     }
 }

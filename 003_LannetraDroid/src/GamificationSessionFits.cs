@@ -171,9 +171,10 @@ namespace LanneTra.Droid
                     // zero-points branch has to show it here.
                     _nextButton.Visibility = ViewStates.Visible;
                     
-                    // The reason extra is used as a resource key. When the extra is missing, the
-                    // key is null.
-                    _noFitsReasonTextView.Text = _resourceManager.GetString(_reasonNoFits,_cultureInfo);
+                    // The reason extra is used as a resource key. When the extra is missing (the
+                    // steps notification sends none), no reason is shown.
+                    if (_reasonNoFits != null)
+                        _noFitsReasonTextView.Text = _resourceManager.GetString(_reasonNoFits,_cultureInfo);
                 }
             }
             else

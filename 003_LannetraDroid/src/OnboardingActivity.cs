@@ -58,7 +58,7 @@ namespace LanneTra.Droid
 
         #endregion
 
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
@@ -110,10 +110,9 @@ namespace LanneTra.Droid
             }
 
             InitializeViewComponents();
-            // GetProfile is not awaited, so _user may still be null on the lines below when it has
-            // to be fetched from the server. Code below that reads _user relies on the local
-            // profile being present.
-            GetProfile();
+            // The profile is awaited, so the pages below (which save it on every change) never
+            // save a null profile when it has to be fetched from the server.
+            await GetProfile();
 
             PagerAdapter pagerAdapter = new OnboardingPagerAdapter(SupportFragmentManager);
             _viewPager.Adapter = pagerAdapter;

@@ -145,8 +145,8 @@ namespace LanneTra.Droid
             _popup = FindViewById<LinearLayout>(Resource.Id.popup_choice);
             _popupTitleTextView = FindViewById<TextView>(Resource.Id.title_choice_txt);
             _teamNumberPicker = FindViewById<NumberPicker>(Resource.Id.teams);
-            _laterButton = FindViewById<Button>(Resource.Id.validate_btn);
-            _validateButton = FindViewById<Button>(Resource.Id.cancel_btn);
+            _laterButton = FindViewById<Button>(Resource.Id.cancel_btn);
+            _validateButton = FindViewById<Button>(Resource.Id.validate_btn);
 
             _termsTextview = FindViewById<TextView>(Resource.Id.terms_textview);
             _termsTextview.Click += (a, b) =>

@@ -89,7 +89,6 @@ namespace LanneTra.Droid
 
             // ======Get Fits======
             _fitManager = new Services.FitManager(this);
-            _pointDistribution = _fitManager.GetFits(_outdoorActivity);
 
             // ======Change status bar============
             if ((int)Build.VERSION.SdkInt > 19)
@@ -126,6 +125,7 @@ namespace LanneTra.Droid
             }
 
             _outdoorActivity = _selectedActivity;
+            _pointDistribution = _fitManager.GetFits(_outdoorActivity);
 
 
             // -------------------------------------------------
@@ -513,10 +513,14 @@ namespace LanneTra.Droid
             // Only let the user continue if stress test was generated.
             if (_generated)
             {
+                GamificationSessionFits.PointsDictionary = _pointDistribution;
                 Intent intent = new Intent(ApplicationContext, typeof(GamificationSessionFits));
                 Bundle bundle = new Bundle();
+                bundle.PutDouble("distance", _outdoorActivity.TotalDistance);
                 bundle.PutInt("kcal", (int)_outdoorActivity.KiloCalories);
                 bundle.PutInt("activityType", (int)_outdoorActivity.ActivityType);
+                bundle.PutString("reasonNoFits", _fitManager.ReasonNoFits);
+                bundle.PutInt("fitsBeforeUpdate", _localStorageManager.ReadUserProfile(this).TotalFitPoints);
                 intent.PutExtras(bundle);
                 StartActivity(intent);
             }

@@ -497,10 +497,10 @@ namespace LanneTra.Droid.Activities
             }
             else
             {
-                // Takes the largest table speed strictly below the average speed, so the factor
+                // Takes the largest table speed at or below the average speed, so the factor
                 // comes from the row just under it. For example, 10.5 km/h selects 9.9 and a
                 // factor of 1.034.
-                closest = d.Keys.Where(k => k < _outdoorActivity.AverageSpeed).Max();
+                closest = d.Keys.Where(k => k <= _outdoorActivity.AverageSpeed).Max();
             }
             double calorieFactor = d[closest];
 

@@ -369,8 +369,8 @@ namespace LanneTra.Droid.Activities
             _indoorCyclingTextView.Text = _resourceManager.GetString("app-plan-trainingModeIndoorCycling", _cultureInfo);
             _ellipticalTextView.Text = _resourceManager.GetString("app-plan-trainingModeElliptical", _cultureInfo);
 
-            _outdoorButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.OutDoorRun, FieldType.IndoorTraining); };
-            _indoorRunButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.OutDoorRun, FieldType.OutDoorTraining); };
+            _outdoorButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.OutDoorRun, FieldType.OutDoorTraining); };
+            _indoorRunButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.OutDoorRun, FieldType.IndoorTraining); };
             _indoorCyclingButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.IndoorCycling, FieldType.OutDoorTraining); };
             _ellipticalButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.Elliptical, FieldType.OutDoorTraining); };
 

@@ -355,8 +355,8 @@ namespace LanneTra.Droid.Activities
 	    private async Task LoadNextMonthActivities()
 	    {
 	        // Uses the last list item, which is the oldest shown because the list is sorted
-	        // descending, as the starting date for the request.
-	        var activities = await _requests.SyncActivitiesFromDateAsync(_localStorageManager.ReadToken(this), _activityItems.LastOrDefault().StartTime);
+	        // descending, as the starting date for the request; an empty list starts from now.
+	        var activities = await _requests.SyncActivitiesFromDateAsync(_localStorageManager.ReadToken(this), _activityItems.LastOrDefault()?.StartTime ?? DateTime.Now);
 	        if (activities.Any())
 	        {
 	            foreach (ActivityDTO activity in activities)

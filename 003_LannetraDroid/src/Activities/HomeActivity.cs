@@ -228,6 +228,7 @@ namespace LanneTra.Droid.Activities
                     });
                     Android.Support.V7.App.AlertDialog alerts = Dialog.Create();
                     alerts.Show();
+                    intent.RemoveExtra("showNoTrainingItemsPopUp");
                 }
 
                 // When a notification text and a redirect are both present, only the redirect

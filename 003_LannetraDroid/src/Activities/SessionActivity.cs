@@ -455,10 +455,8 @@ namespace LanneTra.Droid.Activities
 				_service.PutExtra ( "warmupSpeed" , _warmupSpeed );
 				_service.PutExtra ( "raceLabel" , _raceLabel );
 				_service.PutExtra ( "trainingId" , _trainingId );
-				// The service reads this extra as "approximativeDistance", while the incoming
-				// intent uses "aproximativeDistance"; both keys must stay as they are on their
-				// respective sides.
-				_service.PutExtra ( "approximativeDistance" , _aproximativeDistance );
+				// The same key as the incoming intent's, which the service reads too.
+				_service.PutExtra ( "aproximativeDistance" , _aproximativeDistance );
 				SessionService.IS_SERVICE_RUNNING = true;
 			}
 			else if ( SessionService.IS_ACTIVITY_STARTED )

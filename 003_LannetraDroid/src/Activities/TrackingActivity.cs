@@ -1473,16 +1473,15 @@ namespace LanneTra.Droid.Activities
             {
                 if (!_indoor)
                 {
-                    // With the lock option on, the lap controls are still unlocked outdoors while
-                    // _isLocked is true, so locking only covers pause and stop.
-                    RunOnUiThread(() => _lapTrackingFragment.SetLock(false));
+                    // With the lock option on, the lap controls are locked with pause and stop.
+                    RunOnUiThread(() => _lapTrackingFragment.SetLock(true));
                 }
                 _isLocked = true;
                 RunOnUiThread(() => _unlockButton.Visibility = ViewStates.Visible);
             }
             else
             {
-                RunOnUiThread(() => _lapTrackingFragment.SetLock(true));
+                RunOnUiThread(() => _lapTrackingFragment.SetLock(false));
                 _isLocked = false;
                 RunOnUiThread(() => _unlockButton.Visibility = ViewStates.Invisible);
                 RunOnUiThread(() => _stopTrackingButton.Enabled = true);

@@ -29,7 +29,8 @@ namespace LanneTra.Droid.Services
             _cultureInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
             CultureInfoManager cultureInfoManager = new CultureInfoManager();
             _cultureInfo = cultureInfoManager.DetermineCulture(_cultureInfo);
-            _client = new HttpClient();
+            // HttpClient refuses a new Timeout once a request was sent, so it is set once here.
+            _client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
         }
 
         //------------------------
@@ -45,7 +46,9 @@ namespace LanneTra.Droid.Services
         //------------------------
         //  Constants
         //------------------------
-        private const string ApiString = "https://api.trainingservice.example/";
+        // The setting LANNETRA_API_URL (e.g. "http://127.0.0.1:5080/") points the client at another server.
+        private static readonly string ApiString = string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LANNETRA_API_URL"))
+            ? "https://api.trainingservice.example/" : Environment.GetEnvironmentVariable("LANNETRA_API_URL").TrimEnd('/') + "/";
 
         //------------------------
         //  Getter
@@ -80,7 +83,6 @@ namespace LanneTra.Droid.Services
                 SetToken(context);
             }
 
-            _client.Timeout = TimeSpan.FromSeconds(15);
             HttpResponseMessage response;
             StringContent content = new StringContent(json, Encoding.UTF8, "application/json");
 
@@ -104,7 +106,6 @@ namespace LanneTra.Droid.Services
         /// </summary>
         public async Task<int> VerifyBusinessLicense(string license)
         {
-            _client.Timeout = TimeSpan.FromSeconds(15);
             HttpResponseMessage response;
 
             response = await _client.GetAsync($"{ApiString}api/account/verifybusinesslicense?license="+license);
@@ -124,7 +125,6 @@ namespace LanneTra.Droid.Services
 
         public async Task<List<BusinessTeamDTO>> RegisterAsync(string json)
         {
-            _client.Timeout = TimeSpan.FromSeconds(15);
             HttpResponseMessage response;
             StringContent content = new StringContent(json, Encoding.UTF8, "application/json");
 
@@ -166,7 +166,6 @@ namespace LanneTra.Droid.Services
                 SetToken(context);
             }
 
-            _client.Timeout = TimeSpan.FromSeconds(15);
             HttpResponseMessage response;
 
             response = await _client.GetAsync($"{ApiString}api/business/getteams");
@@ -196,7 +195,6 @@ namespace LanneTra.Droid.Services
                 SetToken(context);
             }
 
-            _client.Timeout = TimeSpan.FromSeconds(15);
             HttpResponseMessage response;
             StringContent content = new StringContent(json, Encoding.UTF8, "application/json");
 
@@ -215,7 +213,6 @@ namespace LanneTra.Droid.Services
                 SetToken(context);
             }
 
-            _client.Timeout = TimeSpan.FromSeconds(15);
             HttpResponseMessage response;
             // The license is serialized as a JSON string literal, so the body is the quoted value.
             StringContent content = new StringContent(JsonConvert.SerializeObject(license), Encoding.UTF8, "application/json");
@@ -239,7 +236,6 @@ namespace LanneTra.Droid.Services
                 SetToken(context);
             }
 
-            _client.Timeout = TimeSpan.FromSeconds(15);
             HttpResponseMessage response;
 
             response = await _client.GetAsync($"{ApiString}api/account/getuser");
@@ -261,7 +257,6 @@ namespace LanneTra.Droid.Services
                 SetToken(context);
             }
 
-            _client.Timeout = TimeSpan.FromSeconds(15);
             HttpResponseMessage response;
 
             response = await _client.GetAsync($"{ApiString}api/business/GetBusinessRanking");
@@ -325,7 +320,6 @@ namespace LanneTra.Droid.Services
                 SetToken(context);
             }
 
-            _client.Timeout = TimeSpan.FromSeconds(10);
             HttpResponseMessage response;
 
             response = await _client.GetAsync($"{ApiString}api/activities/GetTrainingCount");
@@ -349,7 +343,6 @@ namespace LanneTra.Droid.Services
                 SetToken(context);
             }
 
-            _client.Timeout = TimeSpan.FromSeconds(10);
             HttpResponseMessage response;
 
             response = await _client.GetAsync($"{ApiString}api/referral/get");
@@ -373,7 +366,6 @@ namespace LanneTra.Droid.Services
                 SetToken(context);
             }
 
-            _client.Timeout = TimeSpan.FromSeconds(10);
             HttpResponseMessage response;
 
             // The referral string is sent as is under a JSON content type, so the caller must pass

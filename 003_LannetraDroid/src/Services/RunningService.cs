@@ -1372,6 +1372,7 @@ namespace Services
                     // Not awaited. The upload stops the service when it finishes.
                     SaveFreeRunAsync();
 
+                    FreeRunSummaryActivity._outdoorActivity = _outdoorActivity;
                     Intent freeRunSummaryActivity = new Intent(this.Application, typeof(FreeRunSummaryActivity));
                     freeRunSummaryActivity.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask | ActivityFlags.TaskOnHome);
                     StartActivity(freeRunSummaryActivity);
@@ -1436,6 +1437,7 @@ namespace Services
 
             _storageManager.SaveActivityTemp(this, JsonConvert.SerializeObject(_outdoorActivity));
 
+            FreeRunSummaryActivity._outdoorActivity = _outdoorActivity;
             Intent freeRunSummaryActivity = new Intent(this.Application, typeof(FreeRunSummaryActivity));
             freeRunSummaryActivity.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask | ActivityFlags.TaskOnHome);
             StartActivity(freeRunSummaryActivity);

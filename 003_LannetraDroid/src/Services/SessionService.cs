@@ -363,7 +363,7 @@ namespace LanneTra.Droid.Services
             _intent.PutExtra("warmupSpeed", _warmupSpeed);
             _intent.PutExtra("raceLabel", _raceLabel);
             _intent.PutExtra("trainingId", _trainingId);
-            _intent.PutExtra("approximativeDistance", _aproximativeDistance);
+            _intent.PutExtra("aproximativeDistance", _aproximativeDistance);
             SendBroadcast(_intent);
         }
 
@@ -783,6 +783,7 @@ namespace LanneTra.Droid.Services
             IS_ACTIVITY_PAUSED = false;
             IS_SERVICE_RUNNING = false;
             IS_ACTIVITY_STARTED = false;
+            WANTS_TO_ABORT = false;
             IS_LOCATION_FOUND = false;
             CHANGE_RACE_LAYOUT = false;
             var manager = (NotificationManager)GetSystemService(NotificationService);
@@ -799,7 +800,7 @@ namespace LanneTra.Droid.Services
 
             if (_activity.ActivityType == ActivityType.TestGenerator)
             {
-                var distance = _activity.Laps[4].TotalDistance;
+                var distance = _activity.Laps.ElementAtOrDefault(4)?.TotalDistance;
             }
 
             /*Correct distance, speed, pace*/
@@ -912,7 +913,7 @@ namespace LanneTra.Droid.Services
         {
             Crashlytics.Instance.Log("OnSaveOnDemandTest");
             var token = _localStorageManager.ReadToken(ApplicationContext);
-            var distance = _activity.Laps[4].TotalDistance;
+            var distance = _activity.Laps.ElementAtOrDefault(4)?.TotalDistance;
             try
             {
                 //Send activity
@@ -1434,7 +1435,7 @@ namespace LanneTra.Droid.Services
         private void UpdateUI()
         {
             _intent.PutExtra("Action", "UpdateUI");
-            _intent.PutExtra("CurrentHeartrate", _currentHeartrate.HeartRate);
+            _intent.PutExtra("CurrentHeartrate", _currentHeartrate?.HeartRate ?? 0);
             _intent.PutExtra("CurrentExercisePace", _currentExercisePace.Ticks);
             _intent.PutExtra("CurrentExerciseAverageHeartrate", _currentExerciseAverageHeartrate);
             _intent.PutExtra("CurrentInstantSpeed", _currentInstantSpeed);
