@@ -4,7 +4,6 @@ using System.Linq;
 using LanneTra.BLL;
 using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
-using LanneTra.Common;
 using SQLite;
 
 namespace Lannetra.Droid

@@ -192,7 +192,7 @@ namespace LanneTra.Droid
                 // return null here because the list was just checked for being non-empty.
                 switch (user.Subscriptions.LastOrDefault().SubscriptionStatus)
                 {
-                    case DrariZo.Models.Enums.SubscriptionStatus.Canceled:
+                    case DrariZo.Models.Enums.SubscriptionStatus.Ended:
                         userStatus = "non-converter";
                         break;
 

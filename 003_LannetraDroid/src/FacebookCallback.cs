@@ -2,8 +2,6 @@ using System;
 using Android.Locations;
 using Android.OS;
 using Android.Runtime;
-using LanneTra.BLL.Helpers;
-using DrariZo.Models.BaseModels;
 using Plugin.BLE.Abstractions.Contracts;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Share;

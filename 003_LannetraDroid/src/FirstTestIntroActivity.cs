@@ -3,7 +3,6 @@ using LanneTra.Droid.Adapters;
 using LanneTra.Droid.Library;
 using LanneTra.Resources;
 using LanneTra.Resources.Strings;
-using DrariZo.Models.Constants;
 using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
 using System;
@@ -294,8 +293,8 @@ namespace LanneTra.Droid
             // This reads _user.Gender and Birthday, so it fails if the profile could not be
             // loaded.
             SessionActivity.TrainingItems = BuildStressTestItems();
-            intent.PutExtra("activityType", (int)TrainingActivityTypeDTO.stretching);
-            intent.PutExtra("fieldType", (int)TrainingExecutionFieldTypeDTO.outdoor);
+            intent.PutExtra("activityType", (int)ActivityType.RunningTrainingFirstTest);
+            intent.PutExtra("fieldType", (int)FieldType.Outdoor);
             StartActivity(intent);
         }
 
@@ -308,7 +307,7 @@ namespace LanneTra.Droid
             double maxFc;
 
             // Calculamos la fc 
-            if (_user.Gender == Gender.WOMAN)
+            if (_user.Gender == Gender.Female)
             {
                 // Age is taken as the difference of calendar years only, so a user whose birthday
                 // has not yet come this year counts one year older. For a woman born in 1990, in
@@ -330,66 +329,66 @@ namespace LanneTra.Droid
             List<TrainingItemDTO> trainingItemList = new List<TrainingItemDTO>()
             {
                 // Entrada en calor
-                new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo),new TimeSpan(0,10,0),0d,maxFc,ExerciseType.OLD_RUNNING,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo),new TimeSpan(0,10,0),0d,maxFc,ExerciseType.Warmup,0,false,false,false,false,false),
 
                 // RODILLAS RAPIDAS 10"
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.STRESSTEST_TOUCH_KNEE,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.KneeUps,0,false,false,false,false,false),
 
                 // Descanso
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.ABS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.Resting,0,false,false,false,false,false),
 
                 // RODILLAS RAPIDAS 10"
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.STRESSTEST_TOUCH_KNEE,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.KneeUps,0,false,false,false,false,false),
 
                 // Descanso
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.ABS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.Resting,0,false,false,false,false,false),
 
                 // RODILLAS RAPIDAS 10"
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.STRESSTEST_TOUCH_KNEE,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.KneeUps,0,false,false,false,false,false),
 
                 // Descanso
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.ABS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.Resting,0,false,false,false,false,false),
 
                 // TALONES RAPIDOS 10"
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.STRESSTEST_TOUCH_HEELS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.Buttkick,0,false,false,false,false,false),
 
                 // Descanso
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.ABS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.Resting,0,false,false,false,false,false),
 
                 // TALONES RAPIDOS 10"
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.STRESSTEST_TOUCH_HEELS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.Buttkick,0,false,false,false,false,false),
 
                 // Descanso
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.ABS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.Resting,0,false,false,false,false,false),
 
                 // TALONES RAPIDOS 10"
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.STRESSTEST_TOUCH_HEELS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.Buttkick,0,false,false,false,false,false),
 
                 // Descanso
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.ABS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.Resting,0,false,false,false,false,false),
 
                 // CORRER 10"
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.STRESSTEST_TALLIN,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.Sprint,0,false,false,false,false,false),
 
                 // Descanso
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.ABS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.Resting,0,false,false,false,false,false),
 
                 // CORRER 10"
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.STRESSTEST_TALLIN,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.Sprint,0,false,false,false,false,false),
 
                 // Descanso
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.ABS,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,0,20),0d,0d,ExerciseType.Resting,0,false,false,false,false,false),
 
                 // CORRER 10"
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.STRESSTEST_TALLIN,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo),new TimeSpan(0,0,10),0d,0d,ExerciseType.Sprint,0,false,false,false,false,false),
 
                 // Descanso 
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,3,0),0d,0d,ExerciseType.RUN_TEST,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo),new TimeSpan(0,3,0),0d,0d,ExerciseType.LongRest,0,false,false,false,false,false),
 
                 // Ejercicio tiempo real 6' test
-                new TrainingItemDTO(_resourceManager.GetString("app-stress-sixMinutTest", _cultureInfo),new TimeSpan(0,6,0),0d,0d,ExerciseType.STRESS_SIX_MINUTES_TEST, 0, false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-stress-sixMinutTest", _cultureInfo),new TimeSpan(0,6,0),0d,0d,ExerciseType.FullSpeed, 0, false,false,false,false,false),
                 // Vuelta a la calma
-                new TrainingItemDTO(_resourceManager.GetString("app-detailTraining-regeneration", _cultureInfo),new TimeSpan(0,10,0),0d,0d,ExerciseType.CALM_LAP,0,false,false,false,false,false),
+                new TrainingItemDTO(_resourceManager.GetString("app-detailTraining-regeneration", _cultureInfo),new TimeSpan(0,10,0),0d,0d,ExerciseType.RunningRegeneration,0,false,false,false,false,false),
             };
 
             return trainingItemList;

@@ -15,8 +15,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using CrashlyticsKit;
-using LanneTra.BFL;
-using LanneTra.BLL.Managers;
 using LanneTra.BLL.Requests;
 using LanneTra.Droid.Activities;
 using LanneTra.Droid.Adapters;
@@ -517,7 +515,7 @@ namespace LanneTra.Droid
                 _speaker.SetOnUtteranceProgressListener(new FreerunSummaryUtteranceProgressListener(this));
                 if (_settings.Voice)
                 {
-                    if (_outdoorActivity.ActivityType == ActivityType.WLTest)
+                    if (_outdoorActivity.ActivityType == ActivityType.RunningTrainingTest)
                     {
                         // A WLTest is expected to have at least five laps; the fifth lap's
                         // distance is multiplied by 10 for the spoken result.

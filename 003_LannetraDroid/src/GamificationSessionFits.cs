@@ -17,8 +17,6 @@ using DrariZo.Models.Enums;
 using Android.Media;
 using Android.Runtime;
 using CrashlyticsKit;
-using LanneTra.BLL.ApiCallService;
-using LanneTra.BLL.Managers;
 using LanneTra.Droid.Helpers;
 using LanneTra.Droid.Services;
 using DrariZo.Models;
@@ -26,7 +24,6 @@ using DrariZo.Models.DTO;
 using StringComparison = System.StringComparison;
 using AlertDialog = Android.App.AlertDialog;
 using LanneTra.Droid.Adapters;
-using LanneTra.Droid.Helpers.DAO;
 using Lannetra.Droid.Models;
 
 namespace LanneTra.Droid
@@ -135,13 +132,13 @@ namespace LanneTra.Droid
                     // ValidSteps points per block. A walk under 1,000 steps still adds this entry
                     // with 0 points. If no ValidSteps entry exists, FirstOrDefault returns null
                     // and reading FitPoints throws.
-                    PointsDictionary.Add(FitBonusEvent.ValidSteps.ToString(), _steps/1000 * fitListPointsDistribution.Where(b => b.BonusEvent == FitBonusEvent.ValidSteps)
+                    PointsDictionary.Add(FitBonusEvent.Step.ToString(), _steps/1000 * fitListPointsDistribution.Where(b => b.BonusEvent == FitBonusEvent.Step)
                         .FirstOrDefault().FitPoints);
                     // The SuperSteps bonus is a flat amount added once at 7,000 steps or more, on
                     // top of the per-thousand points.
                     if (_steps >= 7000)
                     {
-                        PointsDictionary.Add(FitBonusEvent.SuperSteps.ToString(), fitListPointsDistribution.Where(b => b.BonusEvent == FitBonusEvent.SuperSteps)
+                        PointsDictionary.Add(FitBonusEvent.Steps10K.ToString(), fitListPointsDistribution.Where(b => b.BonusEvent == FitBonusEvent.Steps10K)
                             .FirstOrDefault().FitPoints);
                     }
 

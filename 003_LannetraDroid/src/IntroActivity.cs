@@ -16,7 +16,6 @@ using Android.Support.V4.View;
 
 using LanneTra.Droid.Library;
 using LanneTra.Droid.Adapters;
-using LanneTra.BLL.Dependencies;
 using LanneTra.Droid.Activities;
 using LanneTra.BLL.Requests;
 using Xamarin.Facebook;

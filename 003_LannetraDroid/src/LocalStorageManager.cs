@@ -294,7 +294,7 @@ namespace LanneTra.Droid
                     var activityModel = dbConnection.Table<ActivityModel>().ToList()
                         .OrderBy(a => a.StartTime)
                         .LastOrDefault(a => a.StartTime > DateTime.Now.AddDays(-30)
-                                            && (a.ActivityType == ActivityType.Workout || a.ActivityType == ActivityType.Cross));
+                                            && (a.ActivityType == ActivityType.RunningTrainingFirstTest || a.ActivityType == ActivityType.RunningTrainingTest));
                     if (activityModel == null)
                         return null;
 
@@ -515,7 +515,7 @@ namespace LanneTra.Droid
                     // This filter runs in SQL through SQLite-net's LINQ translation, unlike the
                     // in-memory filters in the other methods.
                     var tabActivityModel = dbConnection.Table<ActivityModel>()
-                        .Where(a => a.ActivityType == ActivityType.Workout || a.ActivityType == ActivityType.Cross).ToList();
+                        .Where(a => a.ActivityType == ActivityType.RunningTrainingFirstTest || a.ActivityType == ActivityType.RunningTrainingTest).ToList();
 
                     var retList = new List<ActivityDTO>();
                     var retElement = new ActivityDTO();
@@ -1327,19 +1327,19 @@ namespace LanneTra.Droid
                     {
                         // Only stadium activities with an average speed strictly between 2 and 22,
                         // in the model's speed unit, can earn points.
-                        if (activity.FieldType == FieldType.Stadium && activity.AverageSpeed > 2
+                        if (activity.FieldType == FieldType.Outdoor && activity.AverageSpeed > 2
                             && activity.AverageSpeed < 22)
                         {
                             // && binds tighter than ||, so this reads: Run over 15 min, Bike over
                             // 30 min, Cross over 30 min, or any Workout, whatever its length. For
                             // example, a 20-minute run scores and a 20-minute bike ride does not.
-                            if (activity.ActivityType == ActivityType.Run &&
+                            if (activity.ActivityType == ActivityType.Running &&
                                 activity.TotalDuration > TimeSpan.FromMinutes(15) ||
-                                activity.ActivityType == ActivityType.Bike &&
+                                activity.ActivityType == ActivityType.Cycling &&
                                 activity.TotalDuration > TimeSpan.FromMinutes(30) ||
-                                activity.ActivityType == ActivityType.Cross &&
+                                activity.ActivityType == ActivityType.RunningTrainingTest &&
                                 activity.TotalDuration > TimeSpan.FromMinutes(30) ||
-                                activity.ActivityType == ActivityType.Workout)
+                                activity.ActivityType == ActivityType.RunningTrainingFirstTest)
                             {
                                 // Each qualifying activity adds the fixed points for its type; the
                                 // session's own SessionFitPoints is not used.

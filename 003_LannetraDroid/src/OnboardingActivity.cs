@@ -22,7 +22,6 @@ using System.Threading;
 using System.Globalization;
 using System.Linq;
 using Android.Content;
-using DrariZo.Models.OneShot;
 
 namespace LanneTra.Droid
 {
@@ -324,10 +323,10 @@ namespace LanneTra.Droid
             {
                 _requirements = new CoachingPlanRequirementsDTO();
                 _requirements.UserPastTrainingVolume = 121;
-                _requirements.CoachingPlanLevel = CoachingPlanLevel.Intermediate;
+                _requirements.CoachingPlanLevel = CoachingPlanLevel.Experienced;
                 _requirements.EndsOn = DateTime.Now.AddDays(169);
 
-                _requirements.CoachingPlanType = CoachingPlanType.FeatherCrib;
+                _requirements.CoachingPlanType = CoachingPlanType.Running;
             }
         }
 
@@ -406,8 +405,8 @@ namespace LanneTra.Droid
                 // A previous test can be reused only if it is complete: at least 20 laps for a 5
                 // km run or 5 laps for a 3K field test. The dialog reads lap index 19 or 4
                 // respectively, which is the last required lap.
-                if (lastTest.ActivityType == ActivityType.FiveKilometerRun && lastTest.Laps != null && lastTest.Laps.Count() >= 20
-                    || lastTest.ActivityType == ActivityType.FieldTest_3K && lastTest.Laps != null && lastTest.Laps.Count() >= 5)
+                if (lastTest.ActivityType == ActivityType.RunningTrainingFirstTest && lastTest.Laps != null && lastTest.Laps.Count() >= 20
+                    || lastTest.ActivityType == ActivityType.RunningTrainingTest && lastTest.Laps != null && lastTest.Laps.Count() >= 5)
                 {
                     OfferOldTestGeneration(lastTest);
                 }
@@ -437,11 +436,11 @@ namespace LanneTra.Droid
             .SetTitle(_resourceManager.GetString("app-information", _cultureInfo))
             .SetPositiveButton(_resourceManager.GetString("app-planCreator-wantToUseTest", _cultureInfo), (a, b) =>
             {
-                if (lastTest.ActivityType == ActivityType.FieldTest_3K)
+                if (lastTest.ActivityType == ActivityType.RunningTrainingTest)
                 {
 
                     _requirements.TestDistance = lastTest.Laps[4].TotalDistance;
-                    _requirements.CoachingPlanLevel = CoachingPlanLevel.Intermediate;
+                    _requirements.CoachingPlanLevel = CoachingPlanLevel.Experienced;
 
                     if (lastTest.HeartRates != null && lastTest.HeartRates.Any())
                     {
@@ -468,7 +467,7 @@ namespace LanneTra.Droid
                 }
                 else
                 {
-                    _requirements.CoachingPlanLevel = CoachingPlanLevel.Intermediate;
+                    _requirements.CoachingPlanLevel = CoachingPlanLevel.Experienced;
                     _requirements.TestDistance = lastTest.Laps[19].TotalDistance;
 
                     // For the 5 km run, lap values at or below 100 bpm are treated as unusable and
@@ -593,13 +592,13 @@ namespace LanneTra.Droid
         {
             // Static fields carry the requirements and items to the next activity instead of
             // intent extras, so they must be set before StartActivity.
-            if (_requirements != null && _requirements.CoachingPlanGoal == CoachingPlanGoal.EverestApproach)
+            if (_requirements != null && _requirements.CoachingPlanGoal == CoachingPlanGoal.StressTest)
             {
                 Intent intent = new Intent(this, typeof(SessionActivity));
                 SessionActivity.Requirements = _requirements;
                 SessionActivity.TrainingItems = BuildStressTestItems();
-                intent.PutExtra("activityType", (int)ActivityType.FiveKilometerRun);
-                intent.PutExtra("fieldType", (int)FieldType.Road);
+                intent.PutExtra("activityType", (int)ActivityType.RunningTrainingFirstTest);
+                intent.PutExtra("fieldType", (int)FieldType.Outdoor);
                 StartActivity(intent);
             }
             else
@@ -629,27 +628,27 @@ namespace LanneTra.Droid
             }
 
             List<TrainingItemDTO> items = new List<TrainingItemDTO>() {
-                new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo), new TimeSpan(0, 10, 0), 0, aFactor, ExerciseType.MediumRhythm, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.HighRhythm, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Repos, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.HighRhythm, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Repos, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.HighRhythm, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Repos, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.StressTestHeelsFrequency, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Repos, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.StressTestHeelsFrequency, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Repos, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.StressTestHeelsFrequency, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Repos, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.StressTestSprintFrequency, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Repos, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.StressTestSprintFrequency, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Repos, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.StressTestSprintFrequency, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 3, 0), 0, 0, ExerciseType.RestFrequency, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-stress-sixMinutTest", _cultureInfo), new TimeSpan(0, 6, 0), 0, 0, ExerciseType.TestExercise, 0),
-                new TrainingItemDTO(_resourceManager.GetString("app-detailTraining-regeneration", _cultureInfo), new TimeSpan(0, 10, 0), 0, 0, ExerciseType.Recovery, 0)
+                new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo), new TimeSpan(0, 10, 0), 0, aFactor, ExerciseType.Warmup, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.KneeUps, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.KneeUps, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.KneeUps, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.Buttkick, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.Buttkick, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.Buttkick, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.Sprint, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.Sprint, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.Sprint, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 3, 0), 0, 0, ExerciseType.LongRest, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stress-sixMinutTest", _cultureInfo), new TimeSpan(0, 6, 0), 0, 0, ExerciseType.FullSpeed, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-detailTraining-regeneration", _cultureInfo), new TimeSpan(0, 10, 0), 0, 0, ExerciseType.RunningRegeneration, 0)
                 };
             return items;
         }

@@ -4,9 +4,6 @@ using Android.OS;
 using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
-using LanneTra.Core.Models;
-using DrariZo.Models.Workout;
-using LanneTra.Infrastructure.Service;
 using Android.Support.V7.Widget;
 
 namespace LanneTra.Droid

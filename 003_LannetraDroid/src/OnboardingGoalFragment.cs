@@ -6,9 +6,7 @@ using Android.Support.V4.View;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using LanneTra.Core.CustomObjects;
 using DrariZo.Models.Enums;
-using DrariZo.Models.Objects;
 
 namespace LanneTra.Droid
 {
@@ -106,7 +104,7 @@ namespace LanneTra.Droid
 
             // Goals with no target date set EndsOn themselves and skip one page with CurrentItem
             // += 2.
-            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.MaintainFitness;
+            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.Walking;
             _activity.IsGoalSet = true;
             _activity.NoGoalDateNeeded = true;
             // Fixed plan length of 169 days, which is 24 weeks and one day.
@@ -119,7 +117,7 @@ namespace LanneTra.Droid
         {
             AnalyticsService.OnboardingGoalWeightLossEvent(Activity, _activity._user);
 
-            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.LoseWeight;
+            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.WeightLoss;
             _activity.IsGoalSet = true;
             _activity.NoGoalDateNeeded = true;
             OnboardingActivity._requirements.EndsOn = DateTime.Now.AddDays(169);
@@ -130,7 +128,7 @@ namespace LanneTra.Droid
         {
             AnalyticsService.OnboardingGoalBeFitEvent(Activity, _activity._user);
 
-            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.BeFITFromZero;
+            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.RunningImprovement;
             _activity.IsGoalSet = true;
             _activity.NoGoalDateNeeded = true;
             OnboardingActivity._requirements.EndsOn = DateTime.Now.AddDays(169);
@@ -143,7 +141,7 @@ namespace LanneTra.Droid
 
             // Goals with a race date leave EndsOn unset, mark NoGoalDateNeeded false and go on to
             // the next page to pick a date.
-            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.Run5Or10Km;
+            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.RunningFiveTenKilometers;
             _activity.IsGoalSet = true;
             _activity.NoGoalDateNeeded = false;
             // Moves to the next page, where the goal date is expected to be chosen.
@@ -154,7 +152,7 @@ namespace LanneTra.Droid
         {
             AnalyticsService.OnboardingGoalHalfMarathonEvent(Activity, _activity._user);
 
-            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.RunHalfMarathon;
+            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.RunningHalfMarathon;
             _activity.IsGoalSet = true;
             _activity.NoGoalDateNeeded = false;
             _activity._viewPager.CurrentItem += 1;
@@ -164,7 +162,7 @@ namespace LanneTra.Droid
         {
             AnalyticsService.OnboardingGoalMarathonEvent(Activity, _activity._user);
 
-            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.RunFullMarathon;
+            OnboardingActivity._requirements.CoachingPlanGoal = CoachingPlanGoal.RunningMarathon;
             _activity.IsGoalSet = true;
             _activity.NoGoalDateNeeded = false;
             _activity._viewPager.CurrentItem += 1;

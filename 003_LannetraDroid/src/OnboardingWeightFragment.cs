@@ -6,10 +6,8 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
-using LanneTra.Core.CustomObjects;
 using DrariZo.Models;
 using DrariZo.Models.Enums;
-using DrariZo.Models.Objects;
 using Java.Lang.Reflect;
 using Color = Android.Graphics.Color;
 

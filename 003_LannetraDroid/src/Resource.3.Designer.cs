@@ -94,6 +94,160 @@ namespace LanneTra.Droid {
             private Styleable()
             {
             }
+
+            public static int[] ActionBar;
+
+            public static int[] ActionBarLayout;
+
+            public static int[] ActionMenuItemView;
+
+            public static int[] ActionMode;
+
+            public static int[] ActivityChooserView;
+
+            public static int[] AdsAttrs;
+
+            public static int[] AlertDialog;
+
+            public static int[] AppBarLayout;
+
+            public static int[] AppBarLayoutStates;
+
+            public static int[] AppBarLayout_Layout;
+
+            public static int[] AppCompatImageView;
+
+            public static int[] AppCompatSeekBar;
+
+            public static int[] AppCompatTextHelper;
+
+            public static int[] AppCompatTextView;
+
+            public static int[] AppCompatTheme;
+
+            public static int[] AspectRatioFrameLayout;
+
+            public static int[] AutofitTextView;
+
+            public static int[] BottomNavigationView;
+
+            public static int[] BottomSheetBehavior_Layout;
+
+            public static int[] ButtonBarLayout;
+
+            public static int[] CardView;
+
+            public static int[] CircleImageView;
+
+            public static int[] CirclePageIndicator;
+
+            public static int[] CollapsingToolbarLayout;
+
+            public static int[] CollapsingToolbarLayout_Layout;
+
+            public static int[] ColorStateListItem;
+
+            public static int[] CompoundButton;
+
+            public static int[] CoordinatorLayout;
+
+            public static int[] CoordinatorLayout_Layout;
+
+            public static int[] DefaultTimeBar;
+
+            public static int[] DesignTheme;
+
+            public static int[] DrawerArrowToggle;
+
+            public static int[] FloatingActionButton;
+
+            public static int[] FloatingActionButton_Behavior_Layout;
+
+            public static int[] FloatingActionMenu;
+
+            public static int[] FontFamily;
+
+            public static int[] FontFamilyFont;
+
+            public static int[] ForegroundLinearLayout;
+
+            public static int[] LinearLayoutCompat;
+
+            public static int[] LinearLayoutCompat_Layout;
+
+            public static int[] ListPopupWindow;
+
+            public static int[] LoadingImageView;
+
+            public static int[] MapAttrs;
+
+            public static int[] MediaRouteButton;
+
+            public static int[] MenuGroup;
+
+            public static int[] MenuItem;
+
+            public static int[] MenuView;
+
+            public static int[] NavigationView;
+
+            public static int[] PlayerControlView;
+
+            public static int[] PlayerView;
+
+            public static int[] PopupWindow;
+
+            public static int[] PopupWindowBackgroundState;
+
+            public static int[] RecycleListView;
+
+            public static int[] RecyclerView;
+
+            public static int[] ScrimInsetsFrameLayout;
+
+            public static int[] ScrollingViewBehavior_Layout;
+
+            public static int[] SearchView;
+
+            public static int[] SignInButton;
+
+            public static int[] SimpleRatingBar;
+
+            public static int[] SnackbarLayout;
+
+            public static int[] Spinner;
+
+            public static int[] SwipyRefreshLayout;
+
+            public static int[] SwitchCompat;
+
+            public static int[] TabItem;
+
+            public static int[] TabLayout;
+
+            public static int[] TextAppearance;
+
+            public static int[] TextInputLayout;
+
+            public static int[] TitlePageIndicator;
+
+            public static int[] Toolbar;
+
+            public static int[] View;
+
+            public static int[] ViewBackgroundHelper;
+
+            public static int[] ViewPagerIndicator;
+
+            public static int[] ViewStubCompat;
+
+            public static int[] autoResizeElement;
+
+            public static int[] com_facebook_like_view;
+
+            public static int[] com_facebook_login_view;
+
+            public static int[] com_facebook_profile_picture_view;
         }
     }
 
@@ -128,7 +282,7 @@ namespace LanneTra.Droid {
     public static class IsSyncingStatic
     {
         private static bool isSyncing = false;
-        private static global::LanneTra.BLL.Enums.Global.SyncState state;
+        private static global::LanneTra.Droid.SyncState state;
         private static int done = 0;
         private static int total = 0;
         private static float progress;
@@ -147,7 +301,7 @@ namespace LanneTra.Droid {
             }
         }
 
-        public static global::LanneTra.BLL.Enums.Global.SyncState State
+        public static global::LanneTra.Droid.SyncState State
         {
             get { return state; }
             set

@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: Android.Runtime.ResourceDesigner("LanneTra.Droid.Resource", IsApplication = true)]
+
 namespace LanneTra.Droid {
 	
 	
@@ -8,6 +10,182 @@ namespace LanneTra.Droid {
 	/// </summary>
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
+		
+		public partial class Drawable {
+			public const int BackIconWhite = 2130837504;
+			
+			public const int FStatusBarWhite = 2130837505;
+			
+			public const int Icon192x192 = 2130837506;
+			
+			public const int Icon72x72 = 2130837507;
+			
+			public const int LannetraLogoNotification = 2130837508;
+			
+			public const int OverflowIcon = 2130837509;
+			
+			public const int activity_360test = 2130837510;
+			
+			public const int activity_6mintest = 2130837511;
+			
+			public const int activity_circle_boss = 2130837512;
+			
+			public const int activity_equipe = 2130837513;
+			
+			public const int activity_free_indoor = 2130837514;
+			
+			public const int activity_free_outdoor = 2130837515;
+			
+			public const int activity_pro_indoor = 2130837516;
+			
+			public const int activity_pro_musculation = 2130837517;
+			
+			public const int activity_pro_outdoor = 2130837518;
+			
+			public const int activity_serie_indoor = 2130837519;
+			
+			public const int activity_serie_outdoor = 2130837520;
+			
+			public const int activity_session = 2130837521;
+			
+			public const int activity_tapis = 2130837522;
+			
+			public const int activity_team = 2130837523;
+			
+			public const int activity_velo = 2130837524;
+			
+			public const int activity_vma = 2130837525;
+			
+			public const int agenda_icon = 2130837526;
+			
+			public const int arrow = 2130837527;
+			
+			public const int arrow_left = 2130837528;
+			
+			public const int back = 2130837529;
+			
+			public const int backArrow = 2130837530;
+			
+			public const int back_dark = 2130837531;
+			
+			public const int back_icon = 2130837532;
+			
+			public const int bike = 2130837533;
+			
+			public const int character_elliptical = 2130837534;
+			
+			public const int character_indoor_blue = 2130837535;
+			
+			public const int character_indoor_green = 2130837536;
+			
+			public const int character_indoor_orange = 2130837537;
+			
+			public const int character_outdoor_green = 2130837538;
+			
+			public const int character_runniner = 2130837539;
+			
+			public const int clock = 2130837540;
+			
+			public const int close_icon = 2130837541;
+			
+			public const int colored_dot_alone = 2130837542;
+			
+			public const int default_avatar = 2130837543;
+			
+			public const int gps_fix = 2130837544;
+			
+			public const int gym_screen_icon = 2130837545;
+			
+			public const int heart_rate_icon = 2130837546;
+			
+			public const int ic_arrow_back = 2130837547;
+			
+			public const int ic_arrow_back_white = 2130837548;
+			
+			public const int ic_arrow_left_grey = 2130837549;
+			
+			public const int ic_back_24dp = 2130837550;
+			
+			public const int ic_back_arrow = 2130837551;
+			
+			public const int ic_back_arrow_white = 2130837552;
+			
+			public const int ic_backarrow_white = 2130837553;
+			
+			public const int ic_gender_female = 2130837554;
+			
+			public const int ic_gender_male = 2130837555;
+			
+			public const int ic_goal = 2130837556;
+			
+			public const int ic_lock = 2130837557;
+			
+			public const int ic_lock_open = 2130837558;
+			
+			public const int ic_lock_open_white_48dp = 2130837559;
+			
+			public const int ic_lock_outline_white_48dp = 2130837560;
+			
+			public const int ic_logo = 2130837561;
+			
+			public const int ic_speedmeter = 2130837562;
+			
+			public const int ic_stop_black_18dp = 2130837563;
+			
+			public const int ic_stop_white_24dp = 2130837564;
+			
+			public const int ic_triangle = 2130837565;
+			
+			public const int icon = 2130837566;
+			
+			public const int icon_launcher_icon_active_color = 2130837567;
+			
+			public const int icon_launcher_icon_white_masked = 2130837568;
+			
+			public const int icon_notification = 2130837569;
+			
+			public const int login_button_empty = 2130837570;
+			
+			public const int ondaron_rectangle_background_start_dark = 2130837571;
+			
+			public const int ondaron_rectangle_background_start_white = 2130837572;
+			
+			public const int outline_pause_circle_outline_black_18 = 2130837573;
+			
+			public const int outline_play_circle_outline_black_18 = 2130837574;
+			
+			public const int pause = 2130837575;
+			
+			public const int place = 2130837576;
+			
+			public const int placeholder = 2130837577;
+			
+			public const int play = 2130837578;
+			
+			public const int premiumPlusPurpleBackground = 2130837579;
+			
+			public const int premiumPlusWhiteBackground = 2130837580;
+			
+			public const int premiumPurpleBackground = 2130837581;
+			
+			public const int premiumWhiteBackground = 2130837582;
+			
+			public const int radio_button_selector = 2130837583;
+			
+			public const int secondary_baseline_arrow_back_24 = 2130837584;
+			
+			public const int setting = 2130837585;
+			
+			public const int settings = 2130837586;
+			
+			public const int stop = 2130837587;
+			
+			public const int testSecondary_baseline_arrow_back_white_24 = 2130837588;
+			
+			public const int toolbar_180_testDetail_arrow = 2130837589;
+			
+			public const int walking_stick = 2130837590;
+		}
 		
 		public partial class Id {
 			public const int ALT = 2131624034;
@@ -36,11 +214,19 @@ namespace LanneTra.Droid {
 			
 			public const int CTRL = 2131624035;
 			
+			public const int CTVActivityTitle = 2131624929;
+			
+			public const int CatchPhraseTextView = 2131624930;
+			
+			public const int CategoryTextView = 2131624931;
+			
 			public const int ChangeTeamButton = 2131624213;
 			
 			public const int CloseImageView = 2131624176;
 			
 			public const int DateTextView = 2131624258;
+			
+			public const int DistanceTextView = 2131624932;
 			
 			public const int DoTestButton = 2131624662;
 			
@@ -49,6 +235,10 @@ namespace LanneTra.Droid {
 			public const int EditPictureButton = 2131624296;
 			
 			public const int EmailTextView = 2131624812;
+			
+			public const int ExercicesTextView = 2131624933;
+			
+			public const int ExerciseImageView = 2131624934;
 			
 			public const int ExerciseTextView = 2131624851;
 			
@@ -70,6 +260,10 @@ namespace LanneTra.Droid {
 			
 			public const int GoalImageView = 2131624631;
 			
+			public const int HRMImageButton = 2131624935;
+			
+			public const int HRMTextView = 2131624936;
+			
 			public const int HeartRateTextView = 2131624894;
 			
 			public const int HeightNumberPicker = 2131624307;
@@ -80,7 +274,27 @@ namespace LanneTra.Droid {
 			
 			public const int HeightValueTextView = 2131624788;
 			
+			public const int IVActivityStatusSynced = 2131624937;
+			
+			public const int ImproFirstTest_skip_textView = 2131624938;
+			
+			public const int InitialTextView = 2131624939;
+			
+			public const int IntroFirstTest_GoToTest_button = 2131624940;
+			
+			public const int IntroFirstTest_IntroIndicator_indicator = 2131624941;
+			
+			public const int IntroFirstTest_introTabs_viewpager = 2131624942;
+			
+			public const int IntroFirstTest_statusBar_linearLayout = 2131624943;
+			
 			public const int JoinButton = 2131624199;
+			
+			public const int LapButton = 2131624944;
+			
+			public const int LapSummaryFragmentList = 2131624945;
+			
+			public const int LapTrackingFragmentList = 2131624946;
 			
 			public const int LastNameEditText = 2131624299;
 			
@@ -98,11 +312,33 @@ namespace LanneTra.Droid {
 			
 			public const int META = 2131624037;
 			
+			public const int MainLinear = 2131624947;
+			
 			public const int MaleImageView = 2131624297;
+			
+			public const int ManualTrackingData_AvgHrLabel = 2131624948;
+			
+			public const int ManualTrackingData_AvgHrNumberPicker = 2131624949;
+			
+			public const int ManualTrackingData_DistanceEditText = 2131624950;
+			
+			public const int ManualTrackingData_DistanceSubTitle = 2131624951;
+			
+			public const int ManualTrackingData_LannetraScheduleCheckBox = 2131624952;
+			
+			public const int ManualTrackingData_MaxHrLabel = 2131624953;
+			
+			public const int ManualTrackingData_MaxHrNumberPicker = 2131624954;
+			
+			public const int ManualTrackingData_NextButton = 2131624955;
+			
+			public const int ManualTrackingData_Title = 2131624956;
 			
 			public const int MaxHREditText = 2131624653;
 			
 			public const int MaxHRTextView = 2131624652;
+			
+			public const int MontTextView = 2131624957;
 			
 			public const int NameTextView = 2131624369;
 			
@@ -112,6 +348,8 @@ namespace LanneTra.Droid {
 			
 			public const int NotSet = 2131624079;
 			
+			public const int NumberOfExercicesTextView = 2131624958;
+			
 			public const int PointOneTextView = 2131624666;
 			
 			public const int PointThreeTextView = 2131624669;
@@ -119,6 +357,10 @@ namespace LanneTra.Droid {
 			public const int PointTwoImageView = 2131624667;
 			
 			public const int PointTwoTextView = 2131624668;
+			
+			public const int ProgressBar = 2131624959;
+			
+			public const int RelativeLayout2 = 2131624960;
 			
 			public const int SHIFT = 2131624038;
 			
@@ -128,9 +370,45 @@ namespace LanneTra.Droid {
 			
 			public const int SeekbarLinearLayout = 2131624770;
 			
+			public const int Session_BeginButton = 2131624961;
+			
+			public const int Session_LapButton = 2131624962;
+			
+			public const int Session_LapListView = 2131624963;
+			
+			public const int Session_LockImageButton = 2131624964;
+			
+			public const int Session_MainData1Label = 2131624965;
+			
+			public const int Session_MainData1Value = 2131624966;
+			
+			public const int Session_MainData2Label = 2131624967;
+			
+			public const int Session_MainData2Value = 2131624968;
+			
+			public const int Session_MainData3Label = 2131624969;
+			
+			public const int Session_MainData3Value = 2131624970;
+			
+			public const int Session_PauseButton = 2131624971;
+			
+			public const int Session_RecyclerView = 2131624972;
+			
+			public const int Session_Relative1 = 2131624973;
+			
+			public const int Session_StopButton = 2131624974;
+			
+			public const int Session_Toolbar = 2131624975;
+			
 			public const int SkipButton = 2131624745;
 			
+			public const int SkipTestButton = 2131624976;
+			
 			public const int SpeedTextView = 2131624852;
+			
+			public const int Ssession_GhostImageView = 2131624977;
+			
+			public const int Ssession_MapFragment = 2131624978;
 			
 			public const int StatusTextView = 2131624813;
 			
@@ -138,13 +416,43 @@ namespace LanneTra.Droid {
 			
 			public const int SubscribeButton = 2131624289;
 			
+			public const int TVActivityDistance = 2131624979;
+			
+			public const int TVActivityDuration = 2131624980;
+			
+			public const int TVActivityTitleDistance = 2131624981;
+			
+			public const int TVActivityTitleDuration = 2131624982;
+			
+			public const int TVLapCardiac = 2131624983;
+			
+			public const int TVLapPacing = 2131624984;
+			
+			public const int TVLapRef = 2131624985;
+			
+			public const int TVLapSpeed = 2131624986;
+			
+			public const int TVLapTime = 2131624987;
+			
+			public const int TVListViewHeader = 2131624988;
+			
+			public const int TextTextView = 2131624989;
+			
 			public const int TitleTextView = 2131624665;
 			
+			public const int ToolBar = 2131624990;
+			
 			public const int TotalFitsTitleTextView = 2131624411;
+			
+			public const int TrackingDistance = 2131624991;
+			
+			public const int TutorialtitleTextView = 2131624992;
 			
 			public const int UsernameEditText = 2131624301;
 			
 			public const int ValidateButton = 2131624312;
+			
+			public const int ValueTextView = 2131624993;
 			
 			public const int WeekNumberTextView = 2131624256;
 			
@@ -161,6 +469,16 @@ namespace LanneTra.Droid {
 			public const int WeightValueTextView = 2131624786;
 			
 			public const int about = 2131624924;
+			
+			public const int about1TextView = 2131624994;
+			
+			public const int about2TextView = 2131624995;
+			
+			public const int about3TextView = 2131624996;
+			
+			public const int about4TextView = 2131624997;
+			
+			public const int about5TextView = 2131624998;
 			
 			public const int about_endPrediction_imageview = 2131624760;
 			
@@ -188,6 +506,8 @@ namespace LanneTra.Droid {
 			
 			public const int action_context_bar = 2131624119;
 			
+			public const int action_disclamer = 2131624999;
+			
 			public const int action_divider = 2131624582;
 			
 			public const int action_image = 2131624576;
@@ -208,15 +528,93 @@ namespace LanneTra.Droid {
 			
 			public const int actions = 2131624591;
 			
+			public const int activities_historyActivity_listView = 2131625000;
+			
+			public const int activityBusinessAccount_BusinessLinearLayout = 2131625001;
+			
+			public const int activityBusinessAccount_atWorkCaptionTextView = 2131625002;
+			
+			public const int activityBusinessAccount_atWorkTextView = 2131625003;
+			
+			public const int activityBusinessAccount_businessCodeEditText = 2131625004;
+			
+			public const int activityBusinessAccount_businessTeamTitleTextView = 2131625005;
+			
+			public const int activityBusinessAccount_businessTeamValueTextView = 2131625006;
+			
+			public const int activityBusinessAccount_businessTitleTextView = 2131625007;
+			
+			public const int activityBusinessAccount_businessValueTextView = 2131625008;
+			
+			public const int activityBusinessAccount_changeTeamButton = 2131625009;
+			
+			public const int activityBusinessAccount_joinButton = 2131625010;
+			
+			public const int activityBusinessAccount_noBusinessLinearLayout = 2131625011;
+			
+			public const int activityBusinessAccount_popUp = 2131625012;
+			
+			public const int activityBusinessAccount_popUpLaterButton = 2131625013;
+			
+			public const int activityBusinessAccount_popUpTeamNumberPicker = 2131625014;
+			
+			public const int activityBusinessAccount_popUpTitleTextView = 2131625015;
+			
+			public const int activityBusinessAccount_popUpValidateButton = 2131625016;
+			
+			public const int activityStripeCheckout_webview = 2131625017;
+			
 			public const int activity_chooser_view_content = 2131624087;
 			
 			public const int @add = 2131624023;
+			
+			public const int activity_freerun_summary_fragment_container = 2131625018;
+			
+			public const int activity_freerun_summary_tabviewpager = 2131625019;
+			
+			public const int activity_gamification_body_relative = 2131625020;
+			
+			public const int activity_gamification_community_button = 2131625021;
+			
+			public const int activity_gamification_confetti1_imageView = 2131625022;
+			
+			public const int activity_gamification_confetti2_imageView = 2131625023;
+			
+			public const int activity_gamification_current_rank_imageView = 2131625024;
+			
+			public const int activity_gamification_explanation_imageButton = 2131625025;
+			
+			public const int activity_gamification_googleFit_link = 2131625026;
+			
+			public const int activity_gamification_home_button = 2131625027;
+			
+			public const int activity_gamification_levelup_rank_imageView = 2131625028;
+			
+			public const int activity_gamification_next_rank_imageView = 2131625029;
+			
+			public const int activity_gamification_points_progressBar = 2131625030;
+			
+			public const int activity_gamification_points_textView = 2131625031;
+			
+			public const int activity_gamification_rankup_textView = 2131625032;
+			
+			public const int activity_gamification_title = 2131625033;
+			
+			public const int activity_outdoor_summary_info_listview = 2131625034;
+			
+			public const int activity_outdoor_summary_share = 2131625035;
+			
+			public const int activity_outdoor_summary_toolbar = 2131625036;
+			
+			public const int activity_outdoor_summary_validate = 2131625037;
 			
 			public const int adjust_height = 2131623991;
 			
 			public const int adjust_width = 2131623992;
 			
 			public const int ageLabelTextView = 2131624638;
+			
+			public const int ageTextView = 2131625038;
 			
 			public const int ageValueTextView = 2131624639;
 			
@@ -225,6 +623,8 @@ namespace LanneTra.Droid {
 			public const int alertTitle = 2131624106;
 			
 			public const int all = 2131624060;
+			
+			public const int already_account_textview = 2131625039;
 			
 			public const int always = 2131624040;
 			
@@ -238,6 +638,12 @@ namespace LanneTra.Droid {
 			
 			public const int authenticateButton = 2131624816;
 			
+			public const int authenticate_button = 2131625040;
+			
+			public const int authenticationIntroOneCatchPhraseTextViewId = 2131625041;
+			
+			public const int authentication_versionCodeTextView = 2131625042;
+			
 			public const int auto = 2131623996;
 			
 			public const int automatic = 2131623999;
@@ -245,6 +651,8 @@ namespace LanneTra.Droid {
 			public const int availabilityLabelTextView = 2131624648;
 			
 			public const int availabilityValueTextView = 2131624649;
+			
+			public const int availabilityValueTextview = 2131625043;
 			
 			public const int averageHeartRateImageView = 2131624336;
 			
@@ -258,9 +666,19 @@ namespace LanneTra.Droid {
 			
 			public const int averageSpeedTextView = 2131624335;
 			
+			public const int average_hr_imageView = 2131625044;
+			
+			public const int average_hr_textview1 = 2131625045;
+			
+			public const int average_speed_imageView = 2131625046;
+			
+			public const int average_speed_textview1 = 2131625047;
+			
 			public const int avgHeartLabelTextView = 2131624915;
 			
 			public const int avgHeartTextView = 2131624916;
+			
+			public const int avgHrDataLabelTextView = 2131625048;
 			
 			public const int avgHrLabelTextView = 2131624527;
 			
@@ -279,6 +697,14 @@ namespace LanneTra.Droid {
 			public const int beginButton = 2131624828;
 			
 			public const int beginning = 2131624031;
+			
+			public const int beltNameTextView = 2131625049;
+			
+			public const int bigCoachingPlanSubtitleTextView = 2131625050;
+			
+			public const int bigCoachingPlanTitleTextView = 2131625051;
+			
+			public const int bigCoachingPlanlinear = 2131625052;
 			
 			public const int bigFitsRelative = 2131624399;
 			
@@ -336,13 +762,21 @@ namespace LanneTra.Droid {
 			
 			public const int bigTest_VMA_title_textView = 2131624724;
 			
+			public const int birthDatePicker = 2131625053;
+			
+			public const int birthTextView = 2131625054;
+			
 			public const int birthdayDatePicker = 2131624604;
 			
 			public const int blocking = 2131624065;
 			
 			public const int bluetoothTextView = 2131624836;
 			
+			public const int bmConnectionLinear = 2131625055;
+			
 			public const int bodyRelative = 2131624412;
+			
+			public const int botItemTextView = 2131625056;
 			
 			public const int both = 2131624068;
 			
@@ -356,13 +790,39 @@ namespace LanneTra.Droid {
 			
 			public const int bottomLinearLayout = 2131624765;
 			
+			public const int bottomSheetMode_ellipticalButton = 2131625057;
+			
+			public const int bottomSheetMode_ellipticalTextView = 2131625058;
+			
+			public const int bottomSheetMode_indooCyclingButton = 2131625059;
+			
+			public const int bottomSheetMode_indooRunButton = 2131625060;
+			
+			public const int bottomSheetMode_indoorCyclingTextView = 2131625061;
+			
+			public const int bottomSheetMode_indoorTextView = 2131625062;
+			
+			public const int bottomSheetMode_outdoorButton = 2131625063;
+			
+			public const int bottomSheetMode_outdoorTextView = 2131625064;
+			
+			public const int bottomSheetMode_text = 2131625065;
+			
+			public const int bottomSheetMode_title = 2131625066;
+			
 			public const int box_count = 2131624007;
+			
+			public const int bpmTextView = 2131625067;
+			
+			public const int btnClosePopup = 2131625068;
 			
 			public const int businessButton = 2131624351;
 			
 			public const int businessCodeEditText = 2131624223;
 			
 			public const int businessLinearLayout = 2131624200;
+			
+			public const int businessRankingLayout = 2131625069;
 			
 			public const int button = 2131624008;
 			
@@ -380,11 +840,17 @@ namespace LanneTra.Droid {
 			
 			public const int button_login = 2131624452;
 			
+			public const int button_pause_stop_layout = 2131625070;
+			
 			public const int button_refresh = 2131624448;
 			
 			public const int button_send = 2131624443;
 			
+			public const int button_share = 2131625071;
+			
 			public const int button_update = 2131624456;
+			
+			public const int buttonsLayout = 2131625072;
 			
 			public const int buttonsLinear = 2131624659;
 			
@@ -398,7 +864,13 @@ namespace LanneTra.Droid {
 			
 			public const int cancel_action = 2131624579;
 			
+			public const int cancel_btn = 2131625073;
+			
 			public const int cancel_button = 2131624235;
+			
+			public const int catchPhrase = 2131625074;
+			
+			public const int catchPhraseTextView = 2131625075;
 			
 			public const int center = 2131624012;
 			
@@ -410,7 +882,11 @@ namespace LanneTra.Droid {
 			
 			public const int chart = 2131624671;
 			
+			public const int chart1 = 2131625076;
+			
 			public const int checkbox = 2131624109;
+			
+			public const int choseActivityTextView = 2131625077;
 			
 			public const int chronometer = 2131624587;
 			
@@ -420,7 +896,13 @@ namespace LanneTra.Droid {
 			
 			public const int clip_vertical = 2131624057;
 			
+			public const int closeButton = 2131625078;
+			
 			public const int closeImageButton = 2131624395;
+			
+			public const int closeImageView = 2131625079;
+			
+			public const int closebuttonimageview = 2131625080;
 			
 			public const int coinImageView = 2131624397;
 			
@@ -431,6 +913,10 @@ namespace LanneTra.Droid {
 			public const int colorListView = 2131624228;
 			
 			public const int colorNameTextView = 2131624230;
+			
+			public const int colorSettingListView = 2131625081;
+			
+			public const int coloredDot = 2131625082;
 			
 			public const int com_facebook_body_frame = 2131624239;
 			
@@ -452,9 +938,13 @@ namespace LanneTra.Droid {
 			
 			public const int com_facebook_tooltip_bubble_view_top_pointer = 2131624240;
 			
+			public const int commentButton = 2131625083;
+			
 			public const int commentEditText = 2131624838;
 			
 			public const int commentLabelTextView = 2131624837;
+			
+			public const int commentTxt = 2131625084;
 			
 			public const int communityRankingButton = 2131624419;
 			
@@ -482,11 +972,15 @@ namespace LanneTra.Droid {
 			
 			public const int contentPanel = 2131624096;
 			
+			public const int contentSmileyImageButton = 2131625085;
+			
 			public const int content_frame = 2131624510;
 			
 			public const int content_linear = 2131624164;
 			
 			public const int coordinator = 2131624267;
+			
+			public const int countTextView = 2131625086;
 			
 			public const int counterTextView = 2131624808;
 			
@@ -508,6 +1002,8 @@ namespace LanneTra.Droid {
 			
 			public const int custom = 2131624103;
 			
+			public const int customFragmentContainer = 2131625087;
+			
 			public const int customPanel = 2131624102;
 			
 			public const int dark = 2131623997;
@@ -521,6 +1017,8 @@ namespace LanneTra.Droid {
 			public const int datePicker = 2131624794;
 			
 			public const int dateTextView = 2131624424;
+			
+			public const int dateTextViewId = 2131625088;
 			
 			public const int dayListView = 2131624263;
 			
@@ -544,13 +1042,35 @@ namespace LanneTra.Droid {
 			
 			public const int design_navigation_view = 2131624273;
 			
+			public const int detailHistory_toolbar = 2131625089;
+			
 			public const int detailInfoListView = 2131624280;
+			
+			public const int detailTraining_unlockTrainingButton = 2131625090;
+			
+			public const int detailTraining_unlockTrainingDescriptionTextView = 2131625091;
+			
+			public const int detailTraining_unlockTrainingMainLinear = 2131625092;
+			
+			public const int detailTraining_unlockTrainingTitleTextView = 2131625093;
+			
+			public const int detail_summary = 2131625094;
+			
+			public const int detail_tabs = 2131625095;
+			
+			public const int detail_viewpager = 2131625096;
 			
 			public const int device_address = 2131624188;
 			
 			public const int device_name = 2131624187;
 			
+			public const int difficulty = 2131625097;
+			
+			public const int difficultySeekBar = 2131625098;
+			
 			public const int disableHome = 2131624017;
+			
+			public const int disapointedSmileyImageButton = 2131625099;
 			
 			public const int disclamer = 2131624348;
 			
@@ -570,11 +1090,17 @@ namespace LanneTra.Droid {
 			
 			public const int discoverPredictionTextView = 2131624730;
 			
+			public const int disctanceLabelTextView = 2131625100;
+			
+			public const int disgustedSmileyImageButton = 2131625101;
+			
 			public const int display_always = 2131624000;
 			
 			public const int distanceEditText = 2131624523;
 			
 			public const int distanceImageView = 2131624333;
+			
+			public const int distanceLabelText = 2131625102;
 			
 			public const int distanceLabelTextView = 2131624314;
 			
@@ -582,9 +1108,19 @@ namespace LanneTra.Droid {
 			
 			public const int distanceTextView = 2131624316;
 			
+			public const int distanceTrackingEditText = 2131625103;
+			
+			public const int distanceUnitText = 2131625104;
+			
 			public const int distanceUnitTextView = 2131624801;
 			
+			public const int distance_imageView = 2131625105;
+			
 			public const int doneImageView = 2131624254;
+			
+			public const int dontHaveBeltButton = 2131625106;
+			
+			public const int dotsBackgroundFillingLinearLayout = 2131625107;
 			
 			public const int dotsFillingLinearLayout = 2131624768;
 			
@@ -598,11 +1134,19 @@ namespace LanneTra.Droid {
 			
 			public const int downloadImageButton = 2131624841;
 			
+			public const int downloadOnDeviceImageButton = 2131625108;
+			
+			public const int draggableListView = 2131625109;
+			
 			public const int dropDownLinear = 2131624886;
 			
 			public const int dropDownListView = 2131624888;
 			
 			public const int dropDownRelative = 2131624869;
+			
+			public const int dropdownLinear = 2131625110;
+			
+			public const int dropdownListView = 2131625111;
 			
 			public const int dropdownTitleTextView = 2131624887;
 			
@@ -610,11 +1154,21 @@ namespace LanneTra.Droid {
 			
 			public const int durationTextView = 2131624432;
 			
+			public const int easyText = 2131625112;
+			
 			public const int easyTextView = 2131624146;
+			
+			public const int edit = 2131625113;
+			
+			public const int editTextView = 2131625114;
 			
 			public const int edit_query = 2131624120;
 			
 			public const int ellipticalButton = 2131624391;
+			
+			public const int ellipticalCyclingTextView = 2131625115;
+			
+			public const int ellipticalLinear = 2131625116;
 			
 			public const int ellipticalTextView = 2131624392;
 			
@@ -626,7 +1180,23 @@ namespace LanneTra.Droid {
 			
 			public const int end = 2131624032;
 			
+			public const int endPredictionInfoImageView = 2131625117;
+			
 			public const int end_padder = 2131624593;
+			
+			public const int enduranceTestDetailListView = 2131625118;
+			
+			public const int enduranceTestShareButton = 2131625119;
+			
+			public const int enduranceTestShareMenuButton = 2131625120;
+			
+			public const int enduranceTestTabContainer = 2131625121;
+			
+			public const int enduranceTestTabLayout = 2131625122;
+			
+			public const int enduranceTestValidateButton = 2131625123;
+			
+			public const int enduranceTestValidateMenuButton = 2131625124;
 			
 			public const int enterAlways = 2131624045;
 			
@@ -634,9 +1204,15 @@ namespace LanneTra.Droid {
 			
 			public const int eventNameEditText = 2131624800;
 			
+			public const int eventNameLabelText = 2131625125;
+			
 			public const int eventNameLabelTextView = 2131624799;
 			
 			public const int exercisesListView = 2131624339;
+			
+			public const int exercisetextView12 = 2131625126;
+			
+			public const int exercisetextView9 = 2131625127;
 			
 			public const int exitUntilCollapsed = 2131624047;
 			
@@ -696,6 +1272,8 @@ namespace LanneTra.Droid {
 			
 			public const int feedbackFeelingTextView = 2131624136;
 			
+			public const int feedbackPerformanceViewPager = 2131625128;
+			
 			public const int feedbackWeightTitleTextView = 2131624152;
 			
 			public const int feeling0ImageButton = 2131624138;
@@ -722,9 +1300,13 @@ namespace LanneTra.Droid {
 			
 			public const int finishButton = 2131624421;
 			
+			public const int firstNameEditText = 2131625129;
+			
 			public const int fistImageView = 2131624407;
 			
 			public const int fit = 2131624072;
+			
+			public const int fitButton = 2131625130;
 			
 			public const int fitCoinImageView = 2131624466;
 			
@@ -735,6 +1317,8 @@ namespace LanneTra.Droid {
 			public const int fitsRelative = 2131624464;
 			
 			public const int fitsTextView = 2131624465;
+			
+			public const int fiveTenKmButton = 2131625131;
 			
 			public const int fiveTenKmGoalButton = 2131624618;
 			
@@ -749,6 +1333,138 @@ namespace LanneTra.Droid {
 			public const int forgotpassword_linear = 2131624169;
 			
 			public const int forgotpassword_textview = 2131624170;
+			
+			public const int frame1_label = 2131625132;
+			
+			public const int frame1_layout = 2131625133;
+			
+			public const int frame1_value = 2131625134;
+			
+			public const int frame2_label = 2131625135;
+			
+			public const int frame2_layout = 2131625136;
+			
+			public const int frame2_value = 2131625137;
+			
+			public const int frame5Layout = 2131625138;
+			
+			public const int frame6Layout = 2131625139;
+			
+			public const int freeRun1Linear = 2131625140;
+			
+			public const int freeRun1SubtitleTextView = 2131625141;
+			
+			public const int freeRun1TitleTextView = 2131625142;
+			
+			public const int freeRun2Linear = 2131625143;
+			
+			public const int freeRun2SubtitleTextView = 2131625144;
+			
+			public const int freeRun2TitleTextView = 2131625145;
+			
+			public const int fullGenerationProcessButton = 2131625146;
+			
+			public const int fullRelLayout = 2131625147;
+			
+			public const int gameificationRanksListView = 2131625148;
+			
+			public const int gamificationExplanationDescriptionTextView = 2131625149;
+			
+			public const int gamificationExplanationImageButtonExit = 2131625150;
+			
+			public const int gamification_ranks_list_image_rank = 2131625151;
+			
+			public const int genderFemaleImageView = 2131625152;
+			
+			public const int genderImageView = 2131625153;
+			
+			public const int genderMaleImageView = 2131625154;
+			
+			public const int generic_picker = 2131625155;
+			
+			public const int goToTestBtn = 2131625156;
+			
+			public const int goalImageView = 2131625157;
+			
+			public const int gps_signal_indicator_image_view = 2131625158;
+			
+			public const int halfMarathonButton = 2131625159;
+			
+			public const int happySmileyImageButton = 2131625160;
+			
+			public const int hardText = 2131625161;
+			
+			public const int heart_imageView = 2131625162;
+			
+			public const int heightTextView = 2131625163;
+			
+			public const int history1Linear = 2131625164;
+			
+			public const int history1SubtitleTextView = 2131625165;
+			
+			public const int history1TitleTextView = 2131625166;
+			
+			public const int history1ValueTextView = 2131625167;
+			
+			public const int imagebutton_camera_sharemenu = 2131625168;
+			
+			public const int imagebutton_map_sharemenu = 2131625169;
+			
+			public const int imageview_close = 2131625170;
+			
+			public const int improvementInfoTextView = 2131625171;
+			
+			public const int improvementTimeTextView = 2131625172;
+			
+			public const int indoorCyclingLinear = 2131625173;
+			
+			public const int indoorRunningLinear = 2131625174;
+			
+			public const int indoorRunningTextView = 2131625175;
+			
+			public const int indoorWalkingLinear = 2131625176;
+			
+			public const int infoFramesListView = 2131625177;
+			
+			public const int informationLinear = 2131625178;
+			
+			public const int informationTitleTextView = 2131625179;
+			
+			public const int innerLinear = 2131625180;
+			
+			public const int instant_hr_textview1 = 2131625181;
+			
+			public const int introIconTemplateLeftImageViewId = 2131625182;
+			
+			public const int introIconTemplateRightImageViewId = 2131625183;
+			
+			public const int intro_atWork = 2131625184;
+			
+			public const int intro_buttonRegister = 2131625185;
+			
+			public const int intro_email = 2131625186;
+			
+			public const int intro_facebook = 2131625187;
+			
+			public const int intro_indicator = 2131625188;
+			
+			public const int intro_notRegisteredText = 2131625189;
+			
+			public const int intro_pager = 2131625190;
+			
+			public const int itemDurationValue = 2131625191;
+			
+			public const int itemHeartRateUnitTextView = 2131625192;
+			
+			public const int itemHeartRateValue = 2131625193;
+			
+			public const int itemListView = 2131625194;
+			
+			public const int itemSpeedUnitTextView = 2131625195;
+			
+			public const int itemSpeedValue = 2131625196;
+			
+			public const int label = 2131625197;
 			
 			public const int lannetraCheckBox = 2131624524;
 			
@@ -1058,7 +1774,15 @@ namespace LanneTra.Droid {
 			
 			public const int label_version = 2131624455;
 			
+			public const int lannetraScheduleCheckBox = 2131625198;
+			
+			public const int lannetra_toolbar = 2131625199;
+			
 			public const int lapButton = 2131624522;
+			
+			public const int lapKMH_TextView = 2131625200;
+			
+			public const int lapKmTextView = 2131625201;
 			
 			public const int lapLabelTextView = 2131624830;
 			
@@ -1066,11 +1790,19 @@ namespace LanneTra.Droid {
 			
 			public const int lapListView = 2131624521;
 			
+			public const int lapMinKM_TextView = 2131625202;
+			
+			public const int lapStepNumberTextView = 2131625203;
+			
+			public const int lapTimeTextView = 2131625204;
+			
 			public const int lapTitleTextView = 2131624513;
 			
 			public const int large = 2131624002;
 			
 			public const int largeLabel = 2131624265;
+			
+			public const int lastNameEditText = 2131625205;
 			
 			public const int laterButton = 2131624218;
 			
@@ -1078,9 +1810,13 @@ namespace LanneTra.Droid {
 			
 			public const int laterTimeTextView = 2131624734;
 			
+			public const int laterValidationButton = 2131625206;
+			
 			public const int left = 2131624013;
 			
 			public const int leftLinear = 2131624679;
+			
+			public const int legend1 = 2131625207;
 			
 			public const int legend1TextView = 2131624703;
 			
@@ -1090,6 +1826,8 @@ namespace LanneTra.Droid {
 			
 			public const int legend1_textView = 2131624673;
 			
+			public const int legend2 = 2131625208;
+			
 			public const int legend2TextView = 2131624705;
 			
 			public const int legend2_color_linear = 2131624674;
@@ -1097,6 +1835,8 @@ namespace LanneTra.Droid {
 			public const int legend2_linearLayout = 2131624704;
 			
 			public const int legend2_textView = 2131624675;
+			
+			public const int legend3 = 2131625209;
 			
 			public const int legend3TextView = 2131624707;
 			
@@ -1106,9 +1846,13 @@ namespace LanneTra.Droid {
 			
 			public const int legend3_textView = 2131624677;
 			
+			public const int legend4 = 2131625210;
+			
 			public const int legend4TextView = 2131624709;
 			
 			public const int legend4_linearLayout = 2131624708;
+			
+			public const int legend5 = 2131625211;
 			
 			public const int legend5TextView = 2131624711;
 			
@@ -1178,7 +1922,13 @@ namespace LanneTra.Droid {
 			
 			public const int linearLayout9 = 2131624198;
 			
+			public const int linearLayoutComputedResults = 2131625212;
+			
 			public const int linearLayoutGlobal = 2131624255;
+			
+			public const int linearLayoutNoComputedResults = 2131625213;
+			
+			public const int linear_picker = 2131625214;
 			
 			public const int listLinear = 2131624403;
 			
@@ -1188,19 +1938,43 @@ namespace LanneTra.Droid {
 			
 			public const int listView1 = 2131624518;
 			
+			public const int listViewGraph = 2131625215;
+			
 			public const int list_attachments = 2131624461;
 			
 			public const int list_feedback_messages = 2131624449;
 			
 			public const int list_item = 2131624091;
 			
+			public const int list_view_days = 2131625216;
+			
+			public const int ll = 2131625217;
+			
 			public const int loadingLinearLayout = 2131624427;
 			
 			public const int loadingTextView = 2131624259;
 			
+			public const int loadingView = 2131625218;
+			
 			public const int lockImageButton = 2131624829;
 			
 			public const int loginButton = 2131624168;
+			
+			public const int login_emailEditText = 2131625219;
+			
+			public const int login_forgotPasswordButton = 2131625220;
+			
+			public const int login_loginButton = 2131625221;
+			
+			public const int login_main_linear = 2131625222;
+			
+			public const int login_passwordEditText = 2131625223;
+			
+			public const int login_progressBar = 2131625224;
+			
+			public const int login_termsOfUseTextView = 2131625225;
+			
+			public const int login_titleTextView = 2131625226;
 			
 			public const int logo_imageView = 2131624163;
 			
@@ -1233,6 +2007,10 @@ namespace LanneTra.Droid {
 			public const int map = 2131624529;
 			
 			public const int mapImageButton = 2131624848;
+			
+			public const int mapTrackingFragment = 2131625227;
+			
+			public const int marathonButton = 2131625228;
 			
 			public const int marathonGoalButton = 2131624620;
 			
@@ -1269,6 +2047,8 @@ namespace LanneTra.Droid {
 			public const int monthlyLinear = 2131624739;
 			
 			public const int monthlyPriceTextView = 2131624740;
+			
+			public const int mood = 2131625229;
 			
 			public const int moreButton = 2131624367;
 			
@@ -1326,6 +2106,8 @@ namespace LanneTra.Droid {
 			
 			public const int multiply = 2131624024;
 			
+			public const int name = 2131625230;
+			
 			public const int nameTextView = 2131624180;
 			
 			public const int navigation_header_container = 2131624272;
@@ -1348,6 +2130,8 @@ namespace LanneTra.Droid {
 			
 			public const int noDateCheckBox = 2131624795;
 			
+			public const int noEngagementTextView = 2131625231;
+			
 			public const int noFitsReasonTextView = 2131624405;
 			
 			public const int none = 2131623987;
@@ -1362,9 +2146,73 @@ namespace LanneTra.Droid {
 			
 			public const int notification_main_column_container = 2131624583;
 			
+			public const int notificationuppertextview = 2131625232;
+			
 			public const int numberPicker = 2131624594;
 			
+			public const int onDemandTestLinear = 2131625233;
+			
+			public const int onDemandTestSubtitleTextView = 2131625234;
+			
 			public const int onDemandTestTextView = 2131624533;
+			
+			public const int onDemandTestTitleTextView = 2131625235;
+			
+			public const int onboarding2_numberPicker = 2131625236;
+			
+			public const int onboarding4_datePicker = 2131625237;
+			
+			public const int onboarding4_hintTextView = 2131625238;
+			
+			public const int onboardingConnectionTextView = 2131625239;
+			
+			public const int onboardingConnectionTextView2 = 2131625240;
+			
+			public const int onboardingConnectionTipsLinear = 2131625241;
+			
+			public const int onboardingFragment1_hasLannetraScheduleSwitch = 2131625242;
+			
+			public const int onboardingFragment1_hasLannetraScheduleView = 2131625243;
+			
+			public const int onboardingFragment1_hasNoLannetraScheduleSwitch = 2131625244;
+			
+			public const int onboardingFragment1_hasNoLannetraScheduleView = 2131625245;
+			
+			public const int onboardingFragment4_hasNoRaceDateSwitch = 2131625246;
+			
+			public const int onboardingFragment4_hasNoRaceDateView = 2131625247;
+			
+			public const int onboardingFragment4_hasRaceDateSwitch = 2131625248;
+			
+			public const int onboardingFragment4_hasRaceDateView = 2131625249;
+			
+			public const int onboardingFragment_subTitleTextView = 2131625250;
+			
+			public const int onboardingFragment_titleTextview = 2131625251;
+			
+			public const int onboardingGenderFemaleImageButton = 2131625252;
+			
+			public const int onboardingGenderFemaleLabelTextView = 2131625253;
+			
+			public const int onboardingGenderFragmentTitleTextView = 2131625254;
+			
+			public const int onboardingGenderMaleImageButton = 2131625255;
+			
+			public const int onboardingGenderMaleLabelTextView = 2131625256;
+			
+			public const int onboardingIndicator = 2131625257;
+			
+			public const int onboardingMonitorConnectionTitleTextView = 2131625258;
+			
+			public const int onboardingPager = 2131625259;
+			
+			public const int onboardingSkipTextView = 2131625260;
+			
+			public const int onboardingStepLabelTextView = 2131625261;
+			
+			public const int onboardingStepValueTextView = 2131625262;
+			
+			public const int onboardingTitleLayout = 2131625263;
 			
 			public const int one = 2131624071;
 			
@@ -1374,25 +2222,43 @@ namespace LanneTra.Droid {
 			
 			public const int outdoorCyclingButton = 2131624387;
 			
+			public const int outdoorCyclingLinear = 2131625264;
+			
 			public const int outdoorCyclingTextView = 2131624388;
 			
 			public const int outdoorRunButton = 2131624379;
 			
 			public const int outdoorRunTextView = 2131624380;
 			
+			public const int outdoorRunTitleTextView = 2131625265;
+			
+			public const int outdoorRunningLinear = 2131625266;
+			
+			public const int outdoorRunningTextView = 2131625267;
+			
 			public const int outdoorTextView = 2131624755;
 			
 			public const int outdoorWalkingButton = 2131624383;
 			
+			public const int outdoorWalkingLinear = 2131625268;
+			
 			public const int outdoorWalkingTextView = 2131624384;
+			
+			public const int paceLabelTextView = 2131625269;
 			
 			public const int paceLinear = 2131624762;
 			
 			public const int paceTextView = 2131624516;
 			
+			public const int paceValueTextView = 2131625270;
+			
 			public const int page = 2131624005;
 			
 			public const int pager = 2131624220;
+			
+			public const int pagerIndicator = 2131625271;
+			
+			public const int panelTitle2TextView = 2131625272;
 			
 			public const int parallax = 2131624054;
 			
@@ -1401,6 +2267,8 @@ namespace LanneTra.Droid {
 			public const int parent_matrix = 2131623947;
 			
 			public const int passwordEditText = 2131624167;
+			
+			public const int path_relative = 2131625273;
 			
 			public const int pauseButton = 2131624827;
 			
@@ -1414,9 +2282,67 @@ namespace LanneTra.Droid {
 			
 			public const int performancePredictionTitleTextView = 2131624498;
 			
+			public const int performance_feedback_dot_finish_title = 2131625274;
+			
+			public const int performance_feedback_dot_hr_finish = 2131625275;
+			
+			public const int performance_feedback_dot_hr_perfect = 2131625276;
+			
+			public const int performance_feedback_dot_hr_session = 2131625277;
+			
+			public const int performance_feedback_dot_hr_six_min_test = 2131625278;
+			
+			public const int performance_feedback_dot_hr_start = 2131625279;
+			
+			public const int performance_feedback_dot_km_finish = 2131625280;
+			
+			public const int performance_feedback_dot_km_perfect = 2131625281;
+			
+			public const int performance_feedback_dot_km_session = 2131625282;
+			
+			public const int performance_feedback_dot_km_six_min_test = 2131625283;
+			
+			public const int performance_feedback_dot_km_start = 2131625284;
+			
+			public const int performance_feedback_dot_map_test_layout = 2131625285;
+			
+			public const int performance_feedback_dot_perfect_title = 2131625286;
+			
+			public const int performance_feedback_dot_session_title = 2131625287;
+			
+			public const int performance_feedback_dot_six_min_test_layout = 2131625288;
+			
+			public const int performance_feedback_dot_start_title = 2131625289;
+			
+			public const int performance_feedback_dot_switch = 2131625290;
+			
+			public const int performance_feedback_dot_title = 2131625291;
+			
+			public const int performance_fit_ranking_item_background = 2131625292;
+			
+			public const int performance_fit_ranking_item_fit_rank_textView = 2131625293;
+			
+			public const int performance_fit_ranking_item_fit_textView = 2131625294;
+			
+			public const int performance_fit_ranking_item_position_textView = 2131625295;
+			
+			public const int performance_fit_ranking_item_username_textView = 2131625296;
+			
+			public const int performance_tracking_spinner_list_item_imageView = 2131625297;
+			
+			public const int performance_tracking_spinner_list_item_selected_imageView = 2131625298;
+			
+			public const int performance_tracking_spinner_list_item_textView = 2131625299;
+			
+			public const int picker = 2131625300;
+			
 			public const int pickerLinear = 2131624153;
 			
+			public const int pictureButton = 2131625301;
+			
 			public const int pin = 2131624055;
+			
+			public const int placeHolder = 2131625302;
 			
 			public const int place_autocomplete_clear_button = 2131624748;
 			
@@ -1434,13 +2360,27 @@ namespace LanneTra.Droid {
 			
 			public const int place_autocomplete_separator = 2131624749;
 			
+			public const int pointOneTextView = 2131625303;
+			
+			public const int pointTextView = 2131625304;
+			
+			public const int pointThreeTextView = 2131625305;
+			
+			public const int pointTwoImageView = 2131625306;
+			
+			public const int pointTwoTextView = 2131625307;
+			
 			public const int pointsRelative = 2131624416;
 			
 			public const int pointsTextView = 2131624418;
 			
 			public const int popupLinearLayout = 2131624215;
 			
+			public const int popupTitle = 2131625308;
+			
 			public const int popupTitleTextView = 2131624216;
+			
+			public const int popup_choice = 2131625309;
 			
 			public const int popup_text1_textView = 2131624696;
 			
@@ -1456,9 +2396,17 @@ namespace LanneTra.Droid {
 			
 			public const int positionLabelTextView = 2131624357;
 			
+			public const int positionTextView = 2131625310;
+			
+			public const int predicitonButton = 2131625311;
+			
 			public const int predictionButton = 2131624802;
 			
+			public const int predictionDateTextView = 2131625312;
+			
 			public const int predictionLinear = 2131624796;
+			
+			public const int predictionText = 2131625313;
 			
 			public const int predictionTextView = 2131624797;
 			
@@ -1466,15 +2414,29 @@ namespace LanneTra.Droid {
 			
 			public const int premiumDescriptionTextView = 2131624858;
 			
+			public const int premiumOfferDescriptionTextView = 2131625314;
+			
+			public const int premiumOfferLinear = 2131625315;
+			
+			public const int premiumOfferTitleTextView = 2131625316;
+			
 			public const int premiumPlusButtonLinear = 2131624859;
 			
 			public const int premiumPlusDescriptionTextView = 2131624861;
+			
+			public const int premiumPlusOfferDescriptionTextView = 2131625317;
+			
+			public const int premiumPlusOfferLinear = 2131625318;
+			
+			public const int premiumPlusOfferTitleTextView = 2131625319;
 			
 			public const int premiumPlusTitleTextView = 2131624860;
 			
 			public const int premiumTitleTextView = 2131624857;
 			
 			public const int previewImageView = 2131624840;
+			
+			public const int profileContentRelativeLayout = 2131625320;
 			
 			public const int profileImageView = 2131624629;
 			
@@ -1484,11 +2446,17 @@ namespace LanneTra.Droid {
 			
 			public const int profilePictureImageView = 2131624462;
 			
+			public const int profileProgressBar = 2131625321;
+			
 			public const int profileTextView = 2131624539;
 			
 			public const int programLinear = 2131624479;
 			
+			public const int progress = 2131625322;
+			
 			public const int progressBar = 2131624160;
+			
+			public const int progressBar1 = 2131625323;
 			
 			public const int progressBarDefault = 2131624331;
 			
@@ -1508,15 +2476,23 @@ namespace LanneTra.Droid {
 			
 			public const int raceLinear = 2131624500;
 			
+			public const int raceModeDisclamerText = 2131625324;
+			
+			public const int raceModeInputsLinear = 2131625325;
+			
 			public const int raceSubtitleTextView = 2131624502;
 			
 			public const int raceTitleTextView = 2131624501;
 			
 			public const int radio = 2131624111;
 			
+			public const int rankFitTextView = 2131625326;
+			
 			public const int rankImageView = 2131624396;
 			
 			public const int rankLabelTextView = 2131624359;
+			
+			public const int rankTeamTextView = 2131625327;
 			
 			public const int rankUpTextView = 2131624423;
 			
@@ -1524,9 +2500,29 @@ namespace LanneTra.Droid {
 			
 			public const int ranksRowLinear = 2131624413;
 			
+			public const int recapDurationValue = 2131625328;
+			
 			public const int recyclerView = 2131624825;
 			
+			public const int refereeEmailReferralEditText = 2131625329;
+			
+			public const int refreshLayout = 2131625330;
+			
 			public const int registerButton = 2131624227;
+			
+			public const int register_button = 2131625331;
+			
+			public const int register_confirm_password_edittext = 2131625332;
+			
+			public const int register_email_edittext = 2131625333;
+			
+			public const int register_main_linear = 2131625334;
+			
+			public const int register_password_edittext = 2131625335;
+			
+			public const int register_progressbar = 2131625336;
+			
+			public const int register_title_textview = 2131625337;
 			
 			public const int relative = 2131624191;
 			
@@ -1538,9 +2534,13 @@ namespace LanneTra.Droid {
 			
 			public const int relativeLayout5 = 2131624870;
 			
+			public const int relativeTrackingLayout = 2131625338;
+			
 			public const int relative_1 = 2131624174;
 			
 			public const int renewalDisclamerTextView = 2131624862;
+			
+			public const int renewalPeriodTextView = 2131625339;
 			
 			public const int retryButton = 2131624181;
 			
@@ -1556,11 +2556,15 @@ namespace LanneTra.Droid {
 			
 			public const int runLogo = 2131624430;
 			
+			public const int runningImprovementButton = 2131625340;
+			
 			public const int runningImprovementGoalButton = 2131624617;
 			
 			public const int sateliteImageView = 2131624826;
 			
 			public const int satellite = 2131623989;
+			
+			public const int satisfiedSmileyImageButton = 2131625341;
 			
 			public const int save_image_matrix = 2131623948;
 			
@@ -1604,11 +2608,17 @@ namespace LanneTra.Droid {
 			
 			public const int search_voice_btn = 2131624131;
 			
+			public const int searchingTextView = 2131625342;
+			
 			public const int secondsNumberPicker = 2131624780;
 			
 			public const int secondsTextView = 2131624781;
 			
 			public const int seekBar1 = 2131624149;
+			
+			public const int seekBarEndTextView = 2131625343;
+			
+			public const int seekBarStartTextView = 2131625344;
 			
 			public const int seekbar_finaltraining_textview = 2131624772;
 			
@@ -1617,6 +2627,8 @@ namespace LanneTra.Droid {
 			public const int select_dialog_listview = 2131624132;
 			
 			public const int separatorLinear = 2131624742;
+			
+			public const int sessionPointsSummaryNextButton = 2131625345;
 			
 			public const int sessionsNumberPicker = 2131624603;
 			
@@ -1644,6 +2656,8 @@ namespace LanneTra.Droid {
 			
 			public const int showHome = 2131624020;
 			
+			public const int showScanButton = 2131625346;
+			
 			public const int showTitle = 2131624021;
 			
 			public const int simpleCanvasButton = 2131624843;
@@ -1653,6 +2667,8 @@ namespace LanneTra.Droid {
 			public const int skip = 2131624927;
 			
 			public const int skipTextView = 2131624345;
+			
+			public const int skiptestButton = 2131625347;
 			
 			public const int small = 2131624003;
 			
@@ -1676,6 +2692,8 @@ namespace LanneTra.Droid {
 			
 			public const int snap = 2131624049;
 			
+			public const int sourceTextView = 2131625348;
+			
 			public const int space1 = 2131624872;
 			
 			public const int space2 = 2131624875;
@@ -1685,6 +2703,8 @@ namespace LanneTra.Droid {
 			public const int space4 = 2131624883;
 			
 			public const int spacer = 2131624094;
+			
+			public const int specializedDataTextView = 2131625349;
 			
 			public const int speedTextView = 2131624515;
 			
@@ -1700,7 +2720,11 @@ namespace LanneTra.Droid {
 			
 			public const int start = 2131624053;
 			
+			public const int startTimeTextView = 2131625350;
+			
 			public const int startTrackingButton = 2131624340;
+			
+			public const int start_tracking_button = 2131625351;
 			
 			public const int statusBarSpacingLinear = 2131624344;
 			
@@ -1713,6 +2737,22 @@ namespace LanneTra.Droid {
 			public const int stepValueTextView = 2131624596;
 			
 			public const int stopTrackingButton = 2131624342;
+			
+			public const int stop_tracking_button = 2131625352;
+			
+			public const int stressTestRelativeLayout = 2131625353;
+			
+			public const int stressTestToolbar = 2131625354;
+			
+			public const int stress_test_exercise_item_heartrate_textView = 2131625355;
+			
+			public const int stress_test_exercise_item_step_textView = 2131625356;
+			
+			public const int stress_test_exercise_item_title_textView = 2131625357;
+			
+			public const int subOnboardingFragment_label = 2131625358;
+			
+			public const int subToolbar = 2131625359;
 			
 			public const int submenuarrow = 2131624112;
 			
@@ -1728,21 +2768,35 @@ namespace LanneTra.Droid {
 			
 			public const int subscriptionTitleTextView = 2131624504;
 			
+			public const int summaryDuration = 2131625360;
+			
 			public const int surface_view = 2131624076;
 			
 			public const int swipeContainer = 2131624425;
+			
+			public const int switchEnableTest = 2131625361;
+			
+			public const int syncStatusTextView = 2131625362;
 			
 			public const int syncTextView = 2131624428;
 			
 			public const int syncedImageView = 2131624433;
 			
+			public const int tabLayout = 2131625363;
+			
 			public const int tabMode = 2131624016;
+			
+			public const int tab_layout = 2131625364;
 			
 			public const int tabs = 2131624279;
 			
 			public const int tag_transition_group = 2131623961;
 			
 			public const int teamNumberPicker = 2131624217;
+			
+			public const int teamPicker = 2131625365;
+			
+			public const int teams = 2131625366;
 			
 			public const int terminate = 2131624926;
 			
@@ -1756,6 +2810,8 @@ namespace LanneTra.Droid {
 			
 			public const int termsTextView = 2131624546;
 			
+			public const int terms_textview = 2131625367;
+			
 			public const int terrain = 2131623990;
 			
 			public const int testLabelTextView = 2131624680;
@@ -1768,7 +2824,11 @@ namespace LanneTra.Droid {
 			
 			public const int text = 2131623962;
 			
+			public const int text1 = 2131625368;
+			
 			public const int text2 = 2131623963;
+			
+			public const int text3 = 2131625369;
 			
 			public const int textSpacerNoButtons = 2131624100;
 			
@@ -1777,6 +2837,18 @@ namespace LanneTra.Droid {
 			public const int textTextView = 2131624378;
 			
 			public const int textView1 = 2131624151;
+			
+			public const int textView2 = 2131625370;
+			
+			public const int textView3 = 2131625371;
+			
+			public const int textView3Point1 = 2131625372;
+			
+			public const int textView3Point2 = 2131625373;
+			
+			public const int textView3Point3 = 2131625374;
+			
+			public const int textView4 = 2131625375;
 			
 			public const int textView5 = 2131624308;
 			
@@ -1794,6 +2866,14 @@ namespace LanneTra.Droid {
 			
 			public const int texture_view = 2131624077;
 			
+			public const int textview_comment = 2131625376;
+			
+			public const int textview_description = 2131625377;
+			
+			public const int textview_title = 2131625378;
+			
+			public const int textview_titlesharemenu = 2131625379;
+			
 			public const int threeMonthTrialLinear = 2131624736;
 			
 			public const int threefreeMonthTextView = 2131624738;
@@ -1802,13 +2882,23 @@ namespace LanneTra.Droid {
 			
 			public const int timeTextView = 2131624328;
 			
+			public const int timer = 2131625380;
+			
 			public const int timerTextView = 2131624519;
+			
+			public const int timer_textview = 2131625381;
 			
 			public const int timesWeekTextView = 2131624791;
 			
 			public const int timesWeekminutesNumberPicker = 2131624790;
 			
+			public const int tipsSlide = 2131625382;
+			
+			public const int titlTextView = 2131625383;
+			
 			public const int title = 2131623964;
+			
+			public const int titleBarToolbar = 2131625384;
 			
 			public const int titleDividerNoCustom = 2131624107;
 			
@@ -1816,13 +2906,25 @@ namespace LanneTra.Droid {
 			
 			public const int titleTextView = 2131624165;
 			
+			public const int title_choice_txt = 2131625385;
+			
 			public const int title_template = 2131624105;
 			
 			public const int todayLabelTextView = 2131624731;
 			
+			public const int todayPredictionInfoImageView = 2131625386;
+			
 			public const int todayTimeTextView = 2131624732;
 			
 			public const int toolbar = 2131624189;
+			
+			public const int toolbarDoneButton = 2131625387;
+			
+			public const int toolbarTransparent = 2131625388;
+			
+			public const int toolbar_businessAccount = 2131625389;
+			
+			public const int toolbar_settings = 2131625390;
 			
 			public const int top = 2131624011;
 			
@@ -1831,6 +2933,8 @@ namespace LanneTra.Droid {
 			public const int top2ndTextView = 2131624855;
 			
 			public const int topButton = 2131624660;
+			
+			public const int topItemTextView = 2131625391;
 			
 			public const int topLinear = 2131624177;
 			
@@ -1842,6 +2946,8 @@ namespace LanneTra.Droid {
 			
 			public const int totalDistanceTextView = 2131624906;
 			
+			public const int total_distance_textview1 = 2131625392;
+			
 			public const int touch_outside = 2131624268;
 			
 			public const int trainLabelTextView = 2131624789;
@@ -1850,6 +2956,10 @@ namespace LanneTra.Droid {
 			
 			public const int trainingItemsListView = 2131624281;
 			
+			public const int trainingLabel = 2131625393;
+			
+			public const int trainingProgramLinear = 2131625394;
+			
 			public const int trainingProgramSubtitleTextView = 2131624482;
 			
 			public const int trainingProgramTextView = 2131624531;
@@ -1857,6 +2967,18 @@ namespace LanneTra.Droid {
 			public const int trainingProgramTitleTextView = 2131624480;
 			
 			public const int trainingProgramValueTextView = 2131624481;
+			
+			public const int training_content_training_duration_textView = 2131625395;
+			
+			public const int training_content_training_duration_title_restitution_textView = 2131625396;
+			
+			public const int training_content_training_heartrate_textView = 2131625397;
+			
+			public const int training_content_training_name_no_performance_textView = 2131625398;
+			
+			public const int training_content_training_name_restitution_textView = 2131625399;
+			
+			public const int training_content_training_name_textView = 2131625400;
 			
 			public const int transition_current_scene = 2131623951;
 			
@@ -1872,11 +2994,25 @@ namespace LanneTra.Droid {
 			
 			public const int triangle = 2131624082;
 			
+			public const int trophyImageView = 2131625401;
+			
 			public const int trophy_imageview = 2131624767;
+			
+			public const int txtVMATestAthleteHeader = 2131625402;
+			
+			public const int txtVMATestBPM = 2131625403;
+			
+			public const int txtVMATestFract = 2131625404;
+			
+			public const int txtVMATestNoCalcResult = 2131625405;
+			
+			public const int txtVMATestResult = 2131625406;
 			
 			public const int typeTextView = 2131624892;
 			
 			public const int underline = 2131624083;
+			
+			public const int unfilledSeekBar = 2131625407;
 			
 			public const int uniform = 2131624029;
 			
@@ -1890,6 +3026,8 @@ namespace LanneTra.Droid {
 			
 			public const int unlockTitleTextView = 2131624287;
 			
+			public const int unlock_button = 2131625408;
+			
 			public const int up = 2131623945;
 			
 			public const int useLogo = 2131624022;
@@ -1898,11 +3036,23 @@ namespace LanneTra.Droid {
 			
 			public const int userProfileSummaryImageView = 2131624294;
 			
+			public const int usernameEditText = 2131625409;
+			
 			public const int usernameLabelTextView = 2131624358;
 			
 			public const int usernameTextView = 2131624782;
 			
 			public const int validateButton = 2131624219;
+			
+			public const int validateFeedbackButton = 2131625410;
+			
+			public const int validateTrackingDataButton = 2131625411;
+			
+			public const int validate_btn = 2131625412;
+			
+			public const int validationButton = 2131625413;
+			
+			public const int validationPopupTitle = 2131625414;
 			
 			public const int value1TextView = 2131624831;
 			
@@ -1922,13 +3072,21 @@ namespace LanneTra.Droid {
 			
 			public const int version_textView = 2131624172;
 			
+			public const int version_textview = 2131625415;
+			
 			public const int vertical = 2131624081;
 			
 			public const int vertical_separator_linear = 2131624514;
 			
+			public const int videoView = 2131625416;
+			
 			public const int view1 = 2131624349;
 			
 			public const int view2 = 2131624354;
+			
+			public const int viewPager = 2131625417;
+			
+			public const int viewTitleText = 2131625418;
 			
 			public const int view_header = 2131624453;
 			
@@ -1938,11 +3096,21 @@ namespace LanneTra.Droid {
 			
 			public const int visible = 2131624919;
 			
+			public const int vmaButton = 2131625419;
+			
 			public const int vmaCanvasButton = 2131624845;
 			
 			public const int vmaLabelTextView = 2131624911;
 			
+			public const int vmaLinear = 2131625420;
+			
+			public const int vmaSubtitleTextView = 2131625421;
+			
 			public const int vmaTextView = 2131624912;
+			
+			public const int vmaTitleTextView = 2131625422;
+			
+			public const int vmaValueTextView = 2131625423;
 			
 			public const int voiceNotificationsSeekbar = 2131624917;
 			
@@ -1952,19 +3120,33 @@ namespace LanneTra.Droid {
 			
 			public const int walkAndRunGoalButton = 2131624615;
 			
+			public const int walkRunButton = 2131625424;
+			
 			public const int webView = 2131624323;
 			
 			public const int web_update_details = 2131624457;
 			
 			public const int webview = 2131624853;
 			
+			public const int weekNumberTextViewId = 2131625425;
+			
+			public const int weekTextViewId = 2131625426;
+			
+			public const int weight = 2131625427;
+			
 			public const int weightLabelTextView = 2131624642;
 			
+			public const int weightLossButton = 2131625428;
+			
 			public const int weightNumberPicker = 2131624154;
+			
+			public const int weightTextView = 2131625429;
 			
 			public const int weightValueTextView = 2131624643;
 			
 			public const int welcomeTextView = 2131624628;
+			
+			public const int whenYouStartedTextView = 2131625430;
 			
 			public const int whenYouStarted_textview = 2131624775;
 			
@@ -1984,7 +3166,11 @@ namespace LanneTra.Droid {
 			
 			public const int wrapper_messages_buttons = 2131624446;
 			
+			public const int xAxis = 2131625431;
+			
 			public const int xAxisTextView = 2131624701;
+			
+			public const int yAxis = 2131625432;
 			
 			public const int yAxisTextView = 2131624670;
 			
@@ -1994,7 +3180,389 @@ namespace LanneTra.Droid {
 			
 			public const int yourImprovement_textview = 2131624757;
 			
+			public const int yourTimePredictionTextView = 2131625433;
+			
 			public const int zoom = 2131624075;
+		}
+		
+		public partial class Layout {
+			public const int ActivitesList = 2130903040;
+			
+			public const int ActivityBusinessAccount = 2130903041;
+			
+			public const int ActivityFeedback = 2130903042;
+			
+			public const int ActivityStressTest = 2130903043;
+			
+			public const int Activity_ManualTrackingData = 2130903044;
+			
+			public const int Activity_Session = 2130903045;
+			
+			public const int Authentication = 2130903046;
+			
+			public const int AuthenticationIntroOne = 2130903047;
+			
+			public const int BluetoothSettings = 2130903048;
+			
+			public const int BottomSheetForChoiceActivity = 2130903049;
+			
+			public const int BottomSheetMode = 2130903050;
+			
+			public const int BusinessIntroduction = 2130903051;
+			
+			public const int ColorListViewRowLayout = 2130903052;
+			
+			public const int ColorSetting = 2130903053;
+			
+			public const int DetailHistory = 2130903054;
+			
+			public const int DetailInfoListViewRowLayout = 2130903055;
+			
+			public const int DetailTrainingLayout = 2130903056;
+			
+			public const int DistanceEditLayout = 2130903057;
+			
+			public const int ExercicesListViewRowView = 2130903058;
+			
+			public const int FacebookLogin = 2130903059;
+			
+			public const int FeedbackPerformanceLayout = 2130903060;
+			
+			public const int FirstTestIntroButtKicksFragment = 2130903120;
+			
+			public const int FirstTestIntroFullSpeedFragment = 2130903121;
+			
+			public const int FirstTestIntroRegenerationFragment = 2130903122;
+			
+			public const int FirstTestIntroRestingFragment = 2130903061;
+			
+			public const int FirstTestIntroSkippingFragment = 2130903062;
+			
+			public const int FirstTestIntroSprintingFragment = 2130903063;
+			
+			public const int FirstTestIntroWarmupFragment = 2130903064;
+			
+			public const int FitRanking = 2130903065;
+			
+			public const int FragmentPerformanceFeedbackBarChart = 2130903066;
+			
+			public const int FreeRunSummary = 2130903067;
+			
+			public const int GamificationExplanation = 2130903068;
+			
+			public const int GamificationSessionFits = 2130903069;
+			
+			public const int GraphDisclamerPopUp = 2130903070;
+			
+			public const int HomeActivity = 2130903071;
+			
+			public const int Intro2 = 2130903072;
+			
+			public const int Intro3 = 2130903073;
+			
+			public const int Intro4 = 2130903074;
+			
+			public const int IntroFirstTestLayout = 2130903075;
+			
+			public const int LapPerKmSummaryFragmentLayout = 2130903076;
+			
+			public const int LapSummary = 2130903077;
+			
+			public const int LapTracking = 2130903078;
+			
+			public const int LineChart = 2130903079;
+			
+			public const int MapTracking = 2130903080;
+			
+			public const int MothListViewRowLayout = 2130903081;
+			
+			public const int OnDemandTestLayout = 2130903082;
+			
+			public const int OnboardingActivity = 2130903083;
+			
+			public const int OnboardingBirthdayLayout = 2130903084;
+			
+			public const int OnboardingDefaultGenerationLayout = 2130903085;
+			
+			public const int OnboardingGenderFragment = 2130903086;
+			
+			public const int OnboardingGoalLayout = 2130903087;
+			
+			public const int OnboardingHeightLayout = 2130903088;
+			
+			public const int OnboardingIntro = 2130903089;
+			
+			public const int OnboardingManualGenerationLayout = 2130903090;
+			
+			public const int OnboardingTestProposalLayout = 2130903091;
+			
+			public const int OnboardingWeightLayout = 2130903092;
+			
+			public const int PerformanceDisponibilityInfo = 2130903093;
+			
+			public const int PopUpCommentBeforeShare = 2130903094;
+			
+			public const int Profile = 2130903095;
+			
+			public const int ProgressPredictionLayout = 2130903096;
+			
+			public const int RaceModeLayout = 2130903097;
+			
+			public const int Referral = 2130903098;
+			
+			public const int ReferralWeb = 2130903099;
+			
+			public const int Register = 2130903100;
+			
+			public const int SessionDataEditActivity = 2130903101;
+			
+			public const int ShareMenu = 2130903102;
+			
+			public const int StressTestSummaryLayout = 2130903103;
+			
+			public const int SubscriptionLayout = 2130903104;
+			
+			public const int SwipingAdapterItem = 2130903105;
+			
+			public const int TrainingActivitiesTabContentOne = 2130903106;
+			
+			public const int TrainingDayCalendarDayTemplate = 2130903107;
+			
+			public const int WebLayout = 2130903108;
+			
+			public const int activity_day_training = 2130903109;
+			
+			public const int activity_gamification_total = 2130903110;
+			
+			public const int activity_settings = 2130903111;
+			
+			public const int activity_splashScreen = 2130903112;
+			
+			public const int activity_stripeCheckout = 2130903113;
+			
+			public const int activity_tracking = 2130903114;
+			
+			public const int comment_pop_up = 2130903115;
+			
+			public const int fragment_onboarding_monitor_connection = 2130903116;
+			
+			public const int gamification_ranks_list_item = 2130903117;
+			
+			public const int info_frame_popup = 2130903118;
+			
+			public const int intro = 2130903119;
+			
+			public const int intro_generic_picker = 2130903123;
+			
+			public const int layout_share_picture = 2130903124;
+			
+			public const int listview_ble = 2130903125;
+			
+			public const int listview_history_header = 2130903126;
+			
+			public const int listview_history_v3 = 2130903127;
+			
+			public const int listview_lap_v2 = 2130903128;
+			
+			public const int listview_pf_bar_chart = 2130903129;
+			
+			public const int listviewitem_businessranking = 2130903130;
+			
+			public const int listviewitem_fitresult = 2130903131;
+			
+			public const int listviewitem_lap = 2130903132;
+			
+			public const int listviewitem_recapsession = 2130903133;
+			
+			public const int listviewitem_referral = 2130903134;
+			
+			public const int listviewitem_speed_v2 = 2130903135;
+			
+			public const int listviewitem_total_fitresult = 2130903136;
+			
+			public const int listviewitem_yourtraining = 2130903137;
+			
+			public const int onboardingFragment1 = 2130903138;
+			
+			public const int onboardingFragment2 = 2130903139;
+			
+			public const int onboardingFragment3B = 2130903140;
+			
+			public const int performance_feedback_dot_list_item = 2130903141;
+			
+			public const int performance_fit_ranking_item = 2130903142;
+			
+			public const int performance_tracking_spinner_list_item = 2130903143;
+			
+			public const int plancreator = 2130903144;
+			
+			public const int planpopup = 2130903145;
+			
+			public const int popUp_manual_tracking_data = 2130903146;
+			
+			public const int popup2 = 2130903147;
+			
+			public const int popup_editProfile = 2130903148;
+			
+			public const int stress_test_exercise_item = 2130903149;
+			
+			public const int training_content_item = 2130903150;
+			
+			public const int training_content_item_no_performance = 2130903151;
+		}
+		
+		public partial class Menu {
+			public const int disclamer_menu = 2131099648;
+			
+			public const int endurance_summary_menu = 2131099649;
+			
+			public const int performance_feedback_menu = 2131099650;
+		}
+		
+		public partial class Mipmap {
+			public const int actionbar_back_icon = 2130968576;
+			
+			public const int ic_launcher = 2130968577;
+			
+			public const int icon_round = 2130968578;
+		}
+		
+		public partial class Raw {
+			public const int FirstTestIntroResting = 2131034112;
+			
+			public const int FirstTestIntroSkipping = 2131034113;
+			
+			public const int FirstTestIntroSprinting = 2131034114;
+			
+			public const int FirstTestIntroWarmup = 2131034115;
+			
+			public const int Intro2 = 2131034116;
+			
+			public const int Intro6 = 2131034117;
+			
+			public const int Intro7 = 2131034118;
+			
+			public const int coinfall = 2131034119;
+			
+			public const int coinfallsound = 2131034120;
+			
+			public const int fitalert = 2131034121;
+			
+			public const int map_style_session = 2131034122;
+			
+			public const int rankUpSound = 2131034123;
+		}
+		
+		public partial class Style {
+			public const int AMSTheme = 2131558400;
+			
+			public const int ActivityTheme = 2131558401;
+			
+			public const int AlertDialog = 2131558402;
+			
+			public const int AlertDialogBox = 2131558403;
+			
+			public const int AlertDialogCustom = 2131558829;
+			
+			public const int AlertDialogNewStyle = 2131558404;
+			
+			public const int AlertDialogStyle = 2131558405;
+			
+			public const int AlertDialogStyleCustom = 2131558406;
+			
+			public const int AlertDialogTheme = 2131558407;
+			
+			public const int AppCompatAlertDialogStyle = 2131558408;
+			
+			public const int AppTheme = 2131558409;
+			
+			public const int AppThemeBlueWhiteFitsStatusBar = 2131558410;
+			
+			public const int AppTheme_BlueNoStatus = 2131558411;
+			
+			public const int AppTheme_NoActionBar = 2131558412;
+			
+			public const int AppTheme_NoActionbar_TranslucentStatus = 2131558413;
+			
+			public const int Base_Theme_AppCompat_Light_DarkActionBar = 2131558414;
+			
+			public const int ColoredStatusBar = 2131558415;
+			
+			public const int CustomAlertDialog = 2131558416;
+			
+			public const int CustomTheme = 2131558417;
+			
+			public const int Dark = 2131558418;
+			
+			public const int DarkBlueStyle = 2131558419;
+			
+			public const int DialogStyle = 2131558420;
+			
+			public const int EnduranceTest = 2131558421;
+			
+			public const int LannetraActivityTheme = 2131558422;
+			
+			public const int LannetraAlertDialogStyle = 2131558423;
+			
+			public const int LannetraTheme = 2131558424;
+			
+			public const int LannetraThemeSettings = 2131558425;
+			
+			public const int LannetraThemeSettingsNormalMode = 2131558426;
+			
+			public const int LightStatusBar = 2131558427;
+			
+			public const int MainTheme_NoActionBar = 2131558428;
+			
+			public const int MyAlertDialogStyle = 2131558429;
+			
+			public const int MyAlertDialogTheme = 2131558430;
+			
+			public const int MyDialogTheme = 2131558431;
+			
+			public const int ProgressDialog = 2131558432;
+			
+			public const int ProgressDialogTheme = 2131558433;
+			
+			public const int StatusBarTheme = 2131558434;
+			
+			public const int StyledProgressDialog = 2131558435;
+			
+			public const int Theme1 = 2131558436;
+			
+			public const int Theme10 = 2131558437;
+			
+			public const int Theme11 = 2131558438;
+			
+			public const int Theme12 = 2131558439;
+			
+			public const int Theme13 = 2131558440;
+			
+			public const int Theme2 = 2131558441;
+			
+			public const int Theme3 = 2131558442;
+			
+			public const int Theme4 = 2131558443;
+			
+			public const int Theme5 = 2131558444;
+			
+			public const int Theme6 = 2131558445;
+			
+			public const int Theme7 = 2131558446;
+			
+			public const int Theme8 = 2131558447;
+			
+			public const int Theme9 = 2131558448;
+			
+			public const int Theme_Session_v19 = 2131558449;
+			
+			public const int alertDialogTheme = 2131558450;
+			
+			public const int design_default_theme = 2131558451;
+			
+			public const int myDialog = 2131558452;
+			
+			public const int myProgressDialog = 2131558453;
 		}
 	}
 }

@@ -102,7 +102,7 @@ namespace LanneTra.Droid
             SetContentView(Resource.Layout.activity_settings);
 
             // Load the preferences from an XML resource
-            AddPreferencesFromResource(Resource.Xml.preferences);
+            AddPreferencesFromResource(Resource.Xml.Preferences);
 
             // Preference lookups below depend on AddPreferencesFromResource having run first. The
             // keys used in InitializeCategories and InitializePreferences must exist in that XML,

@@ -17,18 +17,13 @@ using Android.Views;
 using Android.Widget;
 using LanneTra.BLL;
 using LanneTra.Droid.Activities;
-using Lannetra.Helpers;
-using DrariZo.Models.BaseModels;
 using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
-using DrariZo.Models.Request;
-using DrariZo.Models.Response;
 using Java.Security;
 using Newtonsoft.Json;
 using LanneTra.Resources.Strings;
 using System.Threading;
 using System.Net.Http;
-using LanneTra.BLL.Helpers;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 using Xamarin.Facebook.Share.Model;
@@ -287,16 +282,16 @@ namespace LanneTra.Droid
             ShareOpenGraphAction action;
             // The activity type selects the action: run-like types post fitness.runs, cycling
             // types fitness.bikes, and every other type fitness.walks.
-            if (this.activity.ActivityType == ActivityType.Run || this.activity.ActivityType == ActivityType.Trailrun
-                 || this.activity.ActivityType == ActivityType.Treadmill || this.activity.ActivityType == ActivityType.Indoor || this.activity.ActivityType == ActivityType.Race)
+            if (this.activity.ActivityType == ActivityType.Running || this.activity.ActivityType == ActivityType.RunningTraining || this.activity.ActivityType == ActivityType.RunningTrainingFirstTest
+                 || this.activity.ActivityType == ActivityType.Treadmill || this.activity.ActivityType == ActivityType.RunningTrainingTest || this.activity.ActivityType == ActivityType.RunningRace)
             {
                 var actionBuilder = new ShareOpenGraphAction.Builder();
                 actionBuilder.SetActionType("fitness.runs");
                 actionBuilder.PutObject("fitness:course", eventObject);
                 action = actionBuilder.Build();
             }
-            else if (this.activity.ActivityType == ActivityType.Bike || this.activity.ActivityType == ActivityType.Spin
-                || this.activity.ActivityType == ActivityType.Mtb || this.activity.ActivityType == ActivityType.Citybike)
+            else if (this.activity.ActivityType == ActivityType.Cycling || this.activity.ActivityType == ActivityType.IndoorCycling
+                || this.activity.ActivityType == ActivityType.CyclingTraining || this.activity.ActivityType == ActivityType.CyclingTrainingTest)
             {
                 var actionBuilder = new ShareOpenGraphAction.Builder();
                 actionBuilder.SetActionType("fitness.bikes");

@@ -17,7 +17,6 @@ using System;
 using Android.Support.V4.App;
 using Android.Graphics;
 using LanneTra.Droid.Services;
-using LanneTra.BLL.Globalization;
 using System.Globalization;
 using System.Threading;
 using LanneTra.Droid.Activities;

@@ -213,11 +213,11 @@ namespace LanneTra.Droid
         {
             CrashlyticsKit.Crashlytics.Instance.Log("OnInitializeActivityFirstStressTest");
 
-            _outdoorActivity.FieldType = FieldType.StressTest;
+            _outdoorActivity.FieldType = FieldType.Outdoor;
             // The Unspecified kind keeps local wall-clock ticks without a UTC conversion when the
             // activity is serialized.
             _outdoorActivity.StopTime = new DateTime(DateTime.Now.Ticks, DateTimeKind.Unspecified);
-            _outdoorActivity.ActivityType = ActivityType.Run;
+            _outdoorActivity.ActivityType = ActivityType.RunningTrainingFirstTest;
             _outdoorActivity.LocationPoints = _testLocationPoints;
             _outdoorActivity.HeartRates = _testHeartrates;
             _outdoorActivity.TotalDuration = _outdoorActivity.StopTime.Subtract(_outdoorActivity.StartTime);
@@ -364,15 +364,15 @@ namespace LanneTra.Droid
                 // the test is aborted.
                 if ((int)timeTestRun == 30 && _totalDistance < 0.01)
                 {
-                    if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.WarmUp ||
-                        _stressTestItems.FirstOrDefault().Type == ExerciseTestType.StressTest)
+                    if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Heating ||
+                        _stressTestItems.FirstOrDefault().Type == ExerciseTestType.Test)
                     {
                         SpeakCounterDown(_resourceManager.GetString("app-speak-firstStressTest-gpslost", _cultureInfo));
                         AbortActivity();
                     }
                 }
 
-                if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.WarmUp)
+                if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Heating)
                 {
                     if (_settings.Voice)
                     {
@@ -504,14 +504,14 @@ namespace LanneTra.Droid
                         }
                     }
                 }
-                else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.StressTest)
+                else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Test)
                 {
                     if (_settings.Voice)
                     {
                         // The Initial level gets the three-minute cue set; every other level gets
                         // the six-minute set. The same split chooses the start phrase in
                         // SwitchExercice.
-                        if (_requirements.CoachingPlanLevel == CoachingPlanLevel.Initial)
+                        if (_requirements.CoachingPlanLevel == CoachingPlanLevel.Beginner)
                         {
                             if (_duration.Equals(new TimeSpan(0, 2, 30)))
                             {
@@ -617,7 +617,7 @@ namespace LanneTra.Droid
                         Speak("1");
 					}
                 }
-                else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Regeneration)
+                else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Regen)
                 {
                     // The first regeneration cue comes 5 s after the item starts rather than at
                     // its full length.
@@ -664,7 +664,7 @@ namespace LanneTra.Droid
                 }
                 else if ((int)_duration.TotalSeconds == 12 && _stressTestItems[1] != null)
                 {
-                    if (_stressTestItems[1].Type == ExerciseTestType.High_Knees && !_announcedHeels)
+                    if (_stressTestItems[1].Type == ExerciseTestType.Heels && !_announcedHeels)
                     {
                         _announcedHeels = true;
                         Speak(_resourceManager.GetString("app-stress-speak-annouceHeels", _cultureInfo));
@@ -683,7 +683,7 @@ namespace LanneTra.Droid
 
                     // The activity is built from the test segment only while the StressTest item
                     // is still at the head, before it is removed.
-                    if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.StressTest)
+                    if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Test)
                     {
                         InitializeOutdoorActivity();
                         // The distance is in km, so the 10× factor turns 1.2 km into 12. Then 57 %
@@ -716,11 +716,11 @@ namespace LanneTra.Droid
 
         private void SwitchExercice()
         {
-            if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.FirstWU)
+            if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Knees)
             {
                 Speak(_resourceManager.GetString("app-stress-speak-letsGoKnees", _cultureInfo));
             }
-            else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.High_Knees)
+            else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Heels)
             {
                 Speak(_resourceManager.GetString("app-stress-speak-letsGoHeels", _cultureInfo));
             }
@@ -728,7 +728,7 @@ namespace LanneTra.Droid
             {
                 Speak(_resourceManager.GetString("app-stress-speak-letsGoSprint", _cultureInfo));
             }
-            else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Walk)
+            else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Rest)
             {
                 Speak(_resourceManager.GetString("app-stress-speak-letsGoWalk", _cultureInfo));
             }
@@ -736,12 +736,12 @@ namespace LanneTra.Droid
             {
                 Speak(_resourceManager.GetString("app-stress-speak-letsGoRest", _cultureInfo));
             }
-            else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.StressTest)
+            else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Test)
             {
                 // The test start is kept apart from StartTime, which every later item overwrites.
                 _testStartTime = new DateTime(DateTime.Now.Ticks, DateTimeKind.Unspecified);
 
-                if (_requirements.CoachingPlanLevel == CoachingPlanLevel.Initial)
+                if (_requirements.CoachingPlanLevel == CoachingPlanLevel.Beginner)
                 {
                     Speak(_resourceManager.GetString("app-stress-speak-letsGo3min", _cultureInfo));
                 }
@@ -750,7 +750,7 @@ namespace LanneTra.Droid
                     Speak(_resourceManager.GetString("app-stress-speak-letsGo6min", _cultureInfo));
                 }
             }
-            else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Regeneration)
+            else if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Regen)
             {
                 _regenStartTime = new DateTime(DateTime.Now.Ticks, DateTimeKind.Unspecified);
 
@@ -976,7 +976,7 @@ namespace LanneTra.Droid
 
             // Aborting during regeneration still finishes normally, because the plan request has
             // already been started. Earlier aborts go home and log an incomplete test.
-            if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Regeneration)
+            if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Regen)
             {
                 _isRunning = false;
                 _timer.Stop();
@@ -1243,7 +1243,7 @@ namespace LanneTra.Droid
                 if (_totalDistance >= 0.01)
                 {
                     TimeSpan elapsedTime;
-                    if (_stressTestItems != null && _stressTestItems.Any() && _stressTestItems.FirstOrDefault().Type == ExerciseTestType.Regeneration)
+                    if (_stressTestItems != null && _stressTestItems.Any() && _stressTestItems.FirstOrDefault().Type == ExerciseTestType.Regen)
                     {
                         // During regeneration, speed is measured from the regeneration start
                         // instead of the item start.
@@ -1424,14 +1424,14 @@ namespace LanneTra.Droid
 
                             _locationPoints.Add(_lastLocationPoint);
 
-                            if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.StressTest)
+                            if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Test)
                                 _testLocationPoints.Add(_lastLocationPoint);
 
                             if (_isHeartrateAvailable)
                             {
                                 _heartrates.Add(_currentHeartrate);
 
-                                if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.StressTest)
+                                if (_stressTestItems.FirstOrDefault().Type == ExerciseTestType.Test)
                                     _testHeartrates.Add(_currentHeartrate);
 
                                 // _totalHeartrate and _heartrates grow together, one sample per

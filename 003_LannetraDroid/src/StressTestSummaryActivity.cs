@@ -783,7 +783,7 @@ namespace LanneTra.Droid
 
             // Distance limits depend on the plan level. Basic allows 350–1500 with a default of
             // 600, and other levels allow 600–2500 with a default of 1000.
-            if (_requirements.CoachingPlanLevel == CoachingPlanLevel.Basic)
+            if (_requirements.CoachingPlanLevel == CoachingPlanLevel.Beginner)
             {
                 _distanceNumberPicker.MaxValue = 1500;
                 _distanceNumberPicker.MinValue = 350;

@@ -428,7 +428,7 @@ namespace LanneTra.Droid
 
                 if (latestSub != null)
                 {
-                    if (latestSub.SubscriptionType == SubscriptionType.PREMIUM_PLUS)
+                    if (latestSub.SubscriptionType == SubscriptionType.SmartYearly)
                     {
                         _subscriptionStatus = SubStatus.PremiumPlus;
                     }

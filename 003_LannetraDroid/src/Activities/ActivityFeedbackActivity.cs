@@ -124,7 +124,7 @@ namespace LanneTra.Droid.Activities
                 contentSmileyImageButton.ClearColorFilter();
                 happySmileyImageButton.ClearColorFilter();
 
-                mood = DrariZo.Models.Enums.Mood.Disapointed;
+                mood = DrariZo.Models.Enums.Mood.Disappointed;
             };
 
             satisfiedSmileyImageButton.Click += (a, b) =>

@@ -1,6 +1,5 @@
 using System;
 using Android.App;
-using LanneTra.Droid.Resources;
 using Android.OS;
 using System.Threading;
 using System.Globalization;

@@ -19,7 +19,6 @@ using Android.Support.V7.Widget;
 using Android.Views.InputMethods;
 using Android.Widget;
 using CrashlyticsKit;
-using Currents;
 using LanneTra.BLL.Json;
 using LanneTra.BLL.Requests;
 using LanneTra.Droid.Adapters;
@@ -32,9 +31,6 @@ using DrariZo.Models.Enums;
 using Newtonsoft.Json;
 using Android.Support.V7.App;
 using Android.Views;
-using LanneTra.Droid.Resources.Strings;
-using LanneTra.Droid.Activities.Exercise.Fragments;
-using LanneTra.Droid.Library.Exercise.Adapters;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
 using Toolbar = Android.Support.V7.Widget.Toolbar;
 
@@ -218,7 +214,7 @@ namespace LanneTra.Droid.Activities
 
             List<Android.Support.V4.App.Fragment> viewPagerList = new List<Android.Support.V4.App.Fragment>();
             // The tab titles are fixed text and do not come from the resources.
-            ICharSequence[] titles = global::Android.Runtime.CharSequence.ArrayFromStringArray(new string[] { "Sem 1", "Sem 2" , "Sem 3", "Sem 4" });
+            Java.Lang.ICharSequence[] titles = global::Android.Runtime.CharSequence.ArrayFromStringArray(new string[] { "Sem 1", "Sem 2" , "Sem 3", "Sem 4" });
             viewPagerList.Add(_weekOneFragment);
             viewPagerList.Add(_weekTwoFragment);
             viewPagerList.Add(_weekThreeFragment);
@@ -277,19 +273,19 @@ namespace LanneTra.Droid.Activities
                             // OnCreate.
                             case CoachingPlanGoal._21_5:
                                 break;
-                            case CoachingPlanGoal.Running:
+                            case CoachingPlanGoal.RunningImprovement:
                                 SupportActionBar.Title = _resourceManager.GetString("app-planGoal-runningImprovement", _cultureInfo);
                                 break;
-                            case CoachingPlanGoal.From5To10K:
+                            case CoachingPlanGoal.RunningFiveTenKilometers:
                                 SupportActionBar.Title = "5/10km";
                                 break;
-                            case CoachingPlanGoal.HalfMarathon:
+                            case CoachingPlanGoal.RunningHalfMarathon:
                                 SupportActionBar.Title = _resourceManager.GetString("app-feature-halfMarathon", _cultureInfo);
                                 break;
-                            case CoachingPlanGoal.Marathon:
+                            case CoachingPlanGoal.RunningMarathon:
                                 SupportActionBar.Title = _resourceManager.GetString("app-feature-marathon", _cultureInfo);
                                 break;
-                            case CoachingPlanGoal.Strengthening:
+                            case CoachingPlanGoal.Walking:
                                 SupportActionBar.Title = _resourceManager.GetString("app-planGoal-walkAndRun", _cultureInfo);
                                 break;
                             case CoachingPlanGoal.WeightLoss:
@@ -349,20 +345,20 @@ namespace LanneTra.Droid.Activities
                         // The order of these checks decides the label. A day holding only a rest
                         // exercise is a resting day, shown as done with no duration. Any test
                         // exercise comes before the race-day rule.
-                        if (training.Exercises.Count == 1 && training.Exercises.SingleOrDefault().ExerciseType == ExerciseType.Rest)
+                        if (training.Exercises.Count == 1 && training.Exercises.SingleOrDefault().ExerciseType == ExerciseType.Resting)
                         {
         
                             dayItemDTO = new DayItemDTO(_resourceManager.GetString("app-dayTraining-restingDay", _cultureInfo), TimeSpan.Zero, 0, true, false);
                         }
-                        else if (training.Exercises.Any(e => e.ExerciseType == ExerciseType.Test))
+                        else if (training.Exercises.Any(e => e.ExerciseType == ExerciseType.FullSpeed))
                         {
                             dayItemDTO = new DayItemDTO(_resourceManager.GetString("app-dayTraining-testDay", _cultureInfo), training.TrainingDuration, training.Exercises.Count(), training.IsDone, true);
                         }
-                        else if (training.Exercises.Any(e => e.ExerciseType == ExerciseType.Rest))
+                        else if (training.Exercises.Any(e => e.ExerciseType == ExerciseType.Resting))
                         {
                             dayItemDTO = new DayItemDTO(_resourceManager.GetString("app-dayTraining-testDay", _cultureInfo), training.TrainingDuration, training.Exercises.Count(), training.IsDone, true);
                         }
-                        else if (_subCycle.CoachingPlanGoal != CoachingPlanGoal.Running && _subCycle.MonthNumber == 6 && training.TrainingWeekNumber == 4 && training == _subCycle.Trainings.LastOrDefault())
+                        else if (_subCycle.CoachingPlanGoal != CoachingPlanGoal.RunningImprovement && _subCycle.MonthNumber == 6 && training.TrainingWeekNumber == 4 && training == _subCycle.Trainings.LastOrDefault())
                         {
                             dayItemDTO = new DayItemDTO(_resourceManager.GetString("app-dayTraining-raceDay", _cultureInfo), TimeSpan.Zero, 0, true, false);
                         }
@@ -549,7 +545,7 @@ namespace LanneTra.Droid.Activities
 
             // Except for the _21_5 and Running goals, weeks are shown as a countdown over 24
             // weeks. For month 2, weeks 5 to 8 become 20, 19, 18 and 17.
-            if (_subCycle.CoachingPlanGoal != CoachingPlanGoal._21_5 && _subCycle.CoachingPlanGoal !=CoachingPlanGoal.Running)
+            if (_subCycle.CoachingPlanGoal != CoachingPlanGoal._21_5 && _subCycle.CoachingPlanGoal !=CoachingPlanGoal.RunningImprovement)
             {
 
 

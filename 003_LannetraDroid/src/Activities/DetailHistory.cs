@@ -17,13 +17,11 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using CrashlyticsKit;
-using LanneTra.BLL.Models;
 using LanneTra.BLL.Requests;
 using LanneTra.Droid.Adapters;
 using LanneTra.Droid.Fragments;
 using LanneTra.Droid.Services;
 using LanneTra.Resources.Strings;
-using DrariZo.Extensions;
 using DrariZo.Models;
 using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
@@ -168,7 +166,7 @@ namespace LanneTra.Droid.Activities
             item.SetShowAsAction(ShowAsAction.Never);
             // This runs after LoadActivity has set the activity. "Update plan" appears only for
             // coaching activities when the user has a plan.
-            if (_outdoorActivity.ActivityType == ActivityType.COACHING && _user.HasCoachingPlan)
+            if (_outdoorActivity.ActivityType == ActivityType.RunningTrainingTest && _user.HasCoachingPlan)
             {
                 menu.Add(0, 2, 2, "Update plan");
                 item.SetShowAsAction(ShowAsAction.Never);
@@ -296,7 +294,7 @@ namespace LanneTra.Droid.Activities
         private void InitializeViewComponents()
         {
             // The fragments must exist before SetupViewPager adds them to the adapter.
-            _mapTrackingFragment = new MapTrackingFragment(false, false, _outdoorActivity.LocationPoints, showStart: true);
+            _mapTrackingFragment = new MapTrackingFragment(false, false, _outdoorActivity.LocationPoints, isHistory: true);
             _lapSummaryFragment = new LapSummaryFragment(_outdoorActivity.Laps);
             _lapPerKmFragment = new LapPerKmSummaryFragment(_outdoorActivity.LocationPoints, _outdoorActivity.HeartRates);
 
@@ -371,7 +369,7 @@ namespace LanneTra.Droid.Activities
             }
 
             //VMA is only estimated for running and coaching activities
-            if (_outdoorActivity.ActivityType == ActivityType.RUNNING)
+            if (_outdoorActivity.ActivityType == ActivityType.RunningTrainingFirstTest)
             {
                 //We calculate VMA from an effort shorter than 3 minutes 10 seconds
                 if (_outdoorActivity.TotalDuration < new TimeSpan(0, 3, 10))
@@ -397,7 +395,7 @@ namespace LanneTra.Droid.Activities
                 }
 
             }
-            else if (_outdoorActivity.ActivityType == ActivityType.COACHING && _outdoorActivity.Laps != null && _outdoorActivity.Laps.Count() >= 5)
+            else if (_outdoorActivity.ActivityType == ActivityType.RunningTrainingTest && _outdoorActivity.Laps != null && _outdoorActivity.Laps.Count() >= 5)
             {
                 // Index 4 is the 5th lap, guarded by the null and count checks in the condition.
                 var lap5Km = _outdoorActivity.Laps[4].TotalDistance * 10;

@@ -184,7 +184,7 @@ namespace LanneTra.Droid.Activities
                 ShowLockScreen(user);
             }
 
-            if (this._training.Exercises.Any(e => e.ExerciseType == ExerciseType.WeightLoss))
+            if (this._training.Exercises.Any(e => e.ExerciseType >= ExerciseType.WeightLossSlowWalk && e.ExerciseType <= ExerciseType.WeightLossRepetitions))
             {
                 ShowLockScreen(user);
             }
@@ -289,9 +289,9 @@ namespace LanneTra.Droid.Activities
             _trainingListViewAdapter = new TrainingAdapter(this, _trainingItems, true);
             _trainingItemsListView.Adapter = _trainingListViewAdapter;
 
-            if (_training.Exercises.Any(e => e.ExerciseType == ExerciseType.WeightLoss))
+            if (_training.Exercises.Any(e => e.ExerciseType >= ExerciseType.WeightLossSlowWalk && e.ExerciseType <= ExerciseType.WeightLossRepetitions))
             {
-                _letsGoButton.Click += ((a, b) => { BeginSelectedTraining(ActivityType.OutDoorWalk, FieldType.IndoorTraining); });
+                _letsGoButton.Click += ((a, b) => { BeginSelectedTraining(ActivityType.WalkingTraining, FieldType.Outdoor); });
             }
             else
             {
@@ -369,10 +369,10 @@ namespace LanneTra.Droid.Activities
             _indoorCyclingTextView.Text = _resourceManager.GetString("app-plan-trainingModeIndoorCycling", _cultureInfo);
             _ellipticalTextView.Text = _resourceManager.GetString("app-plan-trainingModeElliptical", _cultureInfo);
 
-            _outdoorButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.OutDoorRun, FieldType.OutDoorTraining); };
-            _indoorRunButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.OutDoorRun, FieldType.IndoorTraining); };
-            _indoorCyclingButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.IndoorCycling, FieldType.OutDoorTraining); };
-            _ellipticalButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.Elliptical, FieldType.OutDoorTraining); };
+            _outdoorButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.RunningTraining, FieldType.Outdoor); };
+            _indoorRunButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.RunningTraining, FieldType.Indoor); };
+            _indoorCyclingButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.IndoorCycling, FieldType.Indoor); };
+            _ellipticalButton.Click += (sender, e) => { HandleBottomSheetChoice(ActivityType.Elliptical, FieldType.Indoor); };
 
             _unlockTrainingsButton.Click += ((a, b) => {
                 this.StartActivity(typeof(SubscriptionActivity));
@@ -395,7 +395,7 @@ namespace LanneTra.Droid.Activities
 
         private void HandleBottomSheetChoice(ActivityType activity, FieldType field)
         {
-            if (field == FieldType.OutDoorTraining)
+            if (field == FieldType.Indoor)
             {
                 if (!Plugin.BLE.CrossBluetoothLE.Current.Adapter.ConnectedDevices.Any())
                 {

@@ -21,11 +21,8 @@ using LanneTra.Droid.Fragments;
 
 using Plugin.BLE.Abstractions.Exceptions;
 using LanneTra.BLL;
-using DrariZo.Models.Constants;
 using DrariZo.Models.Enums;
 using DrariZo.Models.DTO;
-using DrariZo.BLL;
-using DrariZo.Models.Models;
 using LanneTra.Droid.Models;
 using CrashlyticsKit;
 using AnswersKit;
@@ -522,7 +519,7 @@ namespace LanneTra.Droid.Activities
             }
 
             _stressTestItems = new List<StressTestExerciseItemDTO>();
-            _stressTestItems.Add(new StressTestExerciseItemDTO(_resourceManager.GetString("app-profilePlan-step", _cultureInfo), _resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo), string.Format("{0}{1}", maxHeartRate.ToString("0"), _resourceManager.GetString("app-stress-hpm", _cultureInfo)), new TimeSpan(0, 10, 0), ExerciseTestType.Warmup));
+            _stressTestItems.Add(new StressTestExerciseItemDTO(_resourceManager.GetString("app-profilePlan-step", _cultureInfo), _resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo), string.Format("{0}{1}", maxHeartRate.ToString("0"), _resourceManager.GetString("app-stress-hpm", _cultureInfo)), new TimeSpan(0, 10, 0), ExerciseTestType.Heating));
 
             // Steps 2–4 are sets of 10 s work and 20 s rest. Steps 2 and 3 end on a rest, and step
             // 4 ends on its third sprint, which leads into the long rest of step 5.
@@ -549,16 +546,16 @@ namespace LanneTra.Droid.Activities
             _stressTestItems.Add(new StressTestExerciseItemDTO(_resourceManager.GetString("app-step", _cultureInfo) + " 5", _resourceManager.GetString("app-rest", _cultureInfo), "3 min", new TimeSpan(0, 3, 0), ExerciseTestType.LongRest));
             // Rookie plans run a 3 minute maximal-speed test; every other level runs 6 minutes.
             // The list totals 10 + 3 × 1.5 + 1.5 − 0.33 + 3 + (3 or 6) + 10 minutes.
-            if (_requirements.CoachingPlanLevel == CoachingPlanLevel.Rookie)
+            if (_requirements.CoachingPlanLevel == CoachingPlanLevel.Beginner)
             {
-                _stressTestItems.Add(new StressTestExerciseItemDTO(_resourceManager.GetString("app-stress-estimationMAS", _cultureInfo), _resourceManager.GetString("app-stress-threeMinutTest", _cultureInfo), _resourceManager.GetString("app-stress-fullSpeed", _cultureInfo), new TimeSpan(0, 3, 0), ExerciseTestType.EstimationMASMinute));
+                _stressTestItems.Add(new StressTestExerciseItemDTO(_resourceManager.GetString("app-stress-estimationMAS", _cultureInfo), _resourceManager.GetString("app-stress-threeMinutTest", _cultureInfo), _resourceManager.GetString("app-stress-fullSpeed", _cultureInfo), new TimeSpan(0, 3, 0), ExerciseTestType.Test));
             }
             else
             {
-                _stressTestItems.Add(new StressTestExerciseItemDTO(_resourceManager.GetString("app-stress-estimationMAS", _cultureInfo), _resourceManager.GetString("app-stress-sixMinutTest", _cultureInfo), _resourceManager.GetString("app-stress-fullSpeed", _cultureInfo), new TimeSpan(0, 6, 0), ExerciseTestType.EstimationMASMinute));
+                _stressTestItems.Add(new StressTestExerciseItemDTO(_resourceManager.GetString("app-stress-estimationMAS", _cultureInfo), _resourceManager.GetString("app-stress-sixMinutTest", _cultureInfo), _resourceManager.GetString("app-stress-fullSpeed", _cultureInfo), new TimeSpan(0, 6, 0), ExerciseTestType.Test));
 
             }
-            _stressTestItems.Add(new StressTestExerciseItemDTO(_resourceManager.GetString("app-step", _cultureInfo) + " 7", _resourceManager.GetString("app-detailTraining-regeneration", _cultureInfo), "10min", new TimeSpan(0, 10, 0), ExerciseTestType.Regeneration));
+            _stressTestItems.Add(new StressTestExerciseItemDTO(_resourceManager.GetString("app-step", _cultureInfo) + " 7", _resourceManager.GetString("app-detailTraining-regeneration", _cultureInfo), "10min", new TimeSpan(0, 10, 0), ExerciseTestType.Regen));
 
             // The adapter is rebuilt whenever the list is rebuilt, so the list view always shows
             // the current instance.

@@ -7,7 +7,6 @@ using Android.Widget;
 using Android.Support.V7.App;
 using LanneTra.BLL.Json;
 using LanneTra.BLL.Requests;
-using LanneTra.Droid.Adapter;
 using Lannetra.Droid.Models;
 using LanneTra.Droid.Services;
 using Newtonsoft.Json;
@@ -32,7 +31,6 @@ using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 using Plugin.BLE.Abstractions.Exceptions;
 using Lannetra.Droid;
-using Lannetra.Droid.Connectivity;
 using DrariZo.Models.DTO;
 using DrariZo.Models;
 using DrariZo.Models.Enums;
@@ -432,7 +430,7 @@ namespace LanneTra.Droid.Activities
             outdoorCyclingLinear.Click +=     (a, b) => { HandleBottomSheetChoice(ActivityType.Cycling, FieldType.Outdoor); };
             indoorCyclingLinear.Click +=      (a, b) => { HandleBottomSheetChoice(ActivityType.Cycling, FieldType.Indoor); };
             // The elliptical choice is sent as OtherCardio, Indoor.
-            ellipticalLinear.Click +=         (a, b) => { HandleBottomSheetChoice(ActivityType.OtherCardio, FieldType.Indoor); };
+            ellipticalLinear.Click +=         (a, b) => { HandleBottomSheetChoice(ActivityType.Elliptical, FieldType.Indoor); };
 
             outdoorRunTitleTextView.Text = _resourceManager.GetString("app-typeOfRun-title", _cultureInfo).ToString();
             choseActivityTextView.Text = _resourceManager.GetString("app_home-chooseType", _cultureInfo).ToString();
@@ -762,11 +760,11 @@ namespace LanneTra.Droid.Activities
                     tests = tests.Where(a => a.AverageSpeed > 4 && a.AverageSpeed < 28).ToList();
 
                     // An indoor test counts if it has no laps recorded or exactly 21 laps.
-                    var indoorSessions = tests.Where(a => a.ActivityType == ActivityType.IndoorTest &&
+                    var indoorSessions = tests.Where(a => a.ActivityType == ActivityType.RunningTrainingFirstTest &&
                     (a.Laps == null || !a.Laps.Any() || (a.Laps != null && a.Laps.Count == 21))).ToList();
                     // An outdoor test needs at least 5 laps, and its fifth lap must average above
                     // 6.
-                    var outdoorSessions = tests.Where(a => a.ActivityType == ActivityType.OutdoorTest &&
+                    var outdoorSessions = tests.Where(a => a.ActivityType == ActivityType.RunningTrainingTest &&
                     a.Laps != null && a.Laps.Count > 4 && a.Laps[4].AverageSpeed > 6).ToList();
 
                     tests = indoorSessions.Concat(outdoorSessions).ToList();

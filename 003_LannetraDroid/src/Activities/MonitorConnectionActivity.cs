@@ -20,7 +20,6 @@ using Android.Widget;
 
 using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
-using DrariZo.Models.Responses;
 using LanneTra.Resources;
 
 using Plugin.BLE;
@@ -628,27 +627,27 @@ namespace LanneTra.Droid.Activities
 
          return new List<TrainingItemDTO>
          {
-            new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts",_cultureInfo), new TimeSpan(0,10,0), 0,maxHR,ExerciseType.StressHeating, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.StressKnees, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Pause, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.StressKnees, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Pause, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.StressKnees, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Pause, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.StressHeels, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Pause, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.StressHeels, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Pause, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.StressHeels, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Pause, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.StressStrings, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Pause, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.StressStrings, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Pause, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.StressStrings, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,3,0), 0,0,ExerciseType.RestAfterStressTest, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-stress-sixMinutTest",_cultureInfo), new TimeSpan(0,6,0), 0,0,ExerciseType.StressFor6Minuts, 0,false,false,false,false,false),
-            new TrainingItemDTO(_resourceManager.GetString("app-detailTraining-regeneration",_cultureInfo), new TimeSpan(0,10,0), 0,0,ExerciseType.Regeneration, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts",_cultureInfo), new TimeSpan(0,10,0), 0,maxHR,ExerciseType.Warmup, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.KneeUps, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Resting, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.KneeUps, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Resting, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.KneeUps, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Resting, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.Buttkick, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Resting, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.Buttkick, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Resting, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-heels",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.Buttkick, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Resting, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.Sprint, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Resting, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.Sprint, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,0,20), 0,0,ExerciseType.Resting, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint",_cultureInfo), new TimeSpan(0,0,10), 0,0,ExerciseType.Sprint, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-rest",_cultureInfo), new TimeSpan(0,3,0), 0,0,ExerciseType.LongRest, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-stress-sixMinutTest",_cultureInfo), new TimeSpan(0,6,0), 0,0,ExerciseType.FullSpeed, 0,false,false,false,false,false),
+            new TrainingItemDTO(_resourceManager.GetString("app-detailTraining-regeneration",_cultureInfo), new TimeSpan(0,10,0), 0,0,ExerciseType.RunningRegeneration, 0,false,false,false,false,false),
          };
 
       }

@@ -193,27 +193,27 @@ namespace LanneTra.Droid.Activities
                 warmUp.Sets = 1;
 
                 aerobic.Duration = new TimeSpan(0, 6, 0);
-                aerobic.ExerciseType = ExerciseType.Aerobic;
+                aerobic.ExerciseType = ExerciseType.RunningEndurance1;
                 aerobic.Repetitions = 1;
                 aerobic.Sets = 1;
 
                 anaerobicThreshold.Duration = new TimeSpan(0, 6, 0);
-                anaerobicThreshold.ExerciseType = ExerciseType.AnaerobicThreshold;
+                anaerobicThreshold.ExerciseType = ExerciseType.RunningEndurance2;
                 anaerobicThreshold.Repetitions = 1;
                 anaerobicThreshold.Sets = 1;
 
                 anaerobicRepetition.Duration = new TimeSpan(0, 6, 0);
-                anaerobicRepetition.ExerciseType = ExerciseType.AnaerobicRepetition;
+                anaerobicRepetition.ExerciseType = ExerciseType.RunningEndurance31;
                 anaerobicRepetition.Repetitions = 1;
                 anaerobicRepetition.Sets = 1;
 
                 anaerobicInterval.Duration = new TimeSpan(0, 6, 0);
-                anaerobicInterval.ExerciseType = ExerciseType.AnaerobicInterval;
+                anaerobicInterval.ExerciseType = ExerciseType.FullSpeed;
                 anaerobicInterval.Repetitions = 1;
                 anaerobicInterval.Sets = 1;
 
                 coolDown.Duration = new TimeSpan(0, 6, 0);
-                coolDown.ExerciseType = ExerciseType.Cooldown;
+                coolDown.ExerciseType = ExerciseType.RunningRegeneration;
                 coolDown.Repetitions = 1;
                 coolDown.Sets = 1;
 
@@ -249,8 +249,8 @@ namespace LanneTra.Droid.Activities
                 SessionActivity.TrainingItems = _trainingItems;
                 intent.PutExtra("isTraining", true);
                 intent.PutExtra("isOnDemand", true);
-                intent.PutExtra("activityType", (int)ACTIVITY_TYPE.RUN);
-                intent.PutExtra("fieldType", (int)FIELD_TYPE.ROAD);
+                intent.PutExtra("activityType", (int)ActivityType.RunningTrainingTest);
+                intent.PutExtra("fieldType", (int)FieldType.Outdoor);
                 StartActivity(intent);
             }
             catch (Exception)

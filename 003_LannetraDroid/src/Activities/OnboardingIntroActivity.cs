@@ -7,7 +7,6 @@ using Android.Support.V7.App;
 using LanneTra.BLL.Requests;
 using DrariZo.Models.DTO;
 using Newtonsoft.Json;
-using RunningCoach2.Droid.Activities;
 using Plugin.BLE;
 using LanneTra.Droid.Helpers;
 using System.Linq;
@@ -21,7 +20,6 @@ using Android.Content;
 using Android.Media;
 using Android.Text;
 using Android.Views;
-using RunningCoach.BLL.Helpers;
 
 namespace LanneTra.Droid.Activities
 {
@@ -186,7 +184,7 @@ namespace LanneTra.Droid.Activities
                 // Goal
                 _goalValueTextView.Text = this.GetGoalName();
                 // Goal Date
-                if (_requirements.CoachingPlanGoal != CoachingPlanGoal.ImproveRuningPace)
+                if (_requirements.CoachingPlanGoal != CoachingPlanGoal.RunningImprovement)
                 {
                     _goalDateValueTextView.Text = _requirements.EndsOn.ToString("d");
                 }
@@ -415,7 +413,7 @@ namespace LanneTra.Droid.Activities
                     bundle.PutBoolean("isGoalSet", true);
                     // Weight-loss and pace goals tell onboarding to skip asking for a goal date.
                     // This matches the dash shown for pace goals in the summary.
-                    if (_requirements.CoachingPlanGoal == CoachingPlanGoal.LooseWeight || _requirements.CoachingPlanGoal == CoachingPlanGoal.ImproveRuningPace)
+                    if (_requirements.CoachingPlanGoal == CoachingPlanGoal.WeightLoss || _requirements.CoachingPlanGoal == CoachingPlanGoal.RunningImprovement)
                     {
                         bundle.PutBoolean("noGoalDateNeeded", true);
                     }
@@ -516,27 +514,27 @@ namespace LanneTra.Droid.Activities
             // 10 min regeneration. The whole session lasts 33 min 10 s.
             return new List<TrainingItemDTO>
             {
-                new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo), new TimeSpan(0, 10, 0), 0d, warmUpHeartRate, ExerciseType.StressTestWarmUp, 0, false, false, false, false, false),
-                Item(knees, exerciseDuration, ExerciseType.StressTestKnees),
-                Item(rest, restDuration, ExerciseType.Rest),
-                Item(knees, exerciseDuration, ExerciseType.StressTestKnees),
-                Item(rest, restDuration, ExerciseType.Rest),
-                Item(knees, exerciseDuration, ExerciseType.StressTestKnees),
-                Item(rest, restDuration, ExerciseType.Rest),
-                Item(heels, exerciseDuration, ExerciseType.StressTestHeels),
-                Item(rest, restDuration, ExerciseType.Rest),
-                Item(heels, exerciseDuration, ExerciseType.StressTestHeels),
-                Item(rest, restDuration, ExerciseType.Rest),
-                Item(heels, exerciseDuration, ExerciseType.StressTestHeels),
-                Item(rest, restDuration, ExerciseType.Rest),
-                Item(sprint, exerciseDuration, ExerciseType.StressTestSprint),
-                Item(rest, restDuration, ExerciseType.Rest),
-                Item(sprint, exerciseDuration, ExerciseType.StressTestSprint),
-                Item(rest, restDuration, ExerciseType.Rest),
-                Item(sprint, exerciseDuration, ExerciseType.StressTestSprint),
-                Item(rest, new TimeSpan(0, 3, 0), ExerciseType.StressTestRecovery),
-                Item(_resourceManager.GetString("app-stress-sixMinutTest", _cultureInfo), new TimeSpan(0, 6, 0), ExerciseType.StressTestSixMinutes),
-                Item(_resourceManager.GetString("app-detailTraining-regeneration", _cultureInfo), new TimeSpan(0, 10, 0), ExerciseType.Regeneration)
+                new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo), new TimeSpan(0, 10, 0), 0d, warmUpHeartRate, ExerciseType.Warmup, 0, false, false, false, false, false),
+                Item(knees, exerciseDuration, ExerciseType.KneeUps),
+                Item(rest, restDuration, ExerciseType.Resting),
+                Item(knees, exerciseDuration, ExerciseType.KneeUps),
+                Item(rest, restDuration, ExerciseType.Resting),
+                Item(knees, exerciseDuration, ExerciseType.KneeUps),
+                Item(rest, restDuration, ExerciseType.Resting),
+                Item(heels, exerciseDuration, ExerciseType.Buttkick),
+                Item(rest, restDuration, ExerciseType.Resting),
+                Item(heels, exerciseDuration, ExerciseType.Buttkick),
+                Item(rest, restDuration, ExerciseType.Resting),
+                Item(heels, exerciseDuration, ExerciseType.Buttkick),
+                Item(rest, restDuration, ExerciseType.Resting),
+                Item(sprint, exerciseDuration, ExerciseType.Sprint),
+                Item(rest, restDuration, ExerciseType.Resting),
+                Item(sprint, exerciseDuration, ExerciseType.Sprint),
+                Item(rest, restDuration, ExerciseType.Resting),
+                Item(sprint, exerciseDuration, ExerciseType.Sprint),
+                Item(rest, new TimeSpan(0, 3, 0), ExerciseType.LongRest),
+                Item(_resourceManager.GetString("app-stress-sixMinutTest", _cultureInfo), new TimeSpan(0, 6, 0), ExerciseType.FullSpeed),
+                Item(_resourceManager.GetString("app-detailTraining-regeneration", _cultureInfo), new TimeSpan(0, 10, 0), ExerciseType.RunningRegeneration)
             };
         }
 
@@ -569,15 +567,15 @@ namespace LanneTra.Droid.Activities
             // fixed text that is not localized.
             switch (this._requirements.CoachingPlanGoal)
             {
-                case CoachingPlanGoal.LooseWeight:
+                case CoachingPlanGoal.WeightLoss:
                     return _resourceManager.GetString("app-planCreator-weightLoss", _cultureInfo);
-                case CoachingPlanGoal.ImproveRuningPace:
+                case CoachingPlanGoal.RunningImprovement:
                     return _resourceManager.GetString("app-planGoal-runningImprovement", _cultureInfo);
-                case CoachingPlanGoal.PrepareFor5or10K:
+                case CoachingPlanGoal.RunningFiveTenKilometers:
                     return "5/10km";
-                case CoachingPlanGoal.PrepareForHalfMarathon:
+                case CoachingPlanGoal.RunningHalfMarathon:
                     return _resourceManager.GetString("app-subscription-halfMarathon", _cultureInfo);
-                case CoachingPlanGoal.PrepareForMarathon:
+                case CoachingPlanGoal.RunningMarathon:
                     return _resourceManager.GetString("app-subscription-marathon", _cultureInfo);
                 default:
                     return _resourceManager.GetString("app-planGoal-runningImprovement", _cultureInfo);

@@ -111,13 +111,13 @@ namespace LanneTra.Droid.Activities
             }
             else
             {
-                SetTheme(LanneTra.Resources.Resource.Style.AppTheme);
+                SetTheme(LanneTra.Droid.Resource.Style.AppTheme);
             }
 
             base.OnCreate(savedInstanceState);
             CrashlyticsKit.Crashlytics.Instance.Log("OnCreateProfileActivity");
 
-            SetContentView(LanneTra.Resources.Resource.Layout.Profile);
+            SetContentView(LanneTra.Droid.Resource.Layout.Profile);
 
             //Language
             _resourceManager = LanneTra.Resources.Strings.Resources.ResourceManager;
@@ -174,21 +174,21 @@ namespace LanneTra.Droid.Activities
         {
             #region Initialize components
 
-            _relative = FindViewById<RelativeLayout>(LanneTra.Resources.Resource.Id.profileContentRelativeLayout);
+            _relative = FindViewById<RelativeLayout>(LanneTra.Droid.Resource.Id.profileContentRelativeLayout);
 
-            _toolbar = FindViewById<Toolbar>(LanneTra.Resources.Resource.Id.titleBarToolbar);
+            _toolbar = FindViewById<Toolbar>(LanneTra.Droid.Resource.Id.titleBarToolbar);
 
-            _userProfileSummaryImageView = FindViewById<ImageView>(LanneTra.Resources.Resource.Id.userProfileSummaryImageView);
-            _genderImageView = FindViewById<ImageView>(LanneTra.Resources.Resource.Id.genderImageView);
+            _userProfileSummaryImageView = FindViewById<ImageView>(LanneTra.Droid.Resource.Id.userProfileSummaryImageView);
+            _genderImageView = FindViewById<ImageView>(LanneTra.Droid.Resource.Id.genderImageView);
 
-            _nameTextView = FindViewById<TextView>(LanneTra.Resources.Resource.Id.nameTextView);
-            _usernameTextView = FindViewById<TextView>(LanneTra.Resources.Resource.Id.usernameTextView);
-            _ageTextView = FindViewById<TextView>(LanneTra.Resources.Resource.Id.ageTextView);
+            _nameTextView = FindViewById<TextView>(LanneTra.Droid.Resource.Id.nameTextView);
+            _usernameTextView = FindViewById<TextView>(LanneTra.Droid.Resource.Id.usernameTextView);
+            _ageTextView = FindViewById<TextView>(LanneTra.Droid.Resource.Id.ageTextView);
 
-            _weightTitleTextView = FindViewById<TextView>(LanneTra.Resources.Resource.Id.weightTextView);
-            _weightValueTextView = FindViewById<TextView>(LanneTra.Resources.Resource.Id.weightValueTextView);
-            _heightTitleTextView = FindViewById<TextView>(LanneTra.Resources.Resource.Id.heightTextView);
-            _heightValueTextView = FindViewById<TextView>(LanneTra.Resources.Resource.Id.heightValueTextView);
+            _weightTitleTextView = FindViewById<TextView>(LanneTra.Droid.Resource.Id.weightTextView);
+            _weightValueTextView = FindViewById<TextView>(LanneTra.Droid.Resource.Id.weightValueTextView);
+            _heightTitleTextView = FindViewById<TextView>(LanneTra.Droid.Resource.Id.heightTextView);
+            _heightValueTextView = FindViewById<TextView>(LanneTra.Droid.Resource.Id.heightValueTextView);
 
             // Get status bar height for margins
             int statusBarHeight = GetStatusBarHeight();
@@ -204,13 +204,13 @@ namespace LanneTra.Droid.Activities
             #endregion
             _toolbar.Title = _resourceManager.GetString("app-profile-title", _cultureInfo);
             SetSupportActionBar(_toolbar);
-            _toolbar.SetNavigationIcon(LanneTra.Resources.Resource.Drawable.ic_backarrow_white);
+            _toolbar.SetNavigationIcon(LanneTra.Droid.Resource.Drawable.ic_backarrow_white);
             _toolbar.NavigationClick += _toolbar_NavigationClick;
         }
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            menu.Add(0, LanneTra.Resources.Resource.Id.edit, 0, _resourceManager.GetString("app-edit", _cultureInfo)).SetShowAsAction(ShowAsAction.Always);
+            menu.Add(0, LanneTra.Droid.Resource.Id.edit, 0, _resourceManager.GetString("app-edit", _cultureInfo)).SetShowAsAction(ShowAsAction.Always);
             return base.OnCreateOptionsMenu(menu);
         }
 
@@ -228,7 +228,7 @@ namespace LanneTra.Droid.Activities
         {
             // The popup is inflated again on every open, so the edit fields are rebuilt from
             // _userProfile each time.
-            View view = _inflater.Inflate(LanneTra.Resources.Resource.Layout.popup_editProfile, null);
+            View view = _inflater.Inflate(LanneTra.Droid.Resource.Layout.popup_editProfile, null);
 
             // fill the pop up window width
             _popupWindow = new PopupWindow(view, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
@@ -237,31 +237,31 @@ namespace LanneTra.Droid.Activities
                 _popupWindow.Elevation = (float)5.0;
             }
 
-            TextView birthTextView = view.FindViewById<TextView>(LanneTra.Resources.Resource.Id.birthTextView);
-            TextView heightTextView = view.FindViewById<TextView>(LanneTra.Resources.Resource.Id.heightTextView);
-            TextView weightTextView = view.FindViewById<TextView>(LanneTra.Resources.Resource.Id.weightTextView);
+            TextView birthTextView = view.FindViewById<TextView>(LanneTra.Droid.Resource.Id.birthTextView);
+            TextView heightTextView = view.FindViewById<TextView>(LanneTra.Droid.Resource.Id.heightTextView);
+            TextView weightTextView = view.FindViewById<TextView>(LanneTra.Droid.Resource.Id.weightTextView);
 
-            _userProfileEditImageView = view.FindViewById<ImageView>(LanneTra.Resources.Resource.Id.userProfileSummaryImageView);
+            _userProfileEditImageView = view.FindViewById<ImageView>(LanneTra.Droid.Resource.Id.userProfileSummaryImageView);
 
-            _maleImageView = view.FindViewById<ImageView>(LanneTra.Resources.Resource.Id.genderMaleImageView);
-            _femaleImageView = view.FindViewById<ImageView>(LanneTra.Resources.Resource.Id.genderFemaleImageView);
+            _maleImageView = view.FindViewById<ImageView>(LanneTra.Droid.Resource.Id.genderMaleImageView);
+            _femaleImageView = view.FindViewById<ImageView>(LanneTra.Droid.Resource.Id.genderFemaleImageView);
 
-            ImageView closeImageView = view.FindViewById<ImageView>(LanneTra.Resources.Resource.Id.closeImageView);
-            Button editPictureButton = view.FindViewById<Button>(LanneTra.Resources.Resource.Id.pictureButton);
+            ImageView closeImageView = view.FindViewById<ImageView>(LanneTra.Droid.Resource.Id.closeImageView);
+            Button editPictureButton = view.FindViewById<Button>(LanneTra.Droid.Resource.Id.pictureButton);
 
-            _lastNameEditText = view.FindViewById<EditText>(LanneTra.Resources.Resource.Id.lastNameEditText);
-            _firstNameEditText = view.FindViewById<EditText>(LanneTra.Resources.Resource.Id.firstNameEditText);
-            _usernameEditText = view.FindViewById<EditText>(LanneTra.Resources.Resource.Id.usernameEditText);
+            _lastNameEditText = view.FindViewById<EditText>(LanneTra.Droid.Resource.Id.lastNameEditText);
+            _firstNameEditText = view.FindViewById<EditText>(LanneTra.Droid.Resource.Id.firstNameEditText);
+            _usernameEditText = view.FindViewById<EditText>(LanneTra.Droid.Resource.Id.usernameEditText);
 
-            _birthDatePicker = view.FindViewById<DatePicker>(LanneTra.Resources.Resource.Id.birthDatePicker);
-            _heightNumberPicker = view.FindViewById<NumberPicker>(LanneTra.Resources.Resource.Id.heightNumberPicker);
-            _weightNumberPicker = view.FindViewById<NumberPicker>(LanneTra.Resources.Resource.Id.weightNumberPicker);
+            _birthDatePicker = view.FindViewById<DatePicker>(LanneTra.Droid.Resource.Id.birthDatePicker);
+            _heightNumberPicker = view.FindViewById<NumberPicker>(LanneTra.Droid.Resource.Id.heightNumberPicker);
+            _weightNumberPicker = view.FindViewById<NumberPicker>(LanneTra.Droid.Resource.Id.weightNumberPicker);
 
             ColorizeDatePicker(_birthDatePicker);
             UpdateNumberPickerStyle(_heightNumberPicker, 28);
             UpdateNumberPickerStyle(_weightNumberPicker, 28);
 
-            Button validateButton = view.FindViewById<Button>(LanneTra.Resources.Resource.Id.validateButton);
+            Button validateButton = view.FindViewById<Button>(LanneTra.Droid.Resource.Id.validateButton);
 
             _lastNameEditText.Hint = _resourceManager.GetString("app-profile-lastName", _cultureInfo);
             _firstNameEditText.Hint = _resourceManager.GetString("app-profile-firstName", _cultureInfo);
@@ -368,7 +368,7 @@ namespace LanneTra.Droid.Activities
                 }
                 catch
                 {
-                    Square.Picasso.Picasso.With(this).Load(LanneTra.Resources.Resource.Drawable.default_avatar).Into(_userProfileEditImageView);
+                    Square.Picasso.Picasso.With(this).Load(LanneTra.Droid.Resource.Drawable.default_avatar).Into(_userProfileEditImageView);
                 }
             }
 
@@ -457,7 +457,7 @@ namespace LanneTra.Droid.Activities
                 }
                 catch (System.Exception)
                 {
-                    AlertDialog.Builder alert = new AlertDialog.Builder(this, LanneTra.Resources.Resource.Style.AlertDialogNewStyle);
+                    AlertDialog.Builder alert = new AlertDialog.Builder(this, LanneTra.Droid.Resource.Style.AlertDialogNewStyle);
                     alert.SetMessage(_resourceManager.GetString("app-profile-errorUpdating", _cultureInfo)).SetTitle(_resourceManager.GetString("app-caution", _cultureInfo)).SetNeutralButton("ok", (a, b) => { });
                     alert.Create().Show();
                 }
@@ -509,11 +509,11 @@ namespace LanneTra.Droid.Activities
 
                 if (_userProfile.Gender == Gender.Male)
                 {
-                    Square.Picasso.Picasso.With(this).Load(LanneTra.Resources.Resource.Drawable.ic_gender_male).Into(_genderImageView);
+                    Square.Picasso.Picasso.With(this).Load(LanneTra.Droid.Resource.Drawable.ic_gender_male).Into(_genderImageView);
                 }
                 else
                 {
-                    Square.Picasso.Picasso.With(this).Load(LanneTra.Resources.Resource.Drawable.ic_gender_female).Into(_genderImageView);
+                    Square.Picasso.Picasso.With(this).Load(LanneTra.Droid.Resource.Drawable.ic_gender_female).Into(_genderImageView);
                 }
 
                 // A height or weight of 0 means it was never set, so the matching label is left
@@ -540,7 +540,7 @@ namespace LanneTra.Droid.Activities
                     }
                     catch
                     {
-                        Square.Picasso.Picasso.With(this).Load(LanneTra.Resources.Resource.Drawable.default_avatar).Into(_userProfileSummaryImageView);
+                        Square.Picasso.Picasso.With(this).Load(LanneTra.Droid.Resource.Drawable.default_avatar).Into(_userProfileSummaryImageView);
                     }
                 }
             }
@@ -580,7 +580,7 @@ namespace LanneTra.Droid.Activities
             }
             catch
             {
-                AlertDialog.Builder alert = new AlertDialog.Builder(this, LanneTra.Resources.Resource.Style.AlertDialogNewStyle);
+                AlertDialog.Builder alert = new AlertDialog.Builder(this, LanneTra.Droid.Resource.Style.AlertDialogNewStyle);
                 alert.SetMessage(_resourceManager.GetString("app-profile-errorUpdating", _cultureInfo)).SetTitle(_resourceManager.GetString("app-caution", _cultureInfo)).SetNeutralButton("ok", (a, b) => { });
                 alert.Create().Show();
             }
@@ -619,7 +619,7 @@ namespace LanneTra.Droid.Activities
             string[] items = new string[3] { _resourceManager.GetString("app-profile-camera"),
                 _resourceManager.GetString("app-profile-gallery"), _resourceManager.GetString("app-cancel")};
 
-            using (var builder = new AlertDialog.Builder(this, LanneTra.Resources.Resource.Style.AlertDialogNewStyle))
+            using (var builder = new AlertDialog.Builder(this, LanneTra.Droid.Resource.Style.AlertDialogNewStyle))
             {
                 builder.SetTitle(_resourceManager.GetString("app-profile-selectSource"));
                 // Item 0 is the camera, 1 the gallery and 2 cancel; cancel and any other index do

@@ -8,9 +8,6 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Lannetra.BLL;
-using Lannetra.Billing;
-using Lannetra.Core.Domain.Enums;
 using LanneTra.Droid.Activities;
 using LanneTra.Resources.Strings;
 using DrariZo.Models;
@@ -274,8 +271,8 @@ namespace LanneTra.Droid.Activities {
                 sessionActivity.PutExtra("warmupSpeed", _warmupSpeed);
                 sessionActivity.PutExtra("raceLabel", _eventNameEditText.Text);
 
-                sessionActivity.PutExtra("activityType", (int)FitnessActivityType.Race);
-                sessionActivity.PutExtra("fieldType", (int)FieldType.Race);
+                sessionActivity.PutExtra("activityType", (int)ActivityType.RunningRace);
+                sessionActivity.PutExtra("fieldType", (int)FieldType.Outdoor);
 
                 // Passed through a static field, not the intent, and must be set before the
                 // activity starts.
@@ -291,7 +288,7 @@ namespace LanneTra.Droid.Activities {
 
             // Uses 220 (male) or 226 (other) minus age by calendar year alone, times 0.65; e.g. a
             // man born 30 years earlier gets (220 - 30) * 0.65 = 123.5.
-            if(_user.Gender == Gender.M)
+            if(_user.Gender == Gender.Male)
                 maxHeartrate = (220 - (System.DateTime.Now.Year - _user.Birthday.Year)) * 0.65;
             else
                 maxHeartrate = (226 - (System.DateTime.Now.Year - _user.Birthday.Year)) * 0.65;
@@ -300,11 +297,11 @@ namespace LanneTra.Droid.Activities {
             return new System.Collections.Generic.List<TrainingItemDTO>{
                 new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo), new System.TimeSpan(0, 10, 0), 0, maxHeartrate, ExerciseType.Warmup, SimpleStatus.NotStarted),
                 new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo), new System.TimeSpan(0, 0, 10), 0, 0, ExerciseType.Sprint, SimpleStatus.NotStarted),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new System.TimeSpan(0, 0, 20), 0, 0, ExerciseType.Recovery, SimpleStatus.NotStarted),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new System.TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, SimpleStatus.NotStarted),
                 new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo), new System.TimeSpan(0, 0, 10), 0, 0, ExerciseType.Sprint, SimpleStatus.NotStarted),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new System.TimeSpan(0, 0, 20), 0, 0, ExerciseType.Recovery, SimpleStatus.NotStarted),
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new System.TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, SimpleStatus.NotStarted),
                 new TrainingItemDTO(_resourceManager.GetString("app-stressTest-sprint", _cultureInfo), new System.TimeSpan(0, 0, 10), 0, 0, ExerciseType.Sprint, SimpleStatus.NotStarted),
-                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new System.TimeSpan(0, 5, 0), 0, 0, ExerciseType.Cooldown, SimpleStatus.NotStarted)
+                new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new System.TimeSpan(0, 5, 0), 0, 0, ExerciseType.LongRest, SimpleStatus.NotStarted)
             };
         }
 

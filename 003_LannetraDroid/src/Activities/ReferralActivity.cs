@@ -113,7 +113,7 @@ namespace LanneTra.Droid.Activities
                 _listView.Adapter = _referralAdapter;
                 // Shows finished invitations over all invitations, e.g. 3 finished of 8 gives
                 // "3/8". An empty list gives "0/0".
-                _countTextView.Text = _referrals.Where(r => r.Status == ReferralStatus.Finished).Count().ToString() + "/" + _referrals.Count;
+                _countTextView.Text = _referrals.Where(r => r.Status == ReferralStatus.Activated).Count().ToString() + "/" + _referrals.Count;
                 _progressDialog.Dismiss();
 
             }
@@ -148,7 +148,7 @@ namespace LanneTra.Droid.Activities
                 _referrals.Insert(0, new ReferralDTO() { RefereeEmail = _emailEditText.Text });
                 // Recomputed after the insert so the total counts the new invitation, e.g. "3/8"
                 // becomes "3/9".
-                _countTextView.Text = _referrals.Where(r => r.Status == ReferralStatus.Finished).Count().ToString() + "/" + _referrals.Count;
+                _countTextView.Text = _referrals.Where(r => r.Status == ReferralStatus.Activated).Count().ToString() + "/" + _referrals.Count;
                 // Cleared only on success, so the address stays in the field after a failure.
                 _emailEditText.Text = string.Empty;
                 _referralAdapter = new ReferralAdapter(this, _referrals);

@@ -57,7 +57,7 @@ namespace LanneTra.Droid.Activities
 	{
 		#region Fields
 
-		private FieldType _fieldType = FieldType.GPS;
+		private FieldType _fieldType = FieldType.Outdoor;
 
 		private Toolbar _toolbar;
 
@@ -402,7 +402,7 @@ namespace LanneTra.Droid.Activities
 			else
 			{
 				bool hasRestExercises = true;
-				if ( _fieldType == FieldType.TapiG && _activityType == ActivityType.WLClassicCoaching )
+				if ( _fieldType == FieldType.Indoor && _activityType == ActivityType.RunningTraining )
 				{
 					hasRestExercises = false;
 				}
@@ -421,8 +421,8 @@ namespace LanneTra.Droid.Activities
 			_aproximativeDistance = intent.GetDoubleExtra ( "aproximativeDistance" , 0 );
 			_isOnDemandTest = intent.GetBooleanExtra ( "isOnDemand" , false );
 			_raceLabel = intent.GetStringExtra ( "raceLabel" );
-			_activityType = (ActivityType)intent.GetIntExtra ( "activityType" , (int)ActivityType.WLRun );
-			_fieldType = (FieldType)intent.GetIntExtra ( "fieldType" , (int)FieldType.TapiG );
+			_activityType = (ActivityType)intent.GetIntExtra ( "activityType" , (int)ActivityType.Running );
+			_fieldType = (FieldType)intent.GetIntExtra ( "fieldType" , (int)FieldType.Indoor );
 			_isTraining = intent.GetBooleanExtra ( "isTraining" , false );
 			_isFreeSession = intent.GetBooleanExtra ( "isFreeSession" , false );
 			_trainingId = intent.GetIntExtra ( "trainingId" , 0 );
@@ -498,7 +498,7 @@ namespace LanneTra.Droid.Activities
 			// Training, race and first evaluation sessions cannot be shown without training items;
 			// the user is sent home with a popup flag, and the view setup below is skipped, so the
 			// view fields stay null.
-			if ( ( _isTraining == true || _isRaceSession == true || _activityType == ActivityType.WLFirstEvaluation ) && TrainingItems == null )
+			if ( ( _isTraining == true || _isRaceSession == true || _activityType == ActivityType.RunningTrainingFirstTest ) && TrainingItems == null )
 			{
 				var nextPackageIntent = new Intent ( this , typeof ( HomeActivity ) );
 				nextPackageIntent.PutExtra ( "showNoTrainingItemsPopUp" , true );
@@ -634,7 +634,7 @@ namespace LanneTra.Droid.Activities
 			{
 				// Only GPS sessions depend on the fix quality; other field types start
 				// immediately, whatever the precision.
-				if ( _fieldType == FieldType.GPS )
+				if ( _fieldType == FieldType.Outdoor )
 				{
 					AlertDialog.Builder builder = new AlertDialog.Builder ( this , Resource.Style.AlertDialog );
 					builder.SetMessage ( _resourceManager.GetString ( "app_weakGPSText" , _cultureInfo ) ).SetTitle ( _resourceManager.GetString ( "app_weakGPS" , _cultureInfo ) )
@@ -736,7 +736,7 @@ namespace LanneTra.Droid.Activities
 			// The skip item, id 1, appears only in training that is not an evaluation;
 			// OnOptionsItemSelected maps id 0 to the data order screen and id 1 to the "Skip"
 			// action.
-			if ( _activityType != ActivityType.WLClassicEvaluation && _activityType != ActivityType.WLFirstEvaluation && _isTraining == true )
+			if ( _activityType != ActivityType.RunningTrainingTest && _activityType != ActivityType.RunningTrainingFirstTest && _isTraining == true )
 			{
 				menu.Add ( 0 , 1 , 1 , _resourceManager.GetString ( "app-skip" , _cultureInfo ) );
 				dataOrderMenuItem.SetShowAsAction ( ShowAsAction.Never );
@@ -780,7 +780,7 @@ namespace LanneTra.Droid.Activities
 
 			// TrainingItems is known to be non-null here for race sessions, because CustomizeView
 			// returns early otherwise.
-			if ( _isTraining == true || _activityType == ActivityType.WLFirstEvaluation || ( _isRaceSession == true && TrainingItems.Any ( ) ) )
+			if ( _isTraining == true || _activityType == ActivityType.RunningTrainingFirstTest || ( _isRaceSession == true && TrainingItems.Any ( ) ) )
 			{
 				_lapButton.Visibility = ViewStates.Gone;
 			}
@@ -794,7 +794,7 @@ namespace LanneTra.Droid.Activities
 			}
 			// The TapiG field type has no GPS data, so distance, speed, the map and the signal
 			// icon are hidden and the start button is never held back by the signal.
-			if ( _fieldType == FieldType.TapiG )
+			if ( _fieldType == FieldType.Indoor )
 			{
 				_beginButton.Text = _resourceManager.GetString ( "app-begin" , _cultureInfo );
 				_mainData1Value.Visibility = ViewStates.Invisible;
@@ -847,37 +847,37 @@ namespace LanneTra.Droid.Activities
 		{
 			switch ( _activityType )
 			{
-				case ActivityType.WLRun:
+				case ActivityType.Running:
 					_toolbar.Title = _resourceManager.GetString ( "app-exerciseName-WLRun" , _cultureInfo );
 					break;
-				case ActivityType.WLCycling:
+				case ActivityType.Cycling:
 					_toolbar.Title = _resourceManager.GetString ( "app-typeOfRun-cycling" , _cultureInfo );
 					break;
-				case ActivityType.WLWalking:
+				case ActivityType.Walking:
 					_toolbar.Title = _resourceManager.GetString ( "app-exerciseName-WLWalk" , _cultureInfo );
 					break;
-				case ActivityType.WLElliptical:
+				case ActivityType.Elliptical:
 					_toolbar.Title = _resourceManager.GetString ( "app-elliptical" , _cultureInfo );
 					break;
-				case ActivityType.WLRace:
+				case ActivityType.RunningRace:
 					_toolbar.Title = _resourceManager.GetString ( "app-raceMode" , _cultureInfo );
 					break;
-				case ActivityType.WLClassicCoaching:
+				case ActivityType.RunningTraining:
 					_toolbar.Title = _resourceManager.GetString ( "app_session_trainingrun" , _cultureInfo );
 					break;
-				case ActivityType.WLClassicEvaluation:
+				case ActivityType.RunningTrainingTest:
 					_toolbar.Title = _resourceManager.GetString ( "app-evaluation" , _cultureInfo );
 					break;
-				case ActivityType.WLFirstEvaluation:
+				case ActivityType.RunningTrainingFirstTest:
 					_toolbar.Title = _resourceManager.GetString ( "app_session_firstevaluation" , _cultureInfo );
 					break;
-				case ActivityType.WLClassicCyclingTraining:
+				case ActivityType.CyclingTraining:
 					_toolbar.Title = _resourceManager.GetString ( "app_session_cyclingTraining" , _cultureInfo );
 					break;
-				case ActivityType.WLClassicEllipticalTraining:
+				case ActivityType.EllipticalTraining:
 					_toolbar.Title = _resourceManager.GetString ( "app_session_ellipticalTraining" , _cultureInfo );
 					break;
-				case ActivityType.WLClassicWalkingTraining:
+				case ActivityType.WalkingTraining:
 					_toolbar.Title = _resourceManager.GetString ( "app_session_walkingTraining" , _cultureInfo );
 					break;
 			}
@@ -963,7 +963,7 @@ namespace LanneTra.Droid.Activities
 			// The keys written must exist in _secondaryData as built by InitializeSecondaryData
 			// for the same field type; the indexer adds any missing key, and for GPS sessions any
 			// selected key not written here stays "-".
-			if ( _fieldType == FieldType.TapiG )
+			if ( _fieldType == FieldType.Indoor )
 			{
 				// Heart rate readings of 25 or below are treated as no signal and shown as "-".
 				_secondaryData["app_session_data_label_bpm_current"] = currentHeartrate > 25 ? currentHeartrate.ToString ( "0" ) : "-";
@@ -1035,7 +1035,7 @@ namespace LanneTra.Droid.Activities
 				// The fourth argument tells the adapter whether rest exercises are shown. It
 				// follows the same rule as SetRightLapListAdapter: false only for TapiG sessions
 				// that are not classic coaching.
-				if ( _fieldType == FieldType.TapiG && _activityType != ActivityType.WLClassicCoaching )
+				if ( _fieldType == FieldType.Indoor && _activityType != ActivityType.RunningTraining )
 				{
 					_lapListView.Adapter = new SessionTrainingItemsListAdapter ( this , SessionService.TrainingItems , _isTraining , false );
 				}
@@ -1376,7 +1376,7 @@ namespace LanneTra.Droid.Activities
 			_secondaryData = new Dictionary<string , string> ( );
 			Console.WriteLine ( string.Format ( "InitializeSecondaryData : _fieldType is {0}" , _fieldType ) );
 			Console.WriteLine ( "InitializeSecondaryData : _secondaryData is OK" );
-			if ( _fieldType == FieldType.TapiG )
+			if ( _fieldType == FieldType.Indoor )
 			{
 				_secondaryData.Add ( "app_session_data_label_bpm_current" , "-" );
 				_secondaryData.Add ( "app_session_data_label_bpm_session_avg" , "-" );

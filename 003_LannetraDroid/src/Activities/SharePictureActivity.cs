@@ -17,7 +17,6 @@ using Android.Support.V7.App;
 using Android.Views;
 using Android.Widget;
 using CrashlyticsKit;
-using LanneTra.BLL.LogicLayer;
 using LanneTra.Resources.Strings;
 using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
@@ -143,8 +142,8 @@ namespace LanneTra.Droid.Activities
             // The aerobic-speed button is hidden unless the workout is a run with no laps or
             // exactly 21 laps, or is a bike ride. The && binds tighter than ||, so a run with laps
             // is treated as a non-run here unless it has exactly 21 laps.
-            if(_activityDto.ActivityType != ActivityType.Run || _activityDto.Laps != null && _activityDto.Laps.Any() && _activityDto.Laps.Count != 21){
-                if(_activityDto.ActivityType != ActivityType.Bike){
+            if(_activityDto.ActivityType != ActivityType.RunningTrainingFirstTest || _activityDto.Laps != null && _activityDto.Laps.Any() && _activityDto.Laps.Count != 21){
+                if(_activityDto.ActivityType != ActivityType.RunningTrainingTest){
                     _vmaButton.Visibility = ViewStates.Gone;
 
                     // With one button gone, the three that remain share the row equally, each with
@@ -382,7 +381,7 @@ namespace LanneTra.Droid.Activities
                     _shareDialog.Show(content, ShareDialog.Mode.Automatic);
                 } else {
 
-                    new Android.Support.V7.App.AlertDialog.Builder(this, LanneTraApp.design_default_theme).SetTitle(_resourceManager.GetString("app-caution",_cultureInfo)).SetMessage(_resourceManager.GetString("app_noGFacebookApp",_cultureInfo))
+                    new Android.Support.V7.App.AlertDialog.Builder(this, Resource.Style.design_default_theme).SetTitle(_resourceManager.GetString("app-caution",_cultureInfo)).SetMessage(_resourceManager.GetString("app_noGFacebookApp",_cultureInfo))
                         .SetNeutralButton("Ok", (a, b) => { return; }).Show();
                     return;
                 }
@@ -403,7 +402,7 @@ namespace LanneTra.Droid.Activities
             // else cancels. These strings are read with the current thread's culture, not
             // _cultureInfo.
             string[] items = { _resourceManager.GetString("app-profile-camera"), _resourceManager.GetString("app-profile-gallery"), _resourceManager.GetString("app-cancel") };
-            using (var dialog = new Android.Support.V7.App.AlertDialog.Builder(this, LanneTraApp.design_default_theme))
+            using (var dialog = new Android.Support.V7.App.AlertDialog.Builder(this, Resource.Style.design_default_theme))
             {
                 dialog.SetTitle(_resourceManager.GetString("app-profile-selectSource"));
                 dialog.SetItems(items, async (d, args) =>
@@ -569,7 +568,7 @@ namespace LanneTra.Droid.Activities
                     // exist. Otherwise it scales the distance by 17 under 3:10 of duration, or by
                     // 10 under 6:10. Longer runs with no laps show 0.0. For example, 0.9 km in
                     // 2:59 gives 15.3.
-                    if(_activityDto.ActivityType == ActivityType.Run){
+                    if(_activityDto.ActivityType == ActivityType.RunningTrainingFirstTest){
 
                         if (_activityDto.Laps != null && _activityDto.Laps.Any())
                         {
@@ -643,7 +642,7 @@ namespace LanneTra.Droid.Activities
 
                     // Workouts with a distance show duration, distance and pace. Gym and other
                     // workouts take the branch below, where speed in km/h replaces pace.
-                    if (_activityDto.ActivityType != ActivityType.Gym && _activityDto.ActivityType != ActivityType.Other)
+                    if (_activityDto.ActivityType != ActivityType.Strengthening && _activityDto.ActivityType != ActivityType.Other)
                     {
                         Bitmap iconPace = ThumbnailUtils.ExtractThumbnail(BitmapFactory.DecodeResource(this.Resources,
                             Resource.Drawable.setting), 60, 60);
@@ -852,7 +851,7 @@ namespace LanneTra.Droid.Activities
                 {
                     AnswersKit.Answers.Instance.LogCustom("Shared Activity with picture", null);
 
-                    new Android.Support.V7.App.AlertDialog.Builder(owner, LanneTraApp.design_default_theme).SetTitle(title).SetMessage(alertMessage).SetCancelable(false)
+                    new Android.Support.V7.App.AlertDialog.Builder(owner, Resource.Style.design_default_theme).SetTitle(title).SetMessage(alertMessage).SetCancelable(false)
                      .SetPositiveButton("Ok", (a, b) => { owner.GoToSummary(); }).Show();
                     return;
                 }
@@ -861,7 +860,7 @@ namespace LanneTra.Droid.Activities
                 // screen.
                 IDialogInterfaceOnClickListener IDialogInterfaceOnClickListener = null;
 
-                new Android.Support.V7.App.AlertDialog.Builder(owner, LanneTraApp.design_default_theme).SetTitle(title).SetMessage(alertMessage)
+                new Android.Support.V7.App.AlertDialog.Builder(owner, Resource.Style.design_default_theme).SetTitle(title).SetMessage(alertMessage)
                  .SetPositiveButton("Ok", IDialogInterfaceOnClickListener).Show();
             }
         }

@@ -60,16 +60,16 @@ namespace LanneTra.Droid.Activities
             switch (intentIntValue)
             {
                 case 0:
-                    _subscriptionType = DrariZo.Models.Enums.SubscriptionType.PremiumSub;
+                    _subscriptionType = DrariZo.Models.Enums.SubscriptionType.SmartMonthly;
                     break;
                 case 1:
-                    _subscriptionType = DrariZo.Models.Enums.SubscriptionType.ProfessionnalSub;
+                    _subscriptionType = DrariZo.Models.Enums.SubscriptionType.SmartYearly;
                     break;
             }
 
             // The logged prices match the amounts in SetSubscriptionType, in euros rather than
             // cents.
-            if (_subscriptionType == SubscriptionType.PremiumSub)
+            if (_subscriptionType == SubscriptionType.SmartMonthly)
                 Answers.Instance.LogStartCheckout(9.99m, "EUR", 1);
             else
                 Answers.Instance.LogStartCheckout(99.99m, "EUR", 1);
@@ -82,7 +82,7 @@ namespace LanneTra.Droid.Activities
             _token = _localStorageManager.ReadToken(ApplicationContext);
             _userProfile = _localStorageManager.ReadUserProfile(this);
 
-            if (_subscriptionType == SubscriptionType.PremiumSub)
+            if (_subscriptionType == SubscriptionType.SmartMonthly)
             {
                 // A Premium user with no subscription yet sees a zero amount and the free trial
                 // text in place of the monthly price.
@@ -127,7 +127,7 @@ namespace LanneTra.Droid.Activities
                     // error dialog below.
                     if (await _requests.SubscribeWithStripe(tokenId, _subscriptionType, _token))
                     {
-                        if (_subscriptionType == SubscriptionType.PremiumSub)
+                        if (_subscriptionType == SubscriptionType.SmartMonthly)
                             Answers.Instance.LogPurchase(9.99m, "EUR", true, "Monthly", "Subscription");
                         else
                             Answers.Instance.LogPurchase(99.99m, "EUR", true, "Yearly", "Subscription");
@@ -197,14 +197,14 @@ namespace LanneTra.Droid.Activities
 
         void SetSubscriptionType()
         {
-            if (_subscriptionType == SubscriptionType.PremiumSub)
+            if (_subscriptionType == SubscriptionType.SmartMonthly)
             {
                 _title = "Premium Base";
                 _amount = "999";
                 _description = _resourceManager.GetString("app-subsription-monthly", _cultureInfo);
                 _label = _resourceManager.GetString("app-menu-doSub", _cultureInfo);
             }
-            if (_subscriptionType == SubscriptionType.ProfessionnalSub)
+            if (_subscriptionType == SubscriptionType.SmartYearly)
             {
                 _title = "Premium Plus Pro";
                 _amount = "9999";

@@ -16,13 +16,13 @@ namespace LanneTra.Droid.Adapters
 			switch (position)
 			{
 				case 0:
-					return new Intro1Fragment(businessModeActive: true);
+					return new Intro1Fragment(isBusiness: true);
 				case 1:
-					return new Intro2Fragment(businessModeActive: true);
+					return new Intro2Fragment(isBusiness: true);
 				case 2:
-					return new Intro3Fragment(businessModeActive: true);
+					return new Intro3Fragment(isBusiness: true);
 				case 3:
-					return new Intro4Fragment(businessModeActive: true);
+					return new Intro4Fragment(isBusiness: true);
 				default:
 					return null;
 			}

@@ -12,7 +12,6 @@ using Android.App;
 using Android.InputMethodServices;
 using Android.Media;
 using Android.Graphics.Drawables;
-using DrariZo.Helpers.CommonMethod;
 
 namespace LanneTra.Droid.Adapters
 {

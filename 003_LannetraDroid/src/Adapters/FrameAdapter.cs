@@ -11,7 +11,6 @@ using Android.App;
 using Android.InputMethodServices;
 using Android.Media;
 using Android.Graphics.Drawables;
-using DrariZo.Helpers.CommonMethod;
 using LanneTra.Droid.ViewModels;
 
 namespace LanneTra.Droid.Adapters

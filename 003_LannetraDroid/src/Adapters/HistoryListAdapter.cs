@@ -92,14 +92,14 @@ namespace LanneTra.Droid.Adapters
 					// Types not listed here keep whatever icon the layout defines. For some types,
 					// FieldType picks between an outdoor and an indoor icon.
 					switch (activityResult.ActivityType) {
-					case ActivityType.FreeRun:
+					case ActivityType.Running:
 						if(activityResult.FieldType == FieldType.Outdoor){
 							ivActivityType.SetImageResource(Resource.Drawable.activity_free_outdoor);
 						}else{
 							ivActivityType.SetImageResource(Resource.Drawable.activity_free_indoor);
 						}
 						break;
-					case ActivityType.SeriesRun:
+					case ActivityType.RunningTraining:
 						if(activityResult.FieldType == FieldType.Outdoor){
 							ivActivityType.SetImageResource(Resource.Drawable.activity_serie_outdoor);
 						}else{
@@ -112,10 +112,10 @@ namespace LanneTra.Droid.Adapters
 					case ActivityType.SessionPro:
 						ivActivityType.SetImageResource(Resource.Drawable.activity_session);
 						break;
-					case ActivityType.SixMinutesTest:
+					case ActivityType.RunningTrainingFirstTest:
 						ivActivityType.SetImageResource(Resource.Drawable.activity_6mintest);
 						break;
-					case ActivityType.VMA:
+					case ActivityType.RunningTrainingTest:
 						ivActivityType.SetImageResource(Resource.Drawable.activity_360test);
 						break;
 					case ActivityType.Treadmill:

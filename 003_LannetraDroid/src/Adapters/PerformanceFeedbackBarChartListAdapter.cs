@@ -104,7 +104,7 @@ namespace LanneTra.Droid.Adapters
 
 			var selectedActivity = this [position];
 			// Vma real test
-			if (selectedActivity.ActivityType == ActivityType.VMA &&
+			if (selectedActivity.ActivityType == ActivityType.RunningTrainingTest &&
 				selectedActivity.HeartRates != null &&
 				selectedActivity.HeartRates.Any ()) {
 				// Any exception here, such as an index out of range or a missing lap, switches the
@@ -177,11 +177,11 @@ namespace LanneTra.Droid.Adapters
 				// A six-minute test without laps shows its overall average speed. With laps it
 				// shows lap 19's speed, so it needs at least twenty laps. VMA tests without heart
 				// rates and all other types show lap 4's speed.
-				if (selectedActivity.ActivityType == ActivityType.SixMinutesTest && (selectedActivity.Laps == null || !selectedActivity.Laps.Any())) {
+				if (selectedActivity.ActivityType == ActivityType.RunningTrainingFirstTest && (selectedActivity.Laps == null || !selectedActivity.Laps.Any())) {
 					vmaTestHeader.Text = string.Format ("{0} {1}", _resourceManager.GetString ("app-graph-6mTestOf", _cultureInfo), selectedActivity.StartTime.ToString("d"));
 					vmaTestNoCalcResultTextView.Text = string.Format ("{0}km/h", selectedActivity.AverageSpeed.ToString ("f1"));
 				} else {
-					if (selectedActivity.ActivityType == ActivityType.SixMinutesTest){
+					if (selectedActivity.ActivityType == ActivityType.RunningTrainingFirstTest){
 						vmaTestHeader.Text = string.Format ("{0} {1}", _resourceManager.GetString ("app-graph-6mTestOf", _cultureInfo), selectedActivity.StartTime.ToString("d"));
 						vmaTestNoCalcResultTextView.Text = string.Format ("{0}km/h", selectedActivity.Laps [19].AverageSpeed.ToString ("f1"));
 					}else{

@@ -117,7 +117,7 @@ namespace LanneTra.Droid.Adapters
 			// A stress test fills the start, finish, perfect and session fields from fixed lap
 			// indexes 0, 1, 2 and 4. Laps must hold at least five entries, and index 3 is never
 			// shown.
-			if (test.ActivityType == ActivityType.StressTest) //StressTest
+			if (test.ActivityType == ActivityType.RunningTrainingTest) //StressTest
 			{
 				sixMinTestLayout.Visibility = ViewStates.Gone;
 				mapTestLayout.Visibility = ViewStates.Visible;

@@ -57,13 +57,13 @@ namespace LanneTra.Droid.Adapters
             // keep an earlier status.
             switch (item.Status)
             {
-                case DrariZo.Models.Enums.ReferralStatus.Pending:
+                case DrariZo.Models.Enums.ReferralStatus.Referred:
                     {
                         statusTextView.Text = "En attente";
                         statusTextView.SetTextColor(Color.ParseColor("#BABABA"));
                         break;
                     }
-                case DrariZo.Models.Enums.ReferralStatus.Accepted:
+                case DrariZo.Models.Enums.ReferralStatus.Registered:
                     {
                         statusTextView.Text = "Inscrit";
                         statusTextView.SetTextColor(Color.ParseColor("#EAC267"));

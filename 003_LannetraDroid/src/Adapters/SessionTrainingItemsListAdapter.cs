@@ -113,7 +113,7 @@ namespace LanneTra.Droid.Adapters
                     else
                     {
                         // Run items show speed only and hide heart rate; other items show both.
-                        if (item.TrainingItemType == ExerciseType.RUN)
+                        if (item.TrainingItemType == ExerciseType.RunningRegeneration)
                         {
                             kmhTextView.Text = item.SpeedMax.ToString("f1");
                             bpmtextView.Text = "-";
@@ -159,15 +159,15 @@ namespace LanneTra.Droid.Adapters
 
                 // The recap column depends on the type: a localized label for stress tests, heart
                 // rate for recovery, speed for runs above 0.1 km/h, else a dash.
-                if (item.TrainingItemType == ExerciseType.STRESS_TEST)
+                if (item.TrainingItemType == ExerciseType.FullSpeed)
                 {
                     specializedDataTextView.Text = _resourceManager.GetString("app-stress-fullSpeed", _cultureInfo);
                 } 
-                else if (item.TrainingItemType == ExerciseType.RECOVERY) 
+                else if (item.TrainingItemType == ExerciseType.Warmup) 
                 {
                     specializedDataTextView.Text = item.HeartrateMax.ToString("0") + "bpm";
                 }
-                else if (item.TrainingItemType == ExerciseType.RUN && item.SpeedMax > 0.1)
+                else if (item.TrainingItemType == ExerciseType.RunningRegeneration && item.SpeedMax > 0.1)
                 {
                     specializedDataTextView.Text = item.SpeedMax.ToString("f1") + "km/h";
                 }

@@ -47,23 +47,7 @@ namespace LanneTra.Droid.Adapters
 		/// </summary>
 		public string GetTheme()
 		{
-			switch (_settings.ThemeSelected)
-			{
-				case (int)Theme.Theme0: return "#F44336";
-				case (int)Theme.Theme1: return "#E91E63";
-				case (int)Theme.Theme2: return "#9C27B0";
-				case (int)Theme.Theme3: return "#673AB7";
-				case (int)Theme.Theme4: return "#3F51B5";
-				case (int)Theme.Theme5: return "#2196F3";
-				case (int)Theme.Theme6: return "#03A9F4";
-				case (int)Theme.Theme7: return "#00BCD4";
-				case (int)Theme.Theme8: return "#009688";
-				case (int)Theme.Theme9: return "#4CAF50";
-				case (int)Theme.Theme10: return "#8BC34A";
-				case (int)Theme.Theme11: return "#CDDC39";
-				case (int)Theme.Theme12: return "#FF9800";
-				default: return "#F44336";
-			}
+			return new ThemeManager().GetTheme(_settings.ThemeSelected);
 		}
 
 		public override View GetView(int position, View convertView, ViewGroup parent)

@@ -7,12 +7,10 @@ using Android.Runtime;
 using Android.Views;
 using V4Fragment = Android.Support.V4.App.Fragment;
 using LanneTra.Droid.Activities;
-using LanneTra.Droid.DbLayer;
 using DrariZo.Models.DTO;
 using DrariZo.Models;
 using Android.Content.Res;
 using Android.Graphics;
-using LanneTra.Droid.Utilities;
 
 namespace LanneTra.Droid.Fragments
 {

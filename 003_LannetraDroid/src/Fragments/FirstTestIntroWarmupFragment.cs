@@ -9,7 +9,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using LanneTra.Resources.Strings;
-using DrariZo.Helpers.CommonMethod;
 using DrariZo.Models.Enums;
 using Java.Text;
 using Android.Net;

@@ -7,7 +7,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using DrariZo.Models.BLL;
 using V4Fragment = Android.Support.V4.App.Fragment;
 using V4FragmentManager = Android.Support.V4.App.FragmentManager;
 using LanneTra.Droid.Activities;

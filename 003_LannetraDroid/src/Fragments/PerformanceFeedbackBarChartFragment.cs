@@ -6,7 +6,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using CrashlyticsKit;
-using LanneTra.BLL.CultureInfo;
 using LanneTra.Droid.Activities;
 using LanneTra.Droid.Adapters;
 using DrariZo.Models.DTO;
@@ -151,7 +150,7 @@ namespace LanneTra.Droid.Fragments
             List<double> speeds = new List<double>();
             // Only tests with more than four laps are read here, because Laps[0..4] are used
             // below. Speeds from lap 3, and any below 2, are left out of the axis minimum.
-            foreach (var item in _allTests.Where(t => t.ActivityType == ActivityType.Five_minutes_test && t.Laps != null && t.Laps.Any() && t.Laps.Count > 4))
+            foreach (var item in _allTests.Where(t => t.ActivityType == ActivityType.RunningTrainingTest && t.Laps != null && t.Laps.Any() && t.Laps.Count > 4))
             {
                 for (int i = 0; i < 4; i++)
                 {
@@ -159,7 +158,7 @@ namespace LanneTra.Droid.Fragments
                         speeds.Add(item.Laps[i].AverageSpeed);
                 }
             }
-            foreach (var item in _allTests.Where(t => t.ActivityType == ActivityType.Legacy_five_minutes))
+            foreach (var item in _allTests.Where(t => t.ActivityType == ActivityType.RunningTrainingFirstTest))
             {
                 if (item.Laps != null && item.Laps.Any())
                 {
@@ -413,7 +412,7 @@ namespace LanneTra.Droid.Fragments
                 {
                     // Only five-minute tests with heart-rate data get zone colours. Everything
                     // else gets a single bar.
-                    if (activities[i].ActivityType == DrariZo.Models.Enums.ActivityType.Five_minutes_test && activities[i].HeartRates != null && activities[i].HeartRates.Any())
+                    if (activities[i].ActivityType == DrariZo.Models.Enums.ActivityType.RunningTrainingTest && activities[i].HeartRates != null && activities[i].HeartRates.Any())
                         data.AddDataSet(TestToStackedBarsDataSet(activities[i], i));
                     else
                         data.AddDataSet(TestToSingleBarDataSet(activities[i], i));
@@ -438,7 +437,7 @@ namespace LanneTra.Droid.Fragments
         {
             List<BarEntry> entries = new List<BarEntry>();
 
-            if (activity.ActivityType == DrariZo.Models.Enums.ActivityType.Five_minutes_test)
+            if (activity.ActivityType == DrariZo.Models.Enums.ActivityType.RunningTrainingTest)
             {
                 // The last lap, index 4, holds the speed shown for five-minute tests.
                 entries.Add(new BarEntry(position, (float)activity.Laps[4].AverageSpeed));

@@ -20,7 +20,6 @@ using LanneTra.Droid.Helpers;
 using DialogFragment = Android.Support.V4.App.DialogFragment;
 using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
-using LanneTra.Droid.Interfaces;
 using MikePhil.Charting.Charts;
 using MikePhil.Charting.Components;
 using MikePhil.Charting.Data;
@@ -370,7 +369,7 @@ namespace LanneTra.Droid.Fragments
                 LineData data = new LineData();
                 for (int i = 0; i < activities.Count; i++)
                 {
-                    if (activities[i].ActivityType == ActivityType.FullTest)
+                    if (activities[i].ActivityType == ActivityType.RunningTrainingTest)
                     {
                         // Tests with heart rates draw a curve from laps; tests without use the
                         // estimated maximum heart rate against lap 4's speed.

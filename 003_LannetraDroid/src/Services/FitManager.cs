@@ -53,30 +53,30 @@ namespace LanneTra.Droid.Services
             {
                 switch (activityDTO.ActivityType)
                 {
-                    case ActivityType.Free:
-                    case ActivityType.Biking:
-                    case ActivityType.WalkFree:
-                    case ActivityType.InlineFree:
+                    case ActivityType.Running:
+                    case ActivityType.Cycling:
+                    case ActivityType.Walking:
+                    case ActivityType.Elliptical:
 
                        
                             CheckAndGetFitsForFreeActivity(activityDTO);
                         break;
-                    case ActivityType.CarFr:
-                    case ActivityType.BikingCarFr:
-                    case ActivityType.WalkCarFr:
-                    case ActivityType.InlineCarFr:
+                    case ActivityType.RunningTraining:
+                    case ActivityType.CyclingTraining:
+                    case ActivityType.WalkingTraining:
+                    case ActivityType.EllipticalTraining:
 
                            CheckAndGetFitsForTrainingActivity(activityDTO);
                         break;
-                    case ActivityType.GenerationTest:
+                    case ActivityType.RunningTrainingFirstTest:
 
                            CheckAndGetFitsForGenerationTestActivity(activityDTO);
                         break;
-                    case ActivityType.CalibrationTest:
+                    case ActivityType.RunningTrainingTest:
 
                            CheckAndGetFitsForCalibrationTestActivity(activityDTO);
                         break;
-                    case ActivityType.Race:
+                    case ActivityType.RunningRace:
 
                            CheckAndGetFitsForRaceActivity(activityDTO);
                         break;
@@ -108,26 +108,26 @@ namespace LanneTra.Droid.Services
         {
             // Each type has its own window: running and inline 10 minutes at 2 to 22, walking 10
             // minutes at 2 to 10, biking 20 minutes at 8 to 40, with inclusive speed bounds.
-            if ((activity.ActivityType == ActivityType.Free 
+            if ((activity.ActivityType == ActivityType.Running 
                 && activity.TotalDuration >= TimeSpan.FromMinutes(10) 
                 && activity.AverageSpeed >= 2 
                 && activity.AverageSpeed <= 22)
-                || (activity.ActivityType == ActivityType.WalkFree
+                || (activity.ActivityType == ActivityType.Walking
                 && activity.TotalDuration >= TimeSpan.FromMinutes(10)
                     && activity.AverageSpeed >= 2
                     && activity.AverageSpeed <= 10)
-                || (activity.ActivityType == ActivityType.Biking
+                || (activity.ActivityType == ActivityType.Cycling
                     && activity.TotalDuration >= TimeSpan.FromMinutes(20)
                         && activity.AverageSpeed >= 8
                         && activity.AverageSpeed <= 40)
-                  || (activity.ActivityType == ActivityType.InlineFree
+                  || (activity.ActivityType == ActivityType.Elliptical
                     && activity.TotalDuration >= TimeSpan.FromMinutes(10)
                         && activity.AverageSpeed >= 2
                         && activity.AverageSpeed <= 22)
                 )
             {
                 //Cas free outdoor OU FreeTreadmill avec BPM
-                if (activity.FieldType == FieldType.OutDoor
+                if (activity.FieldType == FieldType.Outdoor
                     || (activity.FieldType == FieldType.Indoor && activity.HeartRates != null && activity.HeartRates.Count > 20))
                 {
                     GetFitsForActivityType(activity);
@@ -150,13 +150,13 @@ namespace LanneTra.Droid.Services
         private void CheckAndGetFitsForTrainingActivity(ActivityDTO activity)
         {
             // A program session with a TrainingId has no minimum duration, only the speed window.
-            if ((activity.ActivityType == ActivityType.CarFr && activity.TrainingId != 0 && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22) 
-                || (activity.ActivityType == ActivityType.InlineCarFr && activity.TrainingId != 0 && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22)
-                || (activity.ActivityType == ActivityType.BikingCarFr && activity.TrainingId != 0 && activity.AverageSpeed >= 8 && activity.AverageSpeed <= 40))
+            if ((activity.ActivityType == ActivityType.RunningTraining && activity.TrainingId != 0 && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22) 
+                || (activity.ActivityType == ActivityType.EllipticalTraining && activity.TrainingId != 0 && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22)
+                || (activity.ActivityType == ActivityType.CyclingTraining && activity.TrainingId != 0 && activity.AverageSpeed >= 8 && activity.AverageSpeed <= 40))
             {
                
                     //Cas Training outdoor OU IndoorTrining avec BPM
-                    if (activity.FieldType == FieldType.OutDoor || activity.FieldType == FieldType.Indoor && activity.HeartRates != null && activity.HeartRates.Count > 20)
+                    if (activity.FieldType == FieldType.Outdoor || activity.FieldType == FieldType.Indoor && activity.HeartRates != null && activity.HeartRates.Count > 20)
                     {
                         GetFitsForActivityType(activity);
                     }
@@ -166,12 +166,12 @@ namespace LanneTra.Droid.Services
                 }
             }
             //Condition programme FORFREEFIT(trainingID = 0); 10' mini à plus de 2km/h
-            else if((activity.ActivityType == ActivityType.CarFr && activity.TrainingId == 0 && activity.TotalDuration >= TimeSpan.FromMinutes(10) && activity.AverageSpeed > 2 && activity.AverageSpeed < 22)
-                || (activity.ActivityType == ActivityType.InlineCarFr && activity.TrainingId == 0 && activity.TotalDuration >= TimeSpan.FromMinutes(10) && activity.AverageSpeed > 2 && activity.AverageSpeed < 22)
-                || (activity.ActivityType == ActivityType.BikingCarFr && activity.TrainingId == 0 && activity.TotalDuration >=  TimeSpan.FromMinutes(20) && activity.AverageSpeed > 8 && activity.AverageSpeed < 40))
+            else if((activity.ActivityType == ActivityType.RunningTraining && activity.TrainingId == 0 && activity.TotalDuration >= TimeSpan.FromMinutes(10) && activity.AverageSpeed > 2 && activity.AverageSpeed < 22)
+                || (activity.ActivityType == ActivityType.EllipticalTraining && activity.TrainingId == 0 && activity.TotalDuration >= TimeSpan.FromMinutes(10) && activity.AverageSpeed > 2 && activity.AverageSpeed < 22)
+                || (activity.ActivityType == ActivityType.CyclingTraining && activity.TrainingId == 0 && activity.TotalDuration >=  TimeSpan.FromMinutes(20) && activity.AverageSpeed > 8 && activity.AverageSpeed < 40))
             {
                 //Cas FreeTreadmill avec BPM
-                if (activity.FieldType == FieldType.OutDoor || activity.FieldType == FieldType.Indoor && activity.HeartRates != null && activity.HeartRates.Count > 20)
+                if (activity.FieldType == FieldType.Outdoor || activity.FieldType == FieldType.Indoor && activity.HeartRates != null && activity.HeartRates.Count > 20)
                 {
                      // Override 0 sends the session to time-based points, using the distribution
                      // row whose type value is 0.
@@ -196,7 +196,7 @@ namespace LanneTra.Droid.Services
         private void CheckAndGetFitsForGenerationTestActivity(ActivityDTO activity)
         {
             //Cas 1 : 1er test ou test mensuel 
-            if(activity.ActivityType == ActivityType.GenerationTest && activity.Laps != null && activity.Laps.Any() && activity.Laps.Count >= 20 && activity.Laps[19].AverageSpeed >= 2 && activity.Laps[19].AverageSpeed <= 22)
+            if(activity.ActivityType == ActivityType.RunningTrainingFirstTest && activity.Laps != null && activity.Laps.Any() && activity.Laps.Count >= 20 && activity.Laps[19].AverageSpeed >= 2 && activity.Laps[19].AverageSpeed <= 22)
             {
                 // The count includes this test, so only the first of the month earns the fixed
                 // value.
@@ -211,7 +211,7 @@ namespace LanneTra.Droid.Services
                 }
             }
             //Cas 2 : 1er test non pusher par l'utilisateur
-            else if (activity.ActivityType == ActivityType.GenerationTest && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22 && activity.TotalDuration >= TimeSpan.FromMinutes(10))
+            else if (activity.ActivityType == ActivityType.RunningTrainingFirstTest && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22 && activity.TotalDuration >= TimeSpan.FromMinutes(10))
             {
                 GetFitsForActivityType(activity, 0);
             }
@@ -227,7 +227,7 @@ namespace LanneTra.Droid.Services
         private void CheckAndGetFitsForCalibrationTestActivity(ActivityDTO activity)
         {
             //Cas 1 : 1er test ou test mensuel 
-            if (activity.ActivityType == ActivityType.CalibrationTest && activity.TotalDuration >= TimeSpan.FromMinutes(30) && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22)
+            if (activity.ActivityType == ActivityType.RunningTrainingTest && activity.TotalDuration >= TimeSpan.FromMinutes(30) && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22)
             {
                 // Up to two calibration tests per month earn the fixed value; a third falls back
                 // to time points.
@@ -240,7 +240,7 @@ namespace LanneTra.Droid.Services
                     GetFitsForActivityType(activity, 0);
                 }
             }
-            else if (activity.ActivityType == ActivityType.CalibrationTest && activity.TotalDuration >= TimeSpan.FromMinutes(10) && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22)
+            else if (activity.ActivityType == ActivityType.RunningTrainingTest && activity.TotalDuration >= TimeSpan.FromMinutes(10) && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22)
             {
                 GetFitsForActivityType(activity, 0);
             }
@@ -257,7 +257,7 @@ namespace LanneTra.Droid.Services
         {
             // The race must cover at least 90% of its distance; e.g. 9 km of a 10 km race
             // qualifies.
-            if (activity.ActivityType == ActivityType.Race && activity.TotalDistance >= activity.RaceDistance * 0.9 && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22)
+            if (activity.ActivityType == ActivityType.RunningRace && activity.TotalDistance >= activity.RaceDistance * 0.9 && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22)
             {
                 if(_storageManager.GetMonthActivityCount(activity.StartTime, activity.ActivityType, _context) <= 2) {
                     GetFitsForActivityType(activity);
@@ -267,7 +267,7 @@ namespace LanneTra.Droid.Services
                     GetFitsForActivityType(activity, 0);
                 }
             }
-            else if (activity.ActivityType == ActivityType.Race && activity.TotalDuration >= TimeSpan.FromMinutes(10) && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22)
+            else if (activity.ActivityType == ActivityType.RunningRace && activity.TotalDuration >= TimeSpan.FromMinutes(10) && activity.AverageSpeed >= 2 && activity.AverageSpeed <= 22)
             {
                 GetFitsForActivityType(activity, 0);
             }
@@ -286,14 +286,14 @@ namespace LanneTra.Droid.Services
         {
             int fits = 0;
             //NORMAL VALUE 
-            if (typeOverride == -1 && activity.ActivityType != ActivityType.Free && activity.ActivityType != ActivityType.WalkFree
-                && activity.ActivityType != ActivityType.InlineFree && activity.ActivityType != ActivityType.Biking)
+            if (typeOverride == -1 && activity.ActivityType != ActivityType.Running && activity.ActivityType != ActivityType.Walking
+                && activity.ActivityType != ActivityType.Elliptical && activity.ActivityType != ActivityType.Cycling)
             {
                 var fitPoints = _distribution.Where(d => d.ActivityType == activity.ActivityType).FirstOrDefault();
                 if (fitPoints != null)
                 {
                     fits += fitPoints.FitPoints;
-                    if (activity.ActivityType == ActivityType.CalibrationTest)
+                    if (activity.ActivityType == ActivityType.RunningTrainingTest)
                     {
                         if (activity.Laps != null && activity.Laps.Count() >= 5)
                         {
@@ -303,7 +303,7 @@ namespace LanneTra.Droid.Services
                             {
                                 // VMA bonus needs lap 5 to beat the profile VMA by more than 0.1;
                                 // a missing bonus row makes FirstOrDefault null and throws.
-                                _pointsDictionary.Add(FitBonusEvent.VMABonus.ToString(), _bonusDistribution.Where(b => b.BonusEvent == FitBonusEvent.VMABonus).FirstOrDefault().FitPoints);
+                                _pointsDictionary.Add(FitBonusEvent.BetterMAS.ToString(), _bonusDistribution.Where(b => b.BonusEvent == FitBonusEvent.BetterMAS).FirstOrDefault().FitPoints);
                             }
                         }
                     }
@@ -314,7 +314,7 @@ namespace LanneTra.Droid.Services
             {
                 // Free types always use their own row for time points, even when no override is
                 // passed.
-                if (activity.ActivityType == ActivityType.Free || activity.ActivityType == ActivityType.WalkFree || activity.ActivityType == ActivityType.InlineFree || activity.ActivityType == ActivityType.Biking)
+                if (activity.ActivityType == ActivityType.Running || activity.ActivityType == ActivityType.Walking || activity.ActivityType == ActivityType.Elliptical || activity.ActivityType == ActivityType.Cycling)
                     typeOverride = (int)activity.ActivityType;
                 var time = (int)activity.TotalDuration.TotalMinutes;
                 var fitPoints = _distribution.Where(d => (int)d.ActivityType == typeOverride).FirstOrDefault();
@@ -322,7 +322,7 @@ namespace LanneTra.Droid.Services
                 {
                     // Above 100 minutes the row value is a cap; otherwise e.g. 30 minutes times a
                     // bonus of 2 gives 60.
-                    fits += time > 100 ? fitPoints.FitPoints : time * _bonusDistribution.Where(b => b.BonusEvent == FitBonusEvent.TimeBonusValue).FirstOrDefault().FitPoints;
+                    fits += time > 100 ? fitPoints.FitPoints : time * _bonusDistribution.Where(b => b.BonusEvent == FitBonusEvent.RunningMinute).FirstOrDefault().FitPoints;
                 }
 
             }
@@ -330,25 +330,25 @@ namespace LanneTra.Droid.Services
             if (activity.KiloCalories >= 50)
             {
                 // Integer division counts whole 50 kcal steps: 149 kcal gives 2 steps.
-                _pointsDictionary.Add(FitBonusEvent.KcalsBonusValue.ToString(), (int)activity.KiloCalories / 50 * _bonusDistribution.Where(b => b.BonusEvent == FitBonusEvent.KcalsBonusValue).FirstOrDefault().FitPoints);
+                _pointsDictionary.Add(FitBonusEvent.KCAL.ToString(), (int)activity.KiloCalories / 50 * _bonusDistribution.Where(b => b.BonusEvent == FitBonusEvent.KCAL).FirstOrDefault().FitPoints);
             }
 
 
 
-            if (activity.ActivityType == ActivityType.Biking)
+            if (activity.ActivityType == ActivityType.Cycling)
             {
                 // One bonus unit per full 3 of distance; 7.9 gives 2 units.
-                _pointsDictionary.Add(FitBonusEvent.KMSBonusValue.ToString(), (int)activity.TotalDistance / 3 * _bonusDistribution.Where(b => b.BonusEvent == FitBonusEvent.KMSBonusValue).FirstOrDefault().FitPoints);
+                _pointsDictionary.Add(FitBonusEvent.Cycling3Km.ToString(), (int)activity.TotalDistance / 3 * _bonusDistribution.Where(b => b.BonusEvent == FitBonusEvent.Cycling3Km).FirstOrDefault().FitPoints);
 
             }
-            if (activity.ActivityType == ActivityType.BikingCarFr)
+            if (activity.ActivityType == ActivityType.CyclingTraining)
             {
-                _pointsDictionary.Add(FitBonusEvent.KMSBonusValue.ToString(), (int)activity.TotalDistance / 3 * _bonusDistribution.Where(b => b.BonusEvent == FitBonusEvent.KMSBonusValue).FirstOrDefault().FitPoints);
+                _pointsDictionary.Add(FitBonusEvent.Cycling3Km.ToString(), (int)activity.TotalDistance / 3 * _bonusDistribution.Where(b => b.BonusEvent == FitBonusEvent.Cycling3Km).FirstOrDefault().FitPoints);
 
             }
-            // Added last, so Base is present whenever a distribution row was looked up, even with
-            // 0 points.
-            _pointsDictionary.Add("Base", fits);
+            // Added last under the activity type's name, so it is present whenever a distribution
+            // row was looked up, even with 0 points.
+            _pointsDictionary.Add(activity.ActivityType.ToString(), fits);
 
 
         }

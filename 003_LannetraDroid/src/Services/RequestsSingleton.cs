@@ -1,5 +1,4 @@
 using Android.Content;
-using LanneTra.Droid.Static;
 using DrariZo.Models.DTO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -21,9 +21,6 @@ using LanneTra.BLL.Requests;
 using LanneTra.Droid.Activities;
 using LanneTra.Resources.Strings;
 using Lannetra.Droid;
-using Lannetra.Droid.Context;
-using Lannetra.Droid.Lang;
-using Lannetra.Droid.Receivers;
 using DrariZo.Models;
 using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
@@ -142,12 +139,12 @@ namespace LanneTra.Droid.Services
         {
             // This runs after text-to-speech is ready, so the session introduction is spoken only
             // once speech can be produced.
-            if (_activityType == ActivityType.TestGenerator)
+            if (_activityType == ActivityType.RunningTrainingTest)
             {
                 _voiceInstructionManager.CalculateIntensityLimits();
                 _voiceInstructionManager.PresentTestSeance(_user.FirstName);
             }
-            else if (_activityType == ActivityType.FirstStressTesting)
+            else if (_activityType == ActivityType.RunningTrainingFirstTest)
             {
                 _voiceInstructionManager.PresentFirstTest();
             }
@@ -249,7 +246,7 @@ namespace LanneTra.Droid.Services
                     }
                     // Location is tracked only outdoors. Fixes arrive every 2 s at high accuracy
                     // through FusedLocationProviderCallback.
-                    if (_fieldType == FieldType.Outside)
+                    if (_fieldType == FieldType.Outdoor)
                     {
                         var locationRequest = new Android.Gms.Location.LocationRequest()
                             .SetPriority(Android.Gms.Location.LocationRequest.PriorityHighAccuracy)
@@ -528,7 +525,7 @@ namespace LanneTra.Droid.Services
                 _lastSavedLocationPoint.LongitudeKalman = location.Longitude;
                 if (_isPaused)
                 {
-                    _lastSavedLocationPoint.LocationPointType = LocationPointType.Paused;
+                    _lastSavedLocationPoint.LocationPointType = LocationPointType.PauseLocationPoint;
                 }
             }
             else
@@ -559,7 +556,7 @@ namespace LanneTra.Droid.Services
 
                     if (_isPaused)
                     {
-                        _lastSavedLocationPoint.LocationPointType = LocationPointType.Paused;
+                        _lastSavedLocationPoint.LocationPointType = LocationPointType.PauseLocationPoint;
                     }
 
                     // The filter receives a copy of the previous stored point and the new raw
@@ -658,7 +655,7 @@ namespace LanneTra.Droid.Services
                 // Stopping when no items remain, or during the final Calm item, counts as a normal
                 // end of the session.
                 if ((TrainingItems != null && (!TrainingItems.Any() ||
-                    TrainingItems.FirstOrDefault().TrainingItemType == ExerciseType.Calm)))
+                    TrainingItems.FirstOrDefault().TrainingItemType == ExerciseType.RunningRegeneration)))
                 {
                     NewLap();
                     TerminateActivity();
@@ -687,7 +684,7 @@ namespace LanneTra.Droid.Services
                         ActivityInProgressStorageManager.DeleteAllData(_user.Email);
                     }
                 }
-                else if (_activityType == ActivityType.FirstStressTesting)
+                else if (_activityType == ActivityType.RunningTrainingFirstTest)
                 {
                     PrepareActivity();
                     _localStorageManager.SaveActivity(ApplicationContext, _activity);
@@ -749,7 +746,7 @@ namespace LanneTra.Droid.Services
         {
             PrepareActivity();
             NewLap();
-            if (_activity.FieldType == FieldType.Hybrid)
+            if (_activity.FieldType == FieldType.Indoor)
             {
                 _intent.PutExtra("Action", "ShowManualTracking");
                 SendBroadcast(_intent);
@@ -798,13 +795,13 @@ namespace LanneTra.Droid.Services
 
             PrepareActivity();
 
-            if (_activity.ActivityType == ActivityType.TestGenerator)
+            if (_activity.ActivityType == ActivityType.RunningTrainingTest)
             {
                 var distance = _activity.Laps.ElementAtOrDefault(4)?.TotalDistance;
             }
 
             /*Correct distance, speed, pace*/
-            if (_fieldType == FieldType.Hybrid)
+            if (_fieldType == FieldType.Indoor)
             {
                 _activity.TotalDistance = _aproximativeDistance;
                 _activity.AverageSpeed = _aproximativeDistance / _activity.TotalDuration.TotalHours;
@@ -997,8 +994,8 @@ namespace LanneTra.Droid.Services
         {
             // Test and stress-test sessions cannot be paused, because their timing drives the
             // measured results.
-            if (_isRunning && _activity.ActivityType != ActivityType.FirstStressTesting && _activity.ActivityType != ActivityType.TestGenerator
-                && _activityType != ActivityType.OnDemandTest)
+            if (_isRunning && _activity.ActivityType != ActivityType.RunningTrainingFirstTest && _activity.ActivityType != ActivityType.RunningTrainingTest
+                && _activityType != ActivityType.RunningTrainingTest)
             {
                 if (!_isPaused)
                 {
@@ -1019,7 +1016,7 @@ namespace LanneTra.Droid.Services
                         idleLocationPoint.LongitudeKalman = _activity.LocationPoints.Last().LongitudeKalman;
                         idleLocationPoint.Altitude = _activity.LocationPoints.Last().Altitude;
                     }
-                    idleLocationPoint.LocationPointType = LocationPointType.Idle;
+                    idleLocationPoint.LocationPointType = LocationPointType.StartPauseLocationPoint;
                     idleLocationPoint.Time = new DateTime(DateTime.Now.Ticks, DateTimeKind.Unspecified);
                     _activity.LocationPoints.Add(idleLocationPoint);
                     _intent.PutExtra("Action", "PauseUI");
@@ -1041,7 +1038,7 @@ namespace LanneTra.Droid.Services
                     activeLocationPoint.LatitudeKalman = _activity.LocationPoints.Last().LatitudeKalman;
                     activeLocationPoint.LongitudeKalman = _activity.LocationPoints.Last().LongitudeKalman;
                     activeLocationPoint.Altitude = _activity.LocationPoints.Last().Altitude;
-                    activeLocationPoint.LocationPointType = LocationPointType.Active;
+                    activeLocationPoint.LocationPointType = LocationPointType.FinishPauseLocationPoint;
                     activeLocationPoint.Time = new DateTime(DateTime.Now.Ticks, DateTimeKind.Unspecified);
                     _activity.LocationPoints.Add(activeLocationPoint);
                     _intent.PutExtra("Action", "ResumeUI");
@@ -1085,7 +1082,7 @@ namespace LanneTra.Droid.Services
                 HandleCountdown();
                 return;
             }
-            if (_isTraining || _activityType == ActivityType.FirstStressTesting ||
+            if (_isTraining || _activityType == ActivityType.RunningTrainingFirstTest ||
                 (_raceMode && TrainingItems.Any()))
             {
                 DateTime currentDate = new DateTime(DateTime.Now.Ticks, DateTimeKind.Unspecified);
@@ -1196,7 +1193,7 @@ namespace LanneTra.Droid.Services
                 // StartTime is set when the countdown ends, so the 10 s countdown is not counted
                 // as session time.
                 _activity.StartTime = new DateTime(DateTime.Now.Ticks, DateTimeKind.Unspecified);
-                if (_activityType == ActivityType.FirstStressTesting)
+                if (_activityType == ActivityType.RunningTrainingFirstTest)
                 {
                     _voiceInstructionManager.StartingTest();
                 }
@@ -1231,7 +1228,7 @@ namespace LanneTra.Droid.Services
         private void HandleFreeSessionTimer()
         {
             _voiceInstructionManager.HandleFreeSessionInstructions(_time);
-            if (_fieldType == FieldType.Hybrid)//New heartrate for free and test seances
+            if (_fieldType == FieldType.Indoor)//New heartrate for free and test seances
             {
                 // Location updates are requested only for Outside sessions. In Hybrid sessions,
                 // heart rate is therefore sampled from the timer on every even second instead of
@@ -1254,7 +1251,7 @@ namespace LanneTra.Droid.Services
                 _canSwitchExercise = false;
                 HandleExerciseEnd();
             }
-            if (_fieldType == FieldType.Hybrid)//New heartrate for free and test seances
+            if (_fieldType == FieldType.Indoor)//New heartrate for free and test seances
             {
                 if ((int)_time.TotalSeconds % 2 == 0 && _isHeartrateAvailable)
                 {
@@ -1285,7 +1282,7 @@ namespace LanneTra.Droid.Services
             {
                 TrainingItems.RemoveAt(0);
                 NewLap();
-                if (TrainingItems.Any() && TrainingItems.FirstOrDefault().TrainingItemType == ExerciseType.Calm)
+                if (TrainingItems.Any() && TrainingItems.FirstOrDefault().TrainingItemType == ExerciseType.RunningRegeneration)
                 {
                     // For example, a last lap of 1.2 gives 12, and SpeedMax on the final item
                     // becomes 12 * 57 / 100 = 6.84.
@@ -1340,7 +1337,7 @@ namespace LanneTra.Droid.Services
             else
             {
                 SwitchExercice();
-                if (_activityType != ActivityType.TestGenerator)
+                if (_activityType != ActivityType.RunningTrainingTest)
                 {
                     // The activity is saved when one item remains, so most of the session is
                     // already stored before the last exercise.
@@ -1360,10 +1357,10 @@ namespace LanneTra.Droid.Services
                 _voiceInstructionManager.CalculateIntensityLimits();
                 _voiceInstructionManager.SwitchExercise(_user.FirstName);
             }
-            else if (_activityType == ActivityType.FirstStressTesting)
+            else if (_activityType == ActivityType.RunningTrainingFirstTest)
             {
                 _voiceInstructionManager.SwitchFirstTestExercise();
-                if (TrainingItems.First().TrainingItemType == ExerciseType.Calm)
+                if (TrainingItems.First().TrainingItemType == ExerciseType.RunningRegeneration)
                 {
                     // Plan generation starts as soon as the final Calm exercise begins, and is not
                     // awaited, so it does not block the timer tick.
@@ -1417,7 +1414,7 @@ namespace LanneTra.Droid.Services
                         .InvokeColor((int)Color.Rgb(86, 179, 218)).InvokeWidth(15));
             }
             // Paused points extend the map bounds but are not added to the route line.
-            if (_lastSavedLocationPoint.LocationPointType != LocationPointType.Paused)
+            if (_lastSavedLocationPoint.LocationPointType != LocationPointType.PauseLocationPoint)
             {
                 _mapPaths.Last().Add(mapPoint);
             }
@@ -1481,20 +1478,20 @@ namespace LanneTra.Droid.Services
             if (!_activity.Laps.Any())
             {
                 pausesDuration = DateTime.Now.Subtract(_activity.StartTime);
-                locationsInLap = _activity.LocationPoints.Where(l => l.LocationPointType == LocationPointType.Idle || l.LocationPointType == LocationPointType.Active).ToList();
+                locationsInLap = _activity.LocationPoints.Where(l => l.LocationPointType == LocationPointType.StartPauseLocationPoint || l.LocationPointType == LocationPointType.FinishPauseLocationPoint).ToList();
             }
             else
             {
                 pausesDuration = DateTime.Now.Subtract(_activity.Laps.LastOrDefault().StopTime);
                 locationsInLap = _activity.LocationPoints.Where(l => l.Time >= _activity.Laps.LastOrDefault().StopTime
-                                                      && l.Time <= DateTime.Now && (l.LocationPointType == LocationPointType.Idle || l.LocationPointType == LocationPointType.Active)).ToList();
+                                                      && l.Time <= DateTime.Now && (l.LocationPointType == LocationPointType.StartPauseLocationPoint || l.LocationPointType == LocationPointType.FinishPauseLocationPoint)).ToList();
             }
             var calculatedPauseTime = TimeSpan.Zero;
             if (locationsInLap != null)
             {
-                foreach (var loc in locationsInLap.Where(p => p.LocationPointType == LocationPointType.Idle))
+                foreach (var loc in locationsInLap.Where(p => p.LocationPointType == LocationPointType.StartPauseLocationPoint))
                 {
-                    var secondLocationPoint = locationsInLap.FirstOrDefault(l => l.Time >= loc.Time && l.LocationPointType == LocationPointType.Active);
+                    var secondLocationPoint = locationsInLap.FirstOrDefault(l => l.Time >= loc.Time && l.LocationPointType == LocationPointType.FinishPauseLocationPoint);
                     if (secondLocationPoint != null)
                     {
                         calculatedPauseTime = calculatedPauseTime.Add(secondLocationPoint.Time.Subtract(loc.Time));
@@ -1619,13 +1616,13 @@ namespace LanneTra.Droid.Services
             // - 2 min = 8 min. A pause with no Active point yet is not subtracted, so time spent
             // in an ongoing pause still counts until the session resumes.
             var pausesDuration = DateTime.Now.Subtract(_activity.StartTime);
-            var locationsInSession = _activity.LocationPoints.Where(l => l.LocationPointType == LocationPointType.Idle || l.LocationPointType == LocationPointType.Active).ToList();
+            var locationsInSession = _activity.LocationPoints.Where(l => l.LocationPointType == LocationPointType.StartPauseLocationPoint || l.LocationPointType == LocationPointType.FinishPauseLocationPoint).ToList();
             var calculatedPauseTime = TimeSpan.Zero;
             if (locationsInSession != null)
             {
-                foreach (var loc in locationsInSession.Where(p => p.LocationPointType == LocationPointType.Idle))
+                foreach (var loc in locationsInSession.Where(p => p.LocationPointType == LocationPointType.StartPauseLocationPoint))
                 {
-                    var secondLocationPoint = locationsInSession.FirstOrDefault(l => l.Time >= loc.Time && l.LocationPointType == LocationPointType.Active);
+                    var secondLocationPoint = locationsInSession.FirstOrDefault(l => l.Time >= loc.Time && l.LocationPointType == LocationPointType.FinishPauseLocationPoint);
                     if (secondLocationPoint != null)
                     {
                         calculatedPauseTime = calculatedPauseTime.Add(secondLocationPoint.Time.Subtract(loc.Time));
@@ -1640,13 +1637,13 @@ namespace LanneTra.Droid.Services
         {
             var pausesDuration = DateTime.Now.Subtract(startTime);
             var locationsInLap = _activity.LocationPoints.Where(l => l.Time >= startTime
-                                              && l.Time <= DateTime.Now && (l.LocationPointType == LocationPointType.Idle || l.LocationPointType == LocationPointType.Active)).ToList();
+                                              && l.Time <= DateTime.Now && (l.LocationPointType == LocationPointType.StartPauseLocationPoint || l.LocationPointType == LocationPointType.FinishPauseLocationPoint)).ToList();
             var calculatedPauseTime = TimeSpan.Zero;
             if (locationsInLap != null)
             {
-                foreach (var loc in locationsInLap.Where(p => p.LocationPointType == LocationPointType.Idle))
+                foreach (var loc in locationsInLap.Where(p => p.LocationPointType == LocationPointType.StartPauseLocationPoint))
                 {
-                    var secondLocationPoint = locationsInLap.FirstOrDefault(l => l.Time >= loc.Time && l.LocationPointType == LocationPointType.Active);
+                    var secondLocationPoint = locationsInLap.FirstOrDefault(l => l.Time >= loc.Time && l.LocationPointType == LocationPointType.FinishPauseLocationPoint);
                     if (secondLocationPoint != null)
                     {
                         calculatedPauseTime = calculatedPauseTime.Add(secondLocationPoint.Time.Subtract(loc.Time));

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
-using LanneTra.Droid.Static;
 
 namespace LanneTra.Droid.Services
 {
@@ -49,11 +48,11 @@ namespace LanneTra.Droid.Services
                 TrainingItemDTO trainingItemDto;
                 switch (currentExercice.ExerciseType)
                 {
-                    case ExerciseType.EnduranceVMA4:
+                    case ExerciseType.RunningEndurance32:
 
                         // When the training has its own ActiveRest exercise, this exercise stays
                         // as one block with its full duration.
-                        if (!training.Exercises.Any(e => e.ExerciseType == ExerciseType.ActiveRest))
+                        if (!training.Exercises.Any(e => e.ExerciseType == ExerciseType.LongRest))
                         {
                             // Only 75% of the duration is split. Example: 20 min and 5 repetitions
                             // gives 15 min, so each active item is 3 min and each rest is 15 min /
@@ -86,9 +85,9 @@ namespace LanneTra.Droid.Services
                         }
                         break;
 
-                    case ExerciseType.EnduranceVMA5:
+                    case ExerciseType.RunningVMATraining:
 
-                        if (!training.Exercises.Any(e => e.ExerciseType == ExerciseType.ActiveRest))
+                        if (!training.Exercises.Any(e => e.ExerciseType == ExerciseType.LongRest))
                         {
                             // The base is 30 s plus 7.5 s for each month after the first, then
                             // grown 5.1% per week, compounded. Example: month 3, week 3 gives 45 s
@@ -148,7 +147,7 @@ namespace LanneTra.Droid.Services
                         }
                         break;
 
-                    case ExerciseType.SprintVMA1:
+                    case ExerciseType.RunningVMA2Training:
                         // The base is 120 s plus 10 s for each month after the first, grown 2.6%
                         // per week, compounded. Example: month 2, week 5 gives 130 s × 1.026⁴ ≈
                         // 144.1 s. Week 1 leaves the base unchanged.
@@ -198,7 +197,7 @@ namespace LanneTra.Droid.Services
                         }
                         break;
 
-                    case ExerciseType.Regeneration:
+                    case ExerciseType.RunningRegeneration:
                         // Regeneration is the only type that sets the last flag.
                         trainingItemDto = new TrainingItemDTO(RenameExercices(currentExercice), currentExercice.Duration, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, false, false, false, false, true);
                         listTrainingItemDto.Add(trainingItemDto);
@@ -240,40 +239,40 @@ namespace LanneTra.Droid.Services
         {
             switch (exercise.ExerciseType)
             {
-                case ExerciseType.EnduranceVMA1:
+                case ExerciseType.RunningEndurance1:
                     return _resourceManager.GetString("app-exerciseName-endu1", _cultureInfo);
 
-                case ExerciseType.EnduranceVMA2:
+                case ExerciseType.RunningEndurance2:
                     return _resourceManager.GetString("app-exerciseName-endu2", _cultureInfo);
 
-                case ExerciseType.EnduranceVMA3:
+                case ExerciseType.RunningEndurance31:
                     return _resourceManager.GetString("app-exerciseName-endu31", _cultureInfo);
 
-                case ExerciseType.EnduranceVMA4:
+                case ExerciseType.RunningEndurance32:
                     return _resourceManager.GetString("app-exerciseName-endu32", _cultureInfo);
 
-                case ExerciseType.EnduranceVMA5:
+                case ExerciseType.RunningVMATraining:
                     return _resourceManager.GetString("app-exerciseName-vma", _cultureInfo);
 
-                case ExerciseType.SprintVMA1:
+                case ExerciseType.RunningVMA2Training:
                     return _resourceManager.GetString("app-exerciseName-vma", _cultureInfo);
 
-                case ExerciseType.ActiveRest:
+                case ExerciseType.LongRest:
                     return _resourceManager.GetString("app-detailTraining-activeRest", _cultureInfo);
 
-                case ExerciseType.Regeneration:
+                case ExerciseType.RunningRegeneration:
                     return _resourceManager.GetString("app-detailTraining-regeneration", _cultureInfo);
 
-                case ExerciseType.WLSlowWalk:
+                case ExerciseType.WeightLossSlowWalk:
                     return _resourceManager.GetString("app-exerciseName-WLSlowWalk", _cultureInfo);
 
-                case ExerciseType.WLWalk:
+                case ExerciseType.WeightLossWalk:
                     return _resourceManager.GetString("app-exerciseName-WLWalk", _cultureInfo);
 
-                case ExerciseType.WLFastWalk:
+                case ExerciseType.WeightLossFastWalk:
                     return _resourceManager.GetString("app-exerciseName-WLFastWalk", _cultureInfo);
 
-                case ExerciseType.WLRun:
+                case ExerciseType.WeightLossRun:
                     return _resourceManager.GetString("app-exerciseName-WLRun", _cultureInfo);
 
                 case ExerciseType.FullSpeed:

@@ -8,8 +8,6 @@ using Android.Runtime;
 using Android.Speech.Tts;
 using Java.Lang;
 using Java.Util;
-using LanneTra.Droid.Util;
-using DrariZo.Models.Storage.Settings;
 
 namespace LanneTra.Droid.Services
 {
