@@ -29,6 +29,12 @@ namespace DrariZo.Models.DTO
             TrainingItemType = type;
             Repetitions = repetitions;
         }
+
+        public TrainingItemDTO(string exerciseLabel, System.TimeSpan duration, double speedMax, double heartrateMax, ExerciseType type, SimpleStatus status)
+            : this(exerciseLabel, duration, speedMax, heartrateMax, type, 0)
+        {
+            Status = status;
+        }
         public string TrainingLabel { get; set; }
         public TimeSpan Duration { get; set; }
         public double SpeedMax { get; set; }
@@ -47,5 +53,7 @@ namespace DrariZo.Models.DTO
         public bool IsTestVMA { get; set; }
 
         public bool IsRegen { get; set; }
+
+        public SimpleStatus Status { get; set; }
     }
 }

@@ -29,7 +29,13 @@ namespace DrariZo.Models.Enums
         EllipticalTraining,
 
         Treadmill,
-        IndoorCycling
+        IndoorCycling,
+
+        TrainingSpeed,
+        SessionPro,
+        SeriesRunPro,
+        Strengthening,
+        Other
 
     }
 }

@@ -18,6 +18,9 @@ namespace DrariZo.Models.Enums
         [EnumDisplayName(DisplayName = "weight_loss")]
         WeightLoss2,
         [EnumDisplayName(DisplayName = "walk_or_run")]
-        Walking
+        Walking,
+        StressTest,
+        SpeedEndurance,
+        _21_5
     }
 }

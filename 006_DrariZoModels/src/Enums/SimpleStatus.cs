@@ -1,0 +1,10 @@
+namespace DrariZo.Models.Enums
+{
+    /// <summary>
+    /// Progress of a training item.
+    /// </summary>
+    public enum SimpleStatus
+    {
+        NotStarted
+    }
+}
