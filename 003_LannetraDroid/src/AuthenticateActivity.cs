@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using LanneTra.Droid.Activities;
 using Android.Net;
 using Android.Graphics;
+using Lannetra.Droid;
 using Lannetra.Droid.Models;
 using Newtonsoft.Json;
 using Android.Support.V7.App;

@@ -376,11 +376,11 @@ namespace LanneTra.Droid
                 {
                     if (_settings.Voice)
                     {
-                        if (_settings.HeartrateTime != 0 && _isHeartrateAvailable)
+                        if (_settings.HeartrateTime > 0 && _isHeartrateAvailable)
                         {
                             // Heart rate is spoken whenever the remaining seconds are a multiple
-                            // of HeartrateTime. A value of 0 is excluded above, which keeps the
-                            // modulo from dividing by zero.
+                            // of HeartrateTime. 0 and the "off" value -1 are excluded above, which
+                            // keeps the modulo from dividing by zero.
                             if ((int)_duration.TotalSeconds % _settings.HeartrateTime == 0)
                             {
                                 Speak(string.Format("{0} {1}", _currentHeartrate.HeartRate, _resourceManager.GetString("app-tracking-speak-heartrate", _cultureInfo)));

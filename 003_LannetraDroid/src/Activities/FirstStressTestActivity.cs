@@ -7,7 +7,6 @@ using Android.Support.V7.App;
 using Android.Widget;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.Resources;
 using System.Threading;
