@@ -227,7 +227,7 @@ namespace LanneTra.Droid
             // A fixed id means a new summary notification replaces the previous one instead of
             // adding another.
             int notificationID = 1;
-            var manager = (NotificationManager)GetSystemService(NotifyService);
+            var manager = (NotificationManager)GetSystemService(NotificationService);
             manager.Notify(notificationID, notification);
         }
 

@@ -103,7 +103,7 @@ namespace LanneTra.Droid.Activities
 	                    model.Device = DevicePlatform.Android;
 	                    model.AppVersion = PackageManager.GetPackageInfo(ApplicationContext.PackageName, 0).VersionName;
 	                    model.Idiom = _cultureInfo.TwoLetterISOLanguageName;
-	                    model.DeviceModel = $"{global::Android.OS.Build.Manufacturer} - {global::Android.OS.Build.Model}";
+	                    model.DeviceModel = $"{(global::Android.OS.Build.Manufacturer)} - {(global::Android.OS.Build.Model)}";
 	                    model.OSVersion = global::Android.OS.Build.VERSION.Release;
                         // Registration must finish before the profile is read, since the profile
                         // request relies on the account existing.

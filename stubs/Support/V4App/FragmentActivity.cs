@@ -1,0 +1,34 @@
+// Stand-in for Android.Support.V4.App.FragmentActivity and the V4 compat helpers (ActivityCompat,
+// NotificationCompat): the activity's lifecycle calls carry its fragments along.
+using System;
+using Android.App;
+using Android.Content;
+using Android.OS;
+
+namespace Android.Support.V4.App
+{
+    public class FragmentActivity : Activity
+    {
+        FragmentManager manager;
+        internal int FragmentState;
+
+        public FragmentActivity() { }
+        public FragmentActivity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public FragmentManager SupportFragmentManager => manager ??= new FragmentManager(this, null);
+
+        void Move(int state) { FragmentState = state; manager?.MoveAll(state); }
+        protected override void OnCreate(Bundle savedInstanceState) { base.OnCreate(savedInstanceState); Move(2); }
+        protected override void OnStart() { base.OnStart(); Move(3); }
+        protected override void OnResume() { base.OnResume(); Move(4); }
+        protected override void OnPause() { Move(3); base.OnPause(); }
+        protected override void OnStop() { Move(2); base.OnStop(); }
+        protected override void OnDestroy() { Move(0); base.OnDestroy(); }
+    }
+
+    public static class ActivityCompat
+    {
+        public static void RequestPermissions(Activity activity, string[] permissions, int requestCode) => activity.RequestPermissions(permissions, requestCode);
+        public static bool ShouldShowRequestPermissionRationale(Activity activity, string permission) => false;
+    }
+}
