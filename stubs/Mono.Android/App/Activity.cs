@@ -24,7 +24,6 @@ namespace Android.App
 
         public virtual Intent Intent { get; set; }
         public bool IsFinishing { get; internal set; }
-        public bool IsDestroyed => Destroyed;
         public Application Application => DeviceHost.Application;
         // Activities are never embedded in another here.
         public Activity Parent => null;

@@ -151,8 +151,6 @@ namespace Android.App
         }
     }
 
-    public enum ProgressDialogStyle { Spinner = 0, Horizontal = 1 }
-
     public class ProgressDialog : AlertDialog
     {
         public ProgressDialog(Context context) : base(context) { }

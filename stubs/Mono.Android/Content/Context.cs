@@ -19,9 +19,6 @@ namespace Android.Content
         public const string LocationService = "location";
         public const string WindowService = "window";
         public const string LayoutInflaterService = "layout_inflater";
-        public const string InputMethodService = "input_method";
-        public const string BluetoothService = "bluetooth";
-        public const string VibratorService = "vibrator";
 
         protected Context() { }
         protected Context(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -59,7 +56,6 @@ namespace Android.Content
         public virtual Android.Content.PM.PackageManager PackageManager => Android.Content.PM.PackageManager.Instance;
         public virtual Android.Content.Res.Resources Resources => Android.Content.Res.Resources.Instance;
         public virtual Android.Content.Res.AssetManager Assets => Android.Content.Res.AssetManager.Instance;
-        public virtual ContentResolver ContentResolver => ContentResolver.Instance;
         public virtual Java.IO.File FilesDir
         {
             get { return new Java.IO.File(DeviceHost.DataFolder); }
@@ -92,10 +88,5 @@ namespace Android.Content
     {
         public ContextWrapper() { }
         public ContextWrapper(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-
-    public class ContentResolver : Java.Lang.Object
-    {
-        internal static readonly ContentResolver Instance = new ContentResolver();
     }
 }

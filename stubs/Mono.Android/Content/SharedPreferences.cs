@@ -29,7 +29,9 @@ namespace Android.Content
 
     sealed class SharedPreferences : Java.Lang.Object, ISharedPreferences
     {
+        // One instance per file for the app's process (a new Application is a new process).
         static readonly Dictionary<string, SharedPreferences> open = new Dictionary<string, SharedPreferences>();
+        static Android.App.Application process;
         readonly string file;
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
@@ -38,6 +40,7 @@ namespace Android.Content
             string folder = Path.Combine(Android.App.DeviceHost.DataFolder, "shared_prefs");
             lock (open)
             {
+                if (process != Android.App.DeviceHost.Application) { open.Clear(); process = Android.App.DeviceHost.Application; }
                 string file = Path.Combine(folder, name + ".json");
                 if (!open.TryGetValue(file, out var p)) open[file] = p = new SharedPreferences(file);
                 return p;

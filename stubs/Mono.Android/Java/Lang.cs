@@ -39,10 +39,11 @@ namespace Java.Lang
         readonly Type type;
         Class(Type t) { type = t; }
         public static Class FromType(Type type) => new Class(type);
-        public string Name => type.FullName;
-        public string SimpleName => type.Name;
-        // The Java-side private fields that reflection code asks for do not exist here.
-        public Reflect.Field GetDeclaredField(string name) => throw new NoSuchFieldException(name);
+        // A field declared by the class itself (as in Java, not by its superclasses), found by name
+        // among the stand-in type's own instance fields.
+        public Reflect.Field GetDeclaredField(string name) =>
+            type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly)
+                is System.Reflection.FieldInfo f ? new Reflect.Field(f) : throw new NoSuchFieldException(name);
         public Reflect.Method GetMethod(string name, params Class[] parameterTypes) => throw new NoSuchMethodException(name);
     }
 
@@ -54,15 +55,6 @@ namespace Java.Lang
         public Runnable() { }
         public Runnable(Action handler) { action = handler; }
         public virtual void Run() => action?.Invoke();
-    }
-
-    public class Thread : Object
-    {
-        readonly Action action;
-        public Thread(Action runnable) { action = runnable; }
-        public Thread(IRunnable runnable) { action = runnable.Run; }
-        public void Start() => new System.Threading.Thread(() => action()) { IsBackground = true }.Start();
-        public static void Sleep(long millis) => System.Threading.Thread.Sleep((int)millis);
     }
 
     public interface ICharSequence : Android.Runtime.IJavaObject, IEnumerable<char>
@@ -120,8 +112,10 @@ namespace Java.Lang.Reflect
 {
     public sealed class Field : AccessibleObject
     {
-        public Java.Lang.Object Get(Java.Lang.Object obj) => null;
-        public void Set(Java.Lang.Object obj, Java.Lang.Object value) { }
+        readonly System.Reflection.FieldInfo field;
+        internal Field(System.Reflection.FieldInfo field) { this.field = field; }
+        public Java.Lang.Object Get(Java.Lang.Object obj) => (Java.Lang.Object)field.GetValue(obj);
+        public void Set(Java.Lang.Object obj, Java.Lang.Object value) => field.SetValue(obj, value);
     }
     public sealed class Method : AccessibleObject
     {

@@ -4,9 +4,7 @@ using System;
 
 namespace Java.IO
 {
-    public interface ISerializable : Android.Runtime.IJavaObject { }
-
-    public class File : Java.Lang.Object, ISerializable
+    public class File : Java.Lang.Object
     {
         public File(string path) { Path = path; }
         public File(File dir, string name) : this(System.IO.Path.Combine(dir.Path, name)) { }

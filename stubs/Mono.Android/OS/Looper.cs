@@ -1,4 +1,4 @@
-// Stand-in for Android.OS.Looper, Handler and Message: the one UI thread of the phone stand-in.
+// Stand-in for Android.OS.Looper and Handler: the one UI thread of the phone stand-in.
 // Work posted here (RunOnUiThread, Handler.Post/PostDelayed, async continuations through the
 // looper's SynchronizationContext) runs when the host runs the looper (DeviceHost.RunLooper).
 using System;
@@ -14,13 +14,13 @@ namespace Android.OS
         static readonly Looper main = new Looper();
         readonly List<Item> queue = new List<Item>();
         long seq;
+        internal long Ran; // work items run so far (the device waits until this stops growing)
         internal System.Threading.Thread Thread;
         internal readonly SynchronizationContext Context;
 
         Looper() { Context = new LooperSynchronizationContext(this); }
 
         public static Looper MainLooper => main;
-        public static Looper MyLooper() => main.IsCurrentThread ? main : null;
         internal bool IsCurrentThread => Thread == System.Threading.Thread.CurrentThread;
 
         static long Now => System.Environment.TickCount64;
@@ -37,6 +37,12 @@ namespace Android.OS
         internal void Remove(object token)
         {
             lock (queue) queue.RemoveAll(i => token == null ? i.Token != null : i.Token == token);
+        }
+
+        // Drops all pending work (the app's process has ended).
+        internal void Clear()
+        {
+            lock (queue) queue.Clear();
         }
 
         internal void RemoveAll(Predicate<object> tokenMatch)
@@ -82,6 +88,7 @@ namespace Android.OS
                         continue;
                     }
                 }
+                Ran++;
                 item.Work();
             }
         }
@@ -107,12 +114,6 @@ namespace Android.OS
         public override SynchronizationContext CreateCopy() => this;
     }
 
-    public class Message : Java.Lang.Object
-    {
-        public int What { get; set; }
-        public Java.Lang.Object Obj { get; set; }
-    }
-
     public class Handler : Java.Lang.Object
     {
         readonly Looper looper;
@@ -125,11 +126,6 @@ namespace Android.OS
         public bool PostDelayed(Action action, long delayMillis) { looper.Post(action, delayMillis, this); return true; }
         public bool PostDelayed(Java.Lang.IRunnable r, long delayMillis) { looper.Post(r.Run, delayMillis, new Token(this, r)); return true; }
         public void RemoveCallbacks(Java.Lang.IRunnable r) => looper.RemoveAll(t => t is Token k && k.Handler == this && k.Runnable == r);
-        public void RemoveCallbacksAndMessages(Java.Lang.Object token) =>
-            looper.RemoveAll(t => t == this || (t is Token k && k.Handler == this));
-        public bool SendEmptyMessage(int what) { looper.Post(() => HandleMessage(new Message { What = what }), 0, this); return true; }
-        public bool SendMessage(Message msg) { looper.Post(() => HandleMessage(msg), 0, this); return true; }
-        public virtual void HandleMessage(Message msg) { }
 
         sealed record Token(Handler Handler, Java.Lang.IRunnable Runnable);
     }

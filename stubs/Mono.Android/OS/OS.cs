@@ -40,13 +40,9 @@ namespace Android.OS
         void Put(string key, object value) => Values[key] = value;
 
         public bool IsEmpty => Values.Count == 0;
-        public int Size() => Values.Count;
-        public ICollection<string> KeySet() => Values.Keys.ToList();
         public bool ContainsKey(string key) => Values.ContainsKey(key);
         public void Remove(string key) => Values.Remove(key);
-        public void Clear() => Values.Clear();
         public void PutAll(Bundle b) { foreach (var kv in b.Values) Values[kv.Key] = kv.Value; }
-        public Java.Lang.Object Get(string key) => Get<object>(key, null) switch { null => null, Java.Lang.Object o => o, var o => new Java.Lang.String(o.ToString()) };
 
         public void PutString(string key, string value) => Put(key, value);
         public void PutInt(string key, int value) => Put(key, value);
@@ -55,10 +51,7 @@ namespace Android.OS
         public void PutFloat(string key, float value) => Put(key, value);
         public void PutBoolean(string key, bool value) => Put(key, value);
         public void PutStringArray(string key, string[] value) => Put(key, value);
-        public void PutIntArray(string key, int[] value) => Put(key, value);
         public void PutParcelable(string key, IParcelable value) => Put(key, value);
-        public void PutSerializable(string key, Java.IO.ISerializable value) => Put(key, value);
-        public void PutBundle(string key, Bundle value) => Put(key, value);
 
         public string GetString(string key) => Get<string>(key, null);
         public string GetString(string key, string defaultValue) => Get(key, defaultValue);
@@ -68,13 +61,8 @@ namespace Android.OS
         public long GetLong(string key, long defaultValue) => Get(key, defaultValue);
         public double GetDouble(string key) => Get(key, 0d);
         public double GetDouble(string key, double defaultValue) => Get(key, defaultValue);
-        public float GetFloat(string key) => Get(key, 0f);
         public bool GetBoolean(string key) => Get(key, false);
         public bool GetBoolean(string key, bool defaultValue) => Get(key, defaultValue);
-        public string[] GetStringArray(string key) => Get<string[]>(key, null);
-        public int[] GetIntArray(string key) => Get<int[]>(key, null);
         public Java.Lang.Object GetParcelable(string key) => Get<object>(key, null) as Java.Lang.Object;
-        public Java.IO.ISerializable GetSerializable(string key) => Get<Java.IO.ISerializable>(key, null);
-        public Bundle GetBundle(string key) => Get<Bundle>(key, null);
     }
 }

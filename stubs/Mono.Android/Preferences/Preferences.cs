@@ -91,10 +91,7 @@ namespace Android.Preferences
     {
         readonly List<Preference> children = new List<Preference>();
         public PreferenceGroup(Context context) : base(context) { }
-        public int PreferenceCount => children.Count;
-        public Preference GetPreference(int index) => children[index];
         public bool AddPreference(Preference preference) { children.Add(preference); return true; }
-        public bool RemovePreference(Preference preference) => children.Remove(preference);
 
         public Preference FindPreference(string key)
         {

@@ -15,7 +15,6 @@ namespace Android.Widget
 
         public TextView(Context context) : base(context) { }
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public virtual string Text { get => text; set => text = value ?? ""; }
 
@@ -55,7 +54,6 @@ namespace Android.Widget
         // Buttons take touches by default.
         public Button(Context context) : base(context) { Clickable = true; }
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; }
-        public Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Clickable = true; }
     }
 
     public abstract class CompoundButton : Button

@@ -1,6 +1,6 @@
 // Stand-in for Android.Support.V4.App fragments (support library): a FragmentActivity's
 // FragmentManager adds fragments to container views and takes them through their lifecycle
-// (OnAttach ... OnResume and back) following the activity's own state.
+// (OnCreate ... OnResume and back) following the activity's own state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,25 +32,19 @@ namespace Android.Support.V4.App
         public FragmentManager FragmentManager => Manager;
         public FragmentManager ChildFragmentManager => child ??= new FragmentManager(Manager.Host, this);
         public int Id { get; internal set; }
-        public string Tag { get; internal set; }
-        public bool IsAdded => Manager != null;
-        public bool IsVisible => IsAdded && View != null && State >= 3;
         public bool IsResumed => State == 4;
         public virtual bool UserVisibleHint { get; set; } = true;
         public bool HasOptionsMenu { get; set; }
 
-        public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
-        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
         public virtual void OnStart() { }
         public virtual void OnResume() { }
         public virtual void OnPause() { }
         public virtual void OnStop() { }
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
-        public virtual void OnDetach() { }
         public virtual void OnActivityResult(int requestCode, Android.App.Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
@@ -67,7 +61,7 @@ namespace Android.Support.V4.App
             {
                 switch (State)
                 {
-                    case 0: OnAttach(Activity); OnCreate(null); break;
+                    case 0: OnCreate(null); break;
                     case 1:
                         View = OnCreateView(LayoutInflater, Container, null);
                         if (View != null)
@@ -75,7 +69,6 @@ namespace Android.Support.V4.App
                             Container?.AddView(View);
                             OnViewCreated(View, null);
                         }
-                        OnActivityCreated(null);
                         break;
                     case 2: OnStart(); break;
                     case 3: OnResume(); break;
@@ -95,7 +88,7 @@ namespace Android.Support.V4.App
                         if (View != null) Container?.RemoveView(View);
                         View = null;
                         break;
-                    case 1: OnDestroy(); OnDetach(); break;
+                    case 1: OnDestroy(); break;
                 }
                 State--;
             }
@@ -115,20 +108,26 @@ namespace Android.Support.V4.App
         public IList<Fragment> Fragments => added.ToList();
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
         public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.Id == id);
-        public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag);
 
         // The state the fragments here follow: the parent fragment's, else the activity's.
         int HostState => parent?.State ?? Host.FragmentState;
 
         ViewGroup ContainerOf(int id) => id == 0 ? null : (parent != null ? parent.View?.FindViewById(id) : Host.FindViewById(id)) as ViewGroup;
 
-        internal void Add(Fragment f, int containerId, string tag, ViewGroup container = null)
+        internal void Add(Fragment f, int containerId, ViewGroup container = null)
         {
             if (f.Manager != null) return;
-            f.Manager = this; f.Id = containerId; f.Tag = tag;
+            f.Manager = this; f.Id = containerId;
             f.Container = container ?? ContainerOf(containerId);
             added.Add(f);
             f.MoveTo(HostState);
+        }
+
+        internal void AddFromLayout(Fragment f, int id)
+        {
+            f.Manager = this; f.Id = id;
+            added.Add(f);
+            f.MoveTo(Math.Max(2, HostState));
         }
 
         internal void Remove(Fragment f)
@@ -147,13 +146,13 @@ namespace Android.Support.V4.App
         readonly List<Action> ops = new List<Action>();
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) { ops.Add(() => manager.Add(fragment, containerViewId, null)); return this; }
+        public FragmentTransaction Add(int containerViewId, Fragment fragment) { ops.Add(() => manager.Add(fragment, containerViewId)); return this; }
         public FragmentTransaction Replace(int containerViewId, Fragment fragment)
         {
             ops.Add(() =>
             {
                 foreach (var f in manager.Fragments.Where(f => f.Id == containerViewId)) manager.Remove(f);
-                manager.Add(fragment, containerViewId, null);
+                manager.Add(fragment, containerViewId);
             });
             return this;
         }

@@ -12,6 +12,18 @@ namespace Android.Support.V4.App
         FragmentManager manager;
         internal int FragmentState;
 
+        // A <fragment> element of a layout becomes a fragment of the activity (with the element's id)
+        // whose view takes the element's place.
+        static FragmentActivity()
+        {
+            Android.Views.LayoutInflater.FragmentFactory ??= (context, type, id) =>
+            {
+                var f = (Fragment)Activator.CreateInstance(type, true);
+                ((FragmentActivity)context).SupportFragmentManager.AddFromLayout(f, id);
+                return f.View ?? new Android.Widget.FrameLayout(context);
+            };
+        }
+
         public FragmentActivity() { }
         public FragmentActivity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 

@@ -19,7 +19,7 @@ namespace Android.Support.V4.App
         {
             var f = GetItem(position);
             if (f != primary) f.UserVisibleHint = false;
-            manager.Add(f, container.Id, "android:switcher:" + container.Id + ":" + position, container);
+            manager.Add(f, container.Id, container);
             return f;
         }
 
