@@ -21,6 +21,8 @@ namespace Android.Gms.Maps
         readonly GoogleMap map = new GoogleMap();
         public static SupportMapFragment NewInstance() => new SupportMapFragment();
         public void GetMapAsync(IOnMapReadyCallback callback) => new Handler(Looper.MainLooper).Post(() => callback.OnMapReady(map));
+        // The map's own view (nothing is drawn on it).
+        public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState) => new Android.Views.View(Context);
     }
 
     public class MapFragment : Android.App.Fragment { }

@@ -9,6 +9,10 @@ namespace Android.Widget
 {
     public class NumberPicker : LinearLayout
     {
+        // The wheel's divider and text paint, which apps reach by reflection to style them.
+        Android.Graphics.Drawables.Drawable mSelectionDivider;
+        Android.Graphics.Paint mSelectorWheelPaint = new Android.Graphics.Paint();
+
         public class ValueChangeEventArgs : EventArgs
         {
             public ValueChangeEventArgs(int oldVal, int newVal) { OldVal = oldVal; NewVal = newVal; }

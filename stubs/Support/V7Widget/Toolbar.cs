@@ -15,12 +15,15 @@ namespace Android.Support.V7.Widget
     {
         public class NavigationClickEventArgs : EventArgs { }
 
-        public Toolbar(Context context) : base(context) { }
-        public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public Toolbar(Context context) : base(context) { mTitleTextView = new Android.Widget.TextView(context); }
+        public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { mTitleTextView = new Android.Widget.TextView(context); }
+
+        // The title's own text view, which apps reach by reflection to style it.
+        readonly Android.Widget.TextView mTitleTextView;
 
         public event EventHandler<NavigationClickEventArgs> NavigationClick;
 
-        public string Title { get; set; }
+        public string Title { get => mTitleTextView.Text; set => mTitleTextView.Text = value; }
         public Color TitleTextColor { get; private set; } = Color.White;
         public void SetTitleTextColor(int color) { TitleTextColor = new Color(color); }
         public Drawable NavigationIcon { get; set; }
