@@ -115,11 +115,11 @@ namespace LanneTra.Droid
             await GetProfile();
 
             // When the profile is still null here, an error dialog is already on screen, and
-            // HomeActivity is started at the same time without waiting for Ok. Nothing returns
-            // after this, so the analytics call below still runs with a null user.
+            // HomeActivity is started at the same time without waiting for Ok.
             if (_user == null)
             {
                 StartActivity(typeof(Activities.HomeActivity));
+                return;
             }
 
             AnalyticsService.OnboardingTestPresentationEvent(this, _user);
@@ -307,18 +307,18 @@ namespace LanneTra.Droid
             double maxFc;
 
             // Calculamos la fc 
-            if (_user.Gender == Gender.Female)
+            if (_user.Gender == Gender.Male)
             {
                 // Age is taken as the difference of calendar years only, so a user whose birthday
-                // has not yet come this year counts one year older. For a woman born in 1990, in
+                // has not yet come this year counts one year older. For a man born in 1990, in
                 // 2024 the value is (220 - 34) * 0.65 = 120.9.
                 maxFc = (220 - (DateTime.Now.Year - _user.Birthday.Year)) * 0.65;
             }
             else
             {
-                // Every gender other than WOMAN uses the 226 base. For a user born in 1990, in
-                // 2024 the value is (226 - 34) * 0.65 = 124.8. Only the warm-up item receives this
-                // value; every other item passes 0.
+                // Every other gender uses the 226 base, as in the other two builders. For a user
+                // born in 1990, in 2024 the value is (226 - 34) * 0.65 = 124.8. Only the warm-up
+                // item receives this value; every other item passes 0.
                 maxFc = (226 - (DateTime.Now.Year - _user.Birthday.Year)) * 0.65;
             }
 

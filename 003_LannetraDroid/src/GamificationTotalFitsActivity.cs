@@ -108,12 +108,11 @@ namespace LanneTra.Droid
                 return;
             }
 
-            // Ranks are matched by their Rank number, so the user's rank, the one above it and the
-            // one two above must all be stored. The code below reads _currentRank and _nextRank
-            // without a null check.
+            // Ranks are matched by their Rank number. Past the top rank the top one stands in for
+            // the ranks above it.
             _currentRank = ranks.FirstOrDefault(r => r.Rank == (int)_user.FitRank);
-            _nextRank = ranks.FirstOrDefault(r => r.Rank == ((int)_user.FitRank + 1));
-            _thirdFitRankModel = ranks.FirstOrDefault(r => r.Rank == ((int)_user.FitRank + 2));
+            _nextRank = ranks.FirstOrDefault(r => r.Rank == ((int)_user.FitRank + 1)) ?? _currentRank;
+            _thirdFitRankModel = ranks.FirstOrDefault(r => r.Rank == ((int)_user.FitRank + 2)) ?? _nextRank;
 
             InitializeViewComponents();
             InitializeActivityText();
@@ -140,7 +139,7 @@ namespace LanneTra.Droid
 
                 // Reaching or passing the next threshold takes the rank-up path: the bar and score
                 // fill to the threshold, then the celebration runs.
-                if (_achievedFits >= _nextRankFits)
+                if (_achievedFits >= _nextRankFits && _nextRank != _currentRank)
                 {
                     RunOnUiThread(() => AnimateProgressBar(true));
                     RunOnUiThread(() => AnimateScore(true));
@@ -402,7 +401,7 @@ namespace LanneTra.Droid
 
                             // After the rank-up, the window shifts up one rank. The reached rank's
                             // threshold becomes the lower bound, and the rank two above becomes
-                            // the target. _thirdFitRankModel must therefore exist here.
+                            // the target.
                             _nextRankFits = _thirdFitRankModel.Fits;
                             _previousRankFits = _nextRank.Fits;
                             // _lastActivityFits is reused so that _achievedFits -

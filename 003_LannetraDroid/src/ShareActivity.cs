@@ -348,7 +348,7 @@ namespace LanneTra.Droid
                 eventObjectBuilder.PutString("fitness:speed:value", (this.activity.AverageSpeed / 3.6).ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
                 eventObjectBuilder.PutString("fitness:speed:units", "m/s");
                 eventObjectBuilder.PutString("fitness:pace:value", pace.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
-                eventObjectBuilder.PutString("fitness:pace:units", "m/s");
+                eventObjectBuilder.PutString("fitness:pace:units", "s/m");
                 eventObjectBuilder.PutString("fitness:calories", caloriesBurned);
                 // The first point always fills index 0; if LocationPoints is empty, FirstOrDefault
                 // gives null, this throws, and the method returns null.

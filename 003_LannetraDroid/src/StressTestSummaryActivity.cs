@@ -148,10 +148,10 @@ namespace LanneTra.Droid
                 _requirements = JsonConvert.DeserializeObject<CoachingPlanRequirementsDTO>(_localStorageManager.ReadFirstStressTest(ApplicationContext));
             }
             
-            // The test's result is read from the lap at index 19, so the activity must hold at
-            // least 20 laps or this throws. That lap's distance is taken as the test's reference
-            // distance.
-            double distance = _outdoorActivity.Laps[19].TotalDistance;
+            // The test's result is read from the lap at index 19 (one lap per item of the session).
+            // StressTestService hands over the test segment alone, without laps: its distance is
+            // then the test's.
+            double distance = _outdoorActivity.Laps.Count > 19 ? _outdoorActivity.Laps[19].TotalDistance : _outdoorActivity.TotalDistance;
             // Estimated aerobic speed is that lap distance times ten. For example, a lap distance
             // of 1.35 gives a VMA of 13.5, which is shown as "13.50 km/h" and spoken as "14".
             double vma = distance * 10;

@@ -129,6 +129,7 @@ namespace LanneTra.Droid
                 // Uploads share 0.4 of the bar, e.g. 8 activities add 0.05 each, taking 0.2 to
                 // 0.6.
                 float progress = (float)0.4 / (float)activitiesToSyncOut.Count;
+                IsSyncingStatic.State = SyncState.Sending;
                 IsSyncingStatic.Total = activitiesToSyncOut.Count;
                 var token = _localStorageManager.ReadToken(_applicationContext);
                 foreach (var activity in activitiesToSyncOut)

@@ -21,8 +21,15 @@ namespace Android.Gms.Maps
         readonly GoogleMap map = new GoogleMap();
         public static SupportMapFragment NewInstance() => new SupportMapFragment();
         public void GetMapAsync(IOnMapReadyCallback callback) => new Handler(Looper.MainLooper).Post(() => callback.OnMapReady(map));
-        // The map's own view (nothing is drawn on it).
-        public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState) => new Android.Views.View(Context);
+        // The map's own view: nothing is drawn on it, the screen dump tells what the map holds.
+        public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState) => new MapView(Context, map);
+
+        sealed class MapView : Android.Views.View
+        {
+            readonly GoogleMap map;
+            public MapView(Context context, GoogleMap map) : base(context) { this.map = map; }
+            public override string DumpState => $"map: {map.Polylines.Count} line(s), last of {map.Polylines.LastOrDefault()?.Points.Count ?? 0} points, {map.Markers.Count} marker(s)";
+        }
     }
 
     public class MapFragment : Android.App.Fragment { }

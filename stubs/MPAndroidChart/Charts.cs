@@ -30,6 +30,10 @@ namespace MikePhil.Charting.Charts
         public void AnimateY(int durationMillis) { }
         public void ClearValues() { ChartData?.DataSets.Clear(); }
         public void Clear() { ChartData = null; }
+
+        // What it would plot: each data set's label and the heights of its points.
+        public override string DumpState => ChartData == null ? "(no data)" : string.Join(" | ", ChartData.DataSets.Select(d =>
+            (string.IsNullOrEmpty(d.Label) ? "" : d.Label + ": ") + string.Join(" ", d.Entries.Select(e => e.Y.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture)))));
     }
 
     public class BarChart : Chart

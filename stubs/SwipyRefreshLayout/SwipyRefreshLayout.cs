@@ -1,6 +1,6 @@
 // Stand-in for the Java side of the SwipyRefreshLayout library (the view that 002 binds): a layout
 // that the user pulls from the top or the bottom; a pull marks it refreshing and tells its listener
-// the direction. Pull is stand-in only: the device's `pull ID top/bottom` calls it.
+// the direction. Pull is stand-in only: the device's `pull ID top/bottom` calls it (DevicePull).
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -22,6 +22,7 @@ namespace Com.Brariren.Github.Swipyrefreshlayout.Library
         public SwipyRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public bool Refreshing { get; set; }
+        public override string DumpState => Refreshing ? "[refreshing]" : null;
 
         public void SetOnRefreshListener(IOnRefreshListener listener) { this.listener = listener; }
 
@@ -30,6 +31,13 @@ namespace Com.Brariren.Github.Swipyrefreshlayout.Library
         {
             Refreshing = true;
             listener?.OnRefresh(direction);
+        }
+
+        public override bool DevicePull(string direction)
+        {
+            if (direction != "top" && direction != "bottom") return false;
+            Pull(direction == "top" ? SwipyRefreshLayoutDirection.Top : SwipyRefreshLayoutDirection.Bottom);
+            return true;
         }
     }
 }

@@ -217,8 +217,7 @@ namespace LanneTra.Droid.Activities
                 await RequestsSingleton.Instance.SendActivity(this, JsonConvert.SerializeObject(_outdoorActivity));
                 _progressDialog.Dismiss();
                 AlertDialog.Builder builder = new AlertDialog.Builder(this, Resource.Style.AlertDialogTheme);
-                builder.SetMessage(_resourceManager.GetString("app-errorHasOccured", _cultureInfo))
-                .SetTitle(_resourceManager.GetString("app-subscription-itsDone", _cultureInfo))
+                builder.SetTitle(_resourceManager.GetString("app-subscription-itsDone", _cultureInfo))
                 .SetNeutralButton("ok", delegate
                 {
                 });

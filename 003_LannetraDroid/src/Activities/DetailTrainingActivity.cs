@@ -204,6 +204,8 @@ namespace LanneTra.Droid.Activities
             try
             {
                 int trainingCount = await RequestsSingleton.Instance.GetTrainingCountAsync(this);
+                // -1 marks a failed request: the stored count decides then.
+                if (trainingCount < 0) throw new System.Net.Http.HttpRequestException();
 
                 sharedPreferences.Edit().PutInt("trainingCount", trainingCount).Apply();
 

@@ -81,7 +81,7 @@ namespace LanneTra.Droid.Activities
         /// <summary>
         /// Static so the requirements outlive this instance; StartingService copies the reference
         /// into StressTestService. It is read in LoadStressTestItems, so it must be set before the
-        /// service is first started from here.
+        /// service is first started from here: OnCreate reads the stored requirements when unset.
         /// </summary>
         public static CoachingPlanRequirementsDTO _requirements;
 
@@ -160,6 +160,8 @@ namespace LanneTra.Droid.Activities
 
             _localStorageManager = new LocalStorageManager();
             _user = _localStorageManager.ReadUserProfile(this);
+            if (_requirements == null)
+                _requirements = Newtonsoft.Json.JsonConvert.DeserializeObject<CoachingPlanRequirementsDTO>(_localStorageManager.ReadRequirements(this));
 
             // The views must be found before the text and fonts are set, since both methods use
             // the fields it fills.

@@ -411,9 +411,9 @@ namespace LanneTra.Droid.Activities
                     bundle.PutBoolean("goDirectlyToBT", true);
                     OnboardingActivity._requirements = _requirements;
                     bundle.PutBoolean("isGoalSet", true);
-                    // Weight-loss and pace goals tell onboarding to skip asking for a goal date.
-                    // This matches the dash shown for pace goals in the summary.
-                    if (_requirements.CoachingPlanGoal == CoachingPlanGoal.WeightLoss || _requirements.CoachingPlanGoal == CoachingPlanGoal.RunningImprovement)
+                    // Walk/run, weight-loss and pace goals tell onboarding to skip asking for a goal
+                    // date, as the goal page does for them.
+                    if (_requirements.CoachingPlanGoal == CoachingPlanGoal.Walking || _requirements.CoachingPlanGoal == CoachingPlanGoal.WeightLoss || _requirements.CoachingPlanGoal == CoachingPlanGoal.RunningImprovement)
                     {
                         bundle.PutBoolean("noGoalDateNeeded", true);
                     }
@@ -567,6 +567,8 @@ namespace LanneTra.Droid.Activities
             // fixed text that is not localized.
             switch (this._requirements.CoachingPlanGoal)
             {
+                case CoachingPlanGoal.Walking:
+                    return _resourceManager.GetString("app-planGoal-walkAndRun", _cultureInfo);
                 case CoachingPlanGoal.WeightLoss:
                     return _resourceManager.GetString("app-planCreator-weightLoss", _cultureInfo);
                 case CoachingPlanGoal.RunningImprovement:

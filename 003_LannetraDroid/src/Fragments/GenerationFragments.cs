@@ -163,7 +163,7 @@ namespace LanneTra.Droid.Fragments
                     }
                     // Speed is divided by 10 to give the test distance, so speed 10 gives 1 and 9
                     // gives 0.9, the same as the default page.
-                    OnboardingActivity._requirements.TestDistance = double.Parse(_MASEditText.Text) / 10;
+                    OnboardingActivity._requirements.TestDistance = double.Parse(_MASEditText.Text, _activity._cultureInfo) / 10;
                     OnboardingActivity._requirements.TestMaximumHeartRate = int.Parse(_maxHREditText.Text);
                     // Average heart rate is fixed at 10 below the entered maximum.
                     OnboardingActivity._requirements.TestAverageHeartRate =OnboardingActivity._requirements.TestMaximumHeartRate - 10;

@@ -56,10 +56,12 @@ namespace Android.Content.PM
         public const string FeatureBluetoothLe = "android.hardware.bluetooth_le";
         internal static readonly PackageManager Instance = new PackageManager();
 
-        // Only the app itself is installed on the stand-in phone.
+        /// <summary>Stand-in only: the other apps the phone has (the device's commands add them); the app itself is always installed.</summary>
+        public static readonly System.Collections.Generic.HashSet<string> Installed = new System.Collections.Generic.HashSet<string>();
+
         public PackageInfo GetPackageInfo(string packageName, int flags)
         {
-            if (packageName != Android.App.DeviceHost.PackageName) throw new NameNotFoundException(packageName);
+            if (packageName != Android.App.DeviceHost.PackageName && !Installed.Contains(packageName)) throw new NameNotFoundException(packageName);
             return new PackageInfo { PackageName = packageName, VersionName = Android.App.DeviceHost.VersionName };
         }
 

@@ -75,9 +75,10 @@ namespace Android.App
 
         static readonly List<Dialog> dialogs = new List<Dialog>();
 
-        // Stand-in only: the dialogs on screen, the topmost last; the current one is the topmost.
+        // Stand-in only: the dialogs on screen, the topmost last; the current one is the topmost
+        // one of the current activity (a dialog of an activity below is hidden behind it).
         public static IReadOnlyList<Dialog> Dialogs { get { lock (dialogs) return dialogs.ToList(); } }
-        public static Dialog CurrentDialog { get { lock (dialogs) return dialogs.LastOrDefault(); } }
+        public static Dialog CurrentDialog { get { var top = CurrentActivity; lock (dialogs) return dialogs.LastOrDefault(d => d.Context is not Activity a || a == top); } }
         internal static void DialogShown(Dialog d) { lock (dialogs) dialogs.Add(d); }
         internal static void DialogGone(Dialog d) { lock (dialogs) dialogs.Remove(d); }
 
@@ -160,7 +161,7 @@ namespace Android.App
         }
 
         // The other apps of the stand-in phone: a browser (http/https pages), the settings screens,
-        // a calendar and the system's Bluetooth prompt. There is no store and no e-mail app.
+        // a calendar, an e-mail app (mailto:) and the system's Bluetooth prompt. There is no store.
         internal static ComponentName OutsideApp(Intent intent)
         {
             string data = intent.Data?.ToString() ?? "", action = intent.Action ?? "";
@@ -169,16 +170,19 @@ namespace Android.App
                 action == Intent.ActionView && (data.StartsWith("http://") || data.StartsWith("https://")) ? "browser" :
                 action.StartsWith("android.settings.") ? "settings" :
                 data.StartsWith("content://com.android.calendar/") ? "calendar" :
+                action == Intent.ActionSendto && data.StartsWith("mailto:") ? "mail" :
                 action == Android.Bluetooth.BluetoothAdapter.ActionRequestEnable ? "bluetooth" : null;
             return app == null ? null : new ComponentName("android." + app, app);
         }
 
-        // Web pages print "[web] URL", other outside apps "[intent] action data".
+        // Web pages print "[web] URL", mails "[mail] to ADDRESSES: SUBJECT", other outside apps "[intent] action data".
         static void OpenOutside(Intent intent)
         {
             string data = intent.Data?.ToString();
             if (intent.Action == Intent.ActionView && data != null && (data.StartsWith("http://") || data.StartsWith("https://")))
                 Print("web", data);
+            else if (intent.Action == Intent.ActionSendto)
+                Print("mail", $"to {string.Join(",", intent.Extras?.Values.GetValueOrDefault(Intent.ExtraEmail) as string[] ?? new string[0])}: {intent.GetStringExtra(Intent.ExtraSubject)}");
             else
                 Print("intent", string.Join(" ", new[] { intent.Action, data, intent.GetStringExtra(Intent.ExtraText) }.Where(s => s != null)));
         }

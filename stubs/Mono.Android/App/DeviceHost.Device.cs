@@ -1,6 +1,6 @@
 // Stand-in only (no Android counterpart): what the device (stubs/Device) and the app tests need
-// besides DeviceHost's own calls: turning the phone off (so the next start is a cold one) and
-// knowing when the UI thread has had nothing to do for a while.
+// besides DeviceHost's own calls: turning the phone off (so the next start is a cold one),
+// watching the UI looper's work and reporting faults of the app.
 using System;
 using System.Linq;
 using Android.OS;
@@ -27,32 +27,23 @@ namespace Android.App
             application = null;
         }
 
-        // Stand-in only: runs the looper until it has run nothing for `quiet` while busy() is false,
-        // at most for `max`; faults of the app's code print "[crash] ...". False if max ran out.
-        public static bool Settle(TimeSpan quiet, TimeSpan max, Func<bool> busy = null)
-        {
-            long end = System.Environment.TickCount64 + (long)max.TotalMilliseconds;
-            while (true)
-            {
-                long ran = Looper.MainLooper.Ran, left = end - System.Environment.TickCount64;
-                if (left <= 0) return false;
-                Safely(() => RunLooper(TimeSpan.FromMilliseconds(Math.Min(left, quiet.TotalMilliseconds))));
-                if (Looper.MainLooper.Ran == ran && busy?.Invoke() != true) return true;
-            }
-        }
+        // Stand-in only: how many pieces of posted work the UI looper has run so far.
+        public static long LooperRuns => Looper.MainLooper.Ran;
 
-        // Runs a user's action; a fault of the app prints "[crash] Type: message at Class.Method".
+        // Runs a user's action; a fault of the app is reported.
         public static bool Safely(Action action)
         {
             try { action(); return true; }
-            catch (Exception e)
-            {
-                var inner = e is System.Reflection.TargetInvocationException { InnerException: { } x } ? x : e;
-                var at = new System.Diagnostics.StackTrace(inner).GetFrames().Select(f => f.GetMethod())
-                    .FirstOrDefault(m => m?.DeclaringType != null && m.DeclaringType.Assembly == AppAssembly);
-                Print("crash", $"{inner.GetType().Name}: {inner.Message}" + (at == null ? "" : $" at {at.DeclaringType.Name}.{at.Name}"));
-                return false;
-            }
+            catch (Exception e) { Report(e); return false; }
+        }
+
+        // Prints a fault of the app as "[crash] Type: message at Class.Method" (its innermost app frame).
+        public static void Report(Exception e)
+        {
+            var inner = e is System.Reflection.TargetInvocationException { InnerException: { } x } ? x : e;
+            var at = new System.Diagnostics.StackTrace(inner).GetFrames().Select(f => f.GetMethod())
+                .FirstOrDefault(m => m?.DeclaringType != null && m.DeclaringType.Assembly == AppAssembly);
+            Print("crash", $"{inner.GetType().Name}: {inner.Message}" + (at == null ? "" : $" at {at.DeclaringType.Name}.{at.Name}"));
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Android.App
     public class NotificationManager : Java.Lang.Object
     {
         static readonly Dictionary<int, Notification> shown = new Dictionary<int, Notification>();
-        static int? foregroundId;
+        static int? foregroundId, newest;
 
         public void Notify(int id, Notification notification) => Show(id, notification);
         public void Cancel(int id) { lock (shown) shown.Remove(id); }
@@ -35,7 +35,22 @@ namespace Android.App
                 shown[id] = n;
                 if (foreground) foregroundId = id;
             }
-            if (!update) DeviceHost.Print("notification", n.ToString());
+            if (!update) { newest = id; DeviceHost.Print("notification", n.ToString()); }
+        }
+
+        // Stand-in only (the device's `notification` command): the user taps the notification shown
+        // last, if still there; its content intent starts an activity or service, AutoCancel removes it.
+        public static bool TapNewest()
+        {
+            Notification n;
+            lock (shown)
+            {
+                if (newest is not int id || !shown.TryGetValue(id, out n) || n.ContentIntent == null) return false;
+                if (n.AutoCancel) shown.Remove(id);
+            }
+            if (n.ContentIntent.Service) DeviceHost.StartService(n.ContentIntent.Intent);
+            else DeviceHost.StartActivity(n.ContentIntent.Intent, null, -1);
+            return true;
         }
 
         internal static void HideForeground()

@@ -1,6 +1,7 @@
 // Stand-in for Android.Graphics bitmaps and drawing (Bitmap, BitmapFactory, Canvas, Paint, Matrix,
 // PorterDuff, color filters) in Mono.Android: a bitmap knows its size and the encoded bytes it was
-// read from (written back by Compress); drawing on a canvas leaves no trace.
+// read from (written back by Compress); drawing on a canvas leaves no trace, but a picture drawn
+// whole onto a blank bitmap of its size becomes that bitmap's picture.
 using System;
 using System.IO;
 using Android.Views;
@@ -19,7 +20,7 @@ namespace Android.Graphics
             public static readonly Config Argb8888 = new Config();
         }
 
-        readonly byte[] encoded;
+        byte[] encoded;
         Config config;
 
         internal Bitmap(int width, int height, Config config, byte[] encoded)
@@ -40,6 +41,8 @@ namespace Android.Graphics
             return new Bitmap(turned ? height : width, turned ? width : height, source.config, source.encoded);
         }
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap(dstWidth, dstHeight, src.config, src.encoded);
+
+        internal void Take(Bitmap source) { if (encoded == null && source != null && source.Width == Width && source.Height == Height) encoded = source.encoded; }
 
         /// <summary>Writes the encoded image the bitmap was read from; a bitmap made in memory has none.</summary>
         public bool Compress(CompressFormat format, int quality, Stream stream)
@@ -92,7 +95,7 @@ namespace Android.Graphics
         public Canvas(Bitmap bitmap) { this.bitmap = bitmap; }
         public int Width => bitmap?.Width ?? 0;
         public int Height => bitmap?.Height ?? 0;
-        public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) { }
+        public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) { if (left == 0 && top == 0) this.bitmap?.Take(bitmap); }
         public void DrawText(string text, float x, float y, Paint paint) { }
         public void DrawRect(float left, float top, float right, float bottom, Paint paint) { }
         public void DrawCircle(float cx, float cy, float radius, Paint paint) { }

@@ -54,10 +54,14 @@ namespace Android.App
                 var m = ActionBarMenu ?? new Menu();
                 m.Clear();
                 optionsMenu = m;
-                if (!OnCreateOptionsMenu(m)) m.Clear();
+                if (!(OnCreateOptionsMenu(m) | FragmentMenus(m))) m.Clear();
                 return m;
             }
         }
+
+        // The menus of the activity's fragments, added after its own (FragmentActivity); an item the activity leaves goes to them.
+        internal virtual bool FragmentMenus(Menu menu) => false;
+        internal virtual bool FragmentItemSelected(IMenuItem item) => false;
     }
 }
 

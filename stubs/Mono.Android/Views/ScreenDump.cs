@@ -62,7 +62,7 @@ namespace Android.Views
 
         static void Describe(View v, StringBuilder sb, int depth)
         {
-            if (v.Visibility != ViewStates.Visible) return;
+            if (v.Visibility != ViewStates.Visible || v.Alpha == 0) return; // a see-through view is not seen
             var id = AppResources.Name("id", v.Id);
             var state = v.DumpState;
             bool line = id != null || state != null;
@@ -154,6 +154,16 @@ namespace Android.Views
         /// <summary>Pulls a refresh layout from "top" or "bottom".</summary>
         public static bool Pull(View view, string direction) => view.DevicePull(direction);
 
+        /// <summary>Drags row `from` of a list onto row `to`: a long press on it, a move over the other row, a lift.</summary>
+        public static bool Drag(View view, int from, int to)
+        {
+            if (view is not AbsListView list || !list.Enabled || from < 0 || to < 0 || to >= list.DumpItems.Count || from >= list.DumpItems.Count || !LongTap(list.DumpItems[from])) return false;
+            int y = list.DumpItems.Take(to).Sum(r => Math.Max(1, r.Height));
+            list.OnTouchEvent(new MotionEvent(MotionEventActions.Move, 0, y));
+            list.OnTouchEvent(new MotionEvent(MotionEventActions.Up, 0, y));
+            return true;
+        }
+
         /// <summary>
         /// Chooses a menu item by id name, number or title: from the options menu, else from a
         /// visible toolbar's or navigation view's menu ("home" is a toolbar's navigation button).
@@ -161,7 +171,7 @@ namespace Android.Views
         public static bool Menu(Activity activity, string key)
         {
             var item = activity.OptionsMenu.Find(key);
-            if (item != null) { activity.OnOptionsItemSelected(item); return true; }
+            if (item != null) { if (!activity.OnOptionsItemSelected(item)) activity.FragmentItemSelected(item); return true; }
             return Roots(activity).SelectMany(Visible).Any(v => v.DeviceMenu(key));
         }
     }

@@ -129,7 +129,7 @@ namespace Android.Views
     public sealed class MotionEvent : Java.Lang.Object
     {
         readonly float x, y;
-        MotionEvent(MotionEventActions action, float x, float y) { Action = action; this.x = x; this.y = y; }
+        internal MotionEvent(MotionEventActions action, float x, float y) { Action = action; this.x = x; this.y = y; }
         public MotionEventActions Action { get; }
         public float GetX() => x;
         public float GetY() => y;

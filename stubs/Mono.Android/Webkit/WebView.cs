@@ -1,8 +1,9 @@
 // Stand-in for Android.Webkit (WebView, WebViewClient, WebSettings, CookieManager,
 // JavascriptInterface) in Mono.Android: loading a page prints "[web] URL" and tells the client it
-// finished; no page is fetched or run.
+// finished; no page is fetched or run (the device calls a page's bridge in its stead).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Util;
@@ -44,6 +45,29 @@ namespace Android.Webkit
         public static void SetWebContentsDebuggingEnabled(bool enabled) { }
         public void SetWebViewClient(WebViewClient client) { this.client = client; }
         public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) { interfaces[interfaceName] = obj; }
+
+        /// <summary>
+        /// Stand-in only (the device's `web ID call`): the page's script calls a [JavascriptInterface]
+        /// method ("Bridge.Method", or Method of any bridge) with string arguments, on a thread of its
+        /// own as a browser does. False when no bridge has it.
+        /// </summary>
+        public bool CallJavascriptInterface(string function, params string[] args)
+        {
+            int dot = function.LastIndexOf('.');
+            foreach (var bridge in interfaces)
+            {
+                if (dot > 0 && bridge.Key != function.Substring(0, dot)) continue;
+                var method = bridge.Value.GetType().GetMethods().FirstOrDefault(m => m.Name == function.Substring(dot + 1)
+                    && m.IsDefined(typeof(JavascriptInterfaceAttribute), false) && m.GetParameters().Length == args.Length);
+                if (method == null) continue;
+                var values = method.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                var script = new System.Threading.Thread(() => DeviceHost.Safely(() => method.Invoke(bridge.Value, values)));
+                script.Start();
+                script.Join();
+                return true;
+            }
+            return false;
+        }
 
         public void LoadUrl(string url) => Open(url);
 

@@ -146,13 +146,13 @@ namespace Android.Widget
 
         internal override IListAdapter RawAdapter => adapter;
 
-        /// <summary>Rows are laid out top to bottom, each as high as it says (nothing is measured here).</summary>
+        /// <summary>Rows are laid out top to bottom, each as high as it says, at least 1 (nothing is measured here).</summary>
         public int PointToPosition(int x, int y)
         {
             int top = 0;
             var rows = DumpItems;
-            for (int i = 0; i < rows.Count; top += rows[i].Height, i++)
-                if (y >= top && y < top + rows[i].Height) return i;
+            for (int i = 0; i < rows.Count; top += System.Math.Max(1, rows[i].Height), i++)
+                if (y >= top && y < top + System.Math.Max(1, rows[i].Height)) return i;
             return InvalidPosition;
         }
     }

@@ -121,6 +121,7 @@ namespace Android.Support.V4.App
             f.Container = container ?? ContainerOf(containerId);
             added.Add(f);
             f.MoveTo(HostState);
+            if (f.HasOptionsMenu) Host.InvalidateOptionsMenu();
         }
 
         internal void AddFromLayout(Fragment f, int id)

@@ -1,6 +1,7 @@
 // Stand-in for Android.Support.V4.App.FragmentActivity and the V4 compat helpers (ActivityCompat,
 // NotificationCompat): the activity's lifecycle calls carry its fragments along.
 using System;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -36,6 +37,16 @@ namespace Android.Support.V4.App
         protected override void OnPause() { Move(3); base.OnPause(); }
         protected override void OnStop() { Move(2); base.OnStop(); }
         protected override void OnDestroy() { Move(0); base.OnDestroy(); }
+
+        // Fragments with an options menu that the user sees (a pager's current page) add their items.
+        System.Collections.Generic.IEnumerable<Fragment> MenuFragments() => manager?.Fragments.Where(f => f.HasOptionsMenu && f.UserVisibleHint) ?? Enumerable.Empty<Fragment>();
+        internal override bool FragmentMenus(Android.Views.Menu menu)
+        {
+            bool any = false;
+            foreach (var f in MenuFragments()) { f.OnCreateOptionsMenu(menu, MenuInflater); any = true; }
+            return any;
+        }
+        internal override bool FragmentItemSelected(Android.Views.IMenuItem item) => MenuFragments().Any(f => f.OnOptionsItemSelected(item));
     }
 
     public static class ActivityCompat

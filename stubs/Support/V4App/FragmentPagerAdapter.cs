@@ -31,6 +31,7 @@ namespace Android.Support.V4.App
             if (f == primary) return;
             if (primary != null) primary.UserVisibleHint = false;
             f.UserVisibleHint = true;
+            if (f.HasOptionsMenu || primary?.HasOptionsMenu == true) f.Activity?.InvalidateOptionsMenu();
             primary = f;
         }
 

@@ -13,7 +13,13 @@ namespace Android.Support.V7.App
         public AppCompatActivity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public ActionBar SupportActionBar => actionBar;
-        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => actionBar = toolbar == null ? null : new ActionBar(toolbar);
+        // The toolbar's menu becomes the options menu.
+        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar)
+        {
+            actionBar = toolbar == null ? null : new ActionBar(toolbar);
+            ActionBarMenu = toolbar?.Menu as Android.Views.Menu;
+            InvalidateOptionsMenu();
+        }
     }
 
     // The action bar that a toolbar stands for: its title is the toolbar's.

@@ -1,0 +1,92 @@
+using System;
+using System.Threading.Tasks;
+using DrariZo.Models.DTO;
+using DrariZo.Models.Enums;
+using LanneTra.Api;
+using LanneTra.BLL.Requests;
+using LanneTra.Device;
+using LanneTra.Droid;
+using Xunit;
+
+namespace LanneTra.Tests
+{
+    /// <summary>Fit points, the community ranking and the subscription purchase through the app's screens.</summary>
+    [Collection("device")]
+    public class FitsTests
+    {
+        // A new user logged in on the log-in screen (which fetches the fit tables from the server).
+        static async Task<(Phone Phone, string Email)> LoggedIn()
+        {
+            var (email, _) = await TestServer.NewUser();
+            var phone = AppHost.NewPhone();
+            foreach (var line in new[] { "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton" })
+                phone.Run(line);
+            return (phone, email);
+        }
+
+        [Fact]
+        public async Task ASessionsFitPointsShowEachSourceAndTheTotal()
+        {
+            var (phone, _) = await LoggedIn();
+            var start = DateTime.Now.AddHours(-2);
+            // What the session service hands the summary at the end of a 30-minute outdoor run.
+            FreeRunSummaryActivity._outdoorActivity = new ActivityDTO
+            {
+                ActivityType = ActivityType.Running, FieldType = FieldType.Outdoor, StartTime = start, StopTime = start.AddMinutes(30),
+                TotalDuration = TimeSpan.FromMinutes(30), TotalDistance = 5, AverageSpeed = 10, KiloCalories = 320,
+            };
+            phone.Run("start FreeRunSummaryActivity");
+            phone.Run("notification");
+            phone.Run("wait 4");
+
+            // The server's tables: 1 point a minute and 1 for each 50 kcal.
+            var screen = phone.Screen().Replace("\r", "");
+            Assert.Contains("#sourceTextView TextView \"320 calories\"\n      #pointTextView TextView \"6\"", screen);
+            Assert.Contains("#sourceTextView TextView \"Free session\"\n      #pointTextView TextView \"30\"", screen);
+            Assert.Contains("#sourceTextView TextView \"Total\"\n      #pointTextView TextView \"36\"", screen);
+            phone.Run("tap sessionPointsSummaryNextButton");
+            phone.Run("wait 1.5");
+            Assert.Contains("#activity_gamification_points_textView TextView \"36 / 500\"", phone.Screen());
+        }
+
+        [Fact]
+        public async Task TheCommunityRankingListsUsersByTheirPoints()
+        {
+            var api = new JsonApiRequests();
+            var (less, lessToken) = await TestServer.NewUser();
+            var (more, moreToken) = await TestServer.NewUser();
+            await api.UpdateStepsFits(700_000, lessToken);
+            await api.UpdateStepsFits(900_000, moreToken);
+            var (phone, _) = await LoggedIn();
+
+            phone.Run("tap fitsRelative");
+            phone.Run("tap activity_gamification_community_button");
+
+            foreach (var tab in new[] { "alwaysButton", "monthButton" })
+            {
+                phone.Run("tap " + tab);
+                var list = phone.Screen().Replace("\r", "");
+                int first = list.IndexOf(more.Split('@')[0] + "\"\n"), second = list.IndexOf(less.Split('@')[0] + "\"\n");
+                Assert.True(first > 0 && second > first, list);
+                Assert.Contains("\"900\"", list.Substring(first, second - first));
+            }
+        }
+
+        [Fact]
+        public async Task ASubscriptionPurchaseEndsUnpaid()
+        {
+            var (phone, email) = await LoggedIn();
+            phone.Run("tap settingsImageButton");
+            phone.Run("tap subscriptionPreference");
+            Assert.Contains("#unlockButton Button \"Start my free trial\"", phone.Screen());
+            phone.Run("tap unlockButton");
+
+            phone.Run("web activityStripeCheckout_webview call GetToken tok_visa");
+
+            Assert.Contains("message: An error has occurred.", phone.Screen());
+            Assert.Empty(ApiServer.Store.ByEmail(email).Subscriptions);
+            phone.Run("dialog positive");
+            Assert.Equal("StripeCheckoutActivity", phone.Current.GetType().Name);
+        }
+    }
+}

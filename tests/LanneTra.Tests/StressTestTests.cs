@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading.Tasks;
+using DrariZo.Models.DTO;
+using DrariZo.Models.Enums;
+using LanneTra.Api;
+using LanneTra.Droid.Services;
+using LanneTra.Device;
+using LanneTra.Droid;
+using LanneTra.Droid.Activities;
+using Xunit;
+
+namespace LanneTra.Tests
+{
+    /// <summary>The first stress test (a shortened run of the app's 21 items) and its summary, through the app's screens.</summary>
+    [Collection("device")]
+    public class StressTestTests
+    {
+        static async Task<(Phone Phone, string Email)> LoggedIn()
+        {
+            var (email, _) = await TestServer.NewUser();
+            var profile = ApiServer.Store.ByEmail(email).Profile;
+            profile.Gender = Gender.Male; profile.Birthday = new DateTime(1990, 5, 1); profile.Weight = 70; profile.Height = 175;
+            RequestsSingleton.Instance.DeleteToken();
+            var phone = AppHost.NewPhone();
+            phone.Run("tap intro_buttonRegister");
+            phone.Run("type login_emailEditText " + email);
+            phone.Run("type login_passwordEditText secret1");
+            phone.Run("tap login_loginButton");
+            phone.Run("wait 1");
+            return (phone, email);
+        }
+
+        [Fact]
+        public async Task TheEndOfTheFirstTestGeneratesThePlanAndShowsTheVma()
+        {
+            var (phone, email) = await LoggedIn();
+            phone.Run("tap HRMImageButton");
+            phone.Run("wait 1");
+            phone.Run("back");
+            FirstTestIntroActivity._requirements = new CoachingPlanRequirementsDTO
+            {
+                EndsOn = DateTime.Now.AddDays(56), UserAvailability = new[] { 30, 45, 60 }, CoachingPlanLevel = CoachingPlanLevel.Experienced,
+                CoachingPlanGoal = CoachingPlanGoal.RunningImprovement, CoachingPlanType = CoachingPlanType.Running,
+            };
+            phone.Run("start FirstTestIntroActivity");
+            // What its start button does, over the screen's own 21 items cut to seconds (6 s for the test).
+            var items = ((FirstTestIntroActivity)phone.Current).BuildStressTestItems();
+            for (int i = 0; i < items.Count; i++) items[i].Duration = TimeSpan.FromSeconds(i == 19 ? 6 : 0);
+            SessionActivity.Requirements = FirstTestIntroActivity._requirements;
+            SessionActivity.TrainingItems = items;
+            phone.Run("start SessionActivity activityType=2 fieldType=1");
+            var settle = Phone.MaxSettle;
+            Phone.MaxSettle = TimeSpan.FromSeconds(1);
+            try
+            {
+                for (int i = 0; i < 150 && !(phone.Current is StressTestSummaryActivity); i++)
+                {
+                    phone.Run(string.Format(CultureInfo.InvariantCulture, "gps {0:F5} 4.35", 50.85 + i * 0.0001));
+                    phone.Run($"hr {150 + i % 10}");
+                    if (i == 0) phone.Run("tap Session_BeginButton");
+                }
+            }
+            finally { Phone.MaxSettle = settle; }
+            phone.Run("wait 1");
+
+            var activity = StressTestSummaryActivity._selectedActivity;
+            Assert.IsType<StressTestSummaryActivity>(phone.Current);
+            Assert.Equal(21, activity.Laps.Count);
+            var test = activity.Laps[19];
+            Assert.True(test.TotalDistance > 0 && test.MaxHeartRate > 0);
+            var account = ApiServer.Store.ByEmail(email);
+            Assert.NotNull(account.Plan);
+            Assert.Equal(test.TotalDistance, account.LastRequirements.TestDistance, 6);
+            Assert.Equal(test.MaxHeartRate, account.LastRequirements.TestMaximumHeartRate);
+            Assert.Contains(account.Activities, a => a.ActivityType == ActivityType.RunningTrainingFirstTest);
+            Assert.Contains($"\"{(test.TotalDistance * 10).ToString("F2")} km/h\"", phone.Screen());
+        }
+
+        [Fact]
+        public async Task ValidatingAfterAGeneratedPlanOpensTheFitPoints()
+        {
+            var (phone, _) = await LoggedIn();
+            StressTestSummaryActivity._selectedActivity = new ActivityDTO
+            {
+                ActivityType = ActivityType.RunningTrainingFirstTest, FieldType = FieldType.Outdoor, StartTime = DateTime.Now.AddMinutes(-33), StopTime = DateTime.Now,
+                TotalDuration = TimeSpan.FromMinutes(33), TotalDistance = 4.2, AverageSpeed = 7.6, LocationPoints = new List<LocationPointDTO>(), HeartRates = new List<HeartRateDTO>(),
+                Laps = Enumerable.Range(0, 21).Select(i => new LapDTO { TotalDistance = i == 19 ? 1.3 : 0.1, TotalDuration = TimeSpan.FromMinutes(1) }).ToList(),
+            };
+            StressTestSummaryActivity._requirements = new CoachingPlanRequirementsDTO { TestDistance = 1.3 };
+            phone.Run("start StressTestSummaryActivity generated:string=1");
+            Assert.Contains($"\"{13.0.ToString("F2")} km/h\"", phone.Screen());
+            phone.Run("menu enduranceTestValidateMenuButton");
+            Assert.IsType<GamificationSessionFits>(phone.Current);
+        }
+    }
+}
