@@ -522,6 +522,9 @@ namespace LanneTra.Droid
                 _requirements.NoTestGeneration = noTestPlan;
 
                 await _request.GeneratePlanAsync(_localStorageManager.ReadToken(this), _requirements);
+                // As on Home, the plan flag is kept locally too, so Home shows the plan at once.
+                _user.HasCoachingPlan = true;
+                _localStorageManager.SaveProfile(this, _user);
                 if (noTestPlan)
                 {
                     AnalyticsService.OnboardingPlanWithoutTest(this);

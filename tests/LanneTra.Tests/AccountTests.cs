@@ -80,8 +80,7 @@ namespace LanneTra.Tests
             var phone = LoggedIn(email, "secret1");
             string picture = Path.Combine(phone.DataFolder, "me.png");
             File.WriteAllBytes(picture, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"));
-            phone.Run("tap settingsImageButton");
-            phone.Run("tap profilePreference");
+            phone.Run("tap profileImageView");
             phone.Run("menu edit");
             phone.Run("type firstNameEditText Ann");
             phone.Run("type lastNameEditText Runner");
@@ -94,8 +93,7 @@ namespace LanneTra.Tests
             phone.Run("tap validateButton");
 
             phone = new Phone(phone.DataFolder);
-            phone.Run("tap settingsImageButton");
-            phone.Run("tap profilePreference");
+            phone.Run("tap profileImageView");
             string screen = phone.Screen();
             Assert.Contains("\"Ann Runner\"", screen);
             Assert.Contains("\"168 cm\"", screen);

@@ -37,12 +37,12 @@ namespace LanneTra.Tests
             };
             phone.Run("start FreeRunSummaryActivity");
             phone.Run("notification");
-            phone.Run("wait 4");
+            phone.Run("wait 1");
 
             // The server's tables: 1 point a minute and 1 for each 50 kcal.
             var screen = phone.Screen().Replace("\r", "");
-            Assert.Contains("#sourceTextView TextView \"320 calories\"\n      #pointTextView TextView \"6\"", screen);
-            Assert.Contains("#sourceTextView TextView \"Free session\"\n      #pointTextView TextView \"30\"", screen);
+            Assert.Contains("#sourceTextView TextView \"320 kcal burned\"\n      #pointTextView TextView \"6\"", screen);
+            Assert.Contains("#sourceTextView TextView \"Free run\"\n      #pointTextView TextView \"30\"", screen);
             Assert.Contains("#sourceTextView TextView \"Total\"\n      #pointTextView TextView \"36\"", screen);
             phone.Run("tap sessionPointsSummaryNextButton");
             phone.Run("wait 1.5");

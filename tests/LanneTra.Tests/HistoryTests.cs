@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
 using LanneTra.BLL.Requests;
 using LanneTra.Device;
 using LanneTra.Droid;
+using LanneTra.Droid.Services;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -16,22 +18,24 @@ namespace LanneTra.Tests
     {
         readonly JsonApiRequests _api = new JsonApiRequests();
 
-        // A new account made on the phone's sign-up screen; its token for the backend.
-        (Phone Phone, string Token) SignedUp()
+        // A new account logged in on a fresh phone's login screen; its token for the backend.
+        (Phone Phone, string Token) LoggedIn()
         {
-            var phone = AppHost.NewPhone();
             string email = $"h{Guid.NewGuid():N}@example.org";
-            foreach (var button in new[] { "intro_email", "intro_buttonRegister" })
+            Task.Run(() => _api.RegisterAsync(new RegisterDTO { Email = email, Password = "secret1", ConfirmPassword = "secret1" })).Wait();
+            var token = Task.Run(() => _api.AuthenticateAsync(new AuthenticationDTO { Email = email, Password = "secret1" })).Result;
+            RequestsSingleton.Instance.DeleteToken(); // a new app process reads the token again
+            var phone = AppHost.NewPhone();
+            foreach (var button in new[] { "intro_buttonRegister", "intro_email" })
             {
                 phone.Run("tap " + button);
-                if (phone.Find("register_email_edittext") != null) break;
+                if (phone.Find("login_emailEditText") != null) break;
                 phone.Run("back");
             }
-            phone.Run("type register_email_edittext " + email);
-            phone.Run("type register_password_edittext secret1");
-            phone.Run("type register_confirm_password_edittext secret1");
-            phone.Run("tap register_button");
-            return (phone, _api.AuthenticateAsync(new AuthenticationDTO { Email = email, Password = "secret1" }).Result);
+            phone.Run("type login_emailEditText " + email);
+            phone.Run("type login_passwordEditText secret1");
+            phone.Run("tap login_loginButton");
+            return (phone, token);
         }
 
         static ActivityDTO Run(int daysAgo, double km, int minutes) => new ActivityDTO
@@ -41,27 +45,28 @@ namespace LanneTra.Tests
             TotalDistance = km, AverageSpeed = km * 60 / minutes,
         };
 
-        ActivityDTO OnServer(string token, ActivityDTO a) => _api.SendActivityAsync(JsonConvert.SerializeObject(a), token).Result;
+        ActivityDTO OnServer(string token, ActivityDTO a) => Task.Run(() => _api.SendActivityAsync(JsonConvert.SerializeObject(a), token)).Result;
 
         [Fact]
         public void ASyncBringsTheServersActivityAndSendsTheLocalOne()
         {
-            var (phone, token) = SignedUp();
+            var (phone, token) = LoggedIn();
             OnServer(token, Run(2, 5, 30));
             new LocalStorageManager().SaveActivity(phone.Current, Run(1, 3, 20));
 
             phone.Run("tap history1Linear");
+            phone.Run("pull refreshLayout top");
 
             var list = phone.Screen();
             Assert.Contains("\"5.00km\"", list);
             Assert.Contains("\"3.00km\"", list);
-            Assert.Contains(_api.SyncActivitiesAsync(token, new List<int>()).Result, a => a.TotalDistance == 3);
+            Assert.Contains(Task.Run(() => _api.SyncActivitiesAsync(token, new List<int>())).Result, a => a.TotalDistance == 3);
         }
 
         [Fact]
         public void AnActivitysDetailShowsItsDistanceAndDuration()
         {
-            var (phone, token) = SignedUp();
+            var (phone, token) = LoggedIn();
             OnServer(token, Run(2, 5, 30));
 
             phone.Run("tap history1Linear");
@@ -76,14 +81,14 @@ namespace LanneTra.Tests
         [Fact]
         public void ADeleteRemovesTheActivityLocallyAndOnTheServer()
         {
-            var (phone, token) = SignedUp();
+            var (phone, token) = LoggedIn();
             OnServer(token, Run(2, 5, 30));
             phone.Run("tap history1Linear");
             phone.Run("item activities_historyActivity_listView 1");
 
             phone.Run("menu 1");
 
-            Assert.Empty(_api.GetActivitiesIdsFromApiAsync(token).Result);
+            Assert.Empty(Task.Run(() => _api.GetActivitiesIdsFromApiAsync(token)).Result);
             phone.Run("tap history1Linear");
             Assert.DoesNotContain("5.00km", phone.Screen());
         }

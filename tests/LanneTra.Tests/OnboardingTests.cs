@@ -12,13 +12,14 @@ namespace LanneTra.Tests
     [Collection("device")]
     public class OnboardingTests
     {
+        static System.IO.TextWriter Live = System.IO.TextWriter.Synchronized(new System.IO.StreamWriter("/tmp/scratch/live.txt") { AutoFlush = true });
         // A new user, logged in, taken from Home's plan tile through the profile, goal and
         // availability pages to the "continue without a test" page.
         static async Task<(Phone Phone, string Token)> UpToGeneration()
         {
             OnboardingActivity._requirements = null; // a fresh app process
             var (email, token) = await TestServer.NewUser();
-            var phone = AppHost.NewPhone();
+            var phone = new Phone(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lannetra-tests", Guid.NewGuid().ToString("N")), Live);
             foreach (var line in new[]
             {
                 "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton",
@@ -27,7 +28,7 @@ namespace LanneTra.Tests
                 "item onboardingPager 3", "pick picker 70", "item onboardingPager 4", "tap runningImprovementButton",
                 "pick onboarding2_numberPicker 3", "item onboardingPager 7", "item onboardingPager 8", "tap SkipTestButton",
             })
-                Assert.DoesNotContain("! ", phone.Run(line));
+            { var sw = System.Diagnostics.Stopwatch.StartNew(); var t = phone.Run(line); Live.WriteLine($"{sw.ElapsedMilliseconds} ms: {line}"); Assert.DoesNotContain("! ", t); }
             return (phone, token);
         }
 

@@ -110,11 +110,18 @@ namespace LanneTra.Droid.Activities
 			InitializeFontTypeFace();
 			InitializeListViewAdapter();
 
-			// Sync progress and reload notifications come from a static source. This screen
-			// subscribes here and never unsubscribes in the code shown.
+			// Sync progress and reload notifications come from a static source; OnDestroy
+			// unsubscribes.
 			IsSyncingStatic.ChangeEvent += IsSyncingStatic_ChangeEvent;
 		    IsSyncingStatic.ReloadEvent += ReloadTableView;
         }
+
+	    protected override void OnDestroy()
+	    {
+	        IsSyncingStatic.ChangeEvent -= IsSyncingStatic_ChangeEvent;
+	        IsSyncingStatic.ReloadEvent -= ReloadTableView;
+	        base.OnDestroy();
+	    }
 
 	    /// <summary>
 	    /// Returns 0 when the platform dimension is not found, leaving the toolbar unchanged.
