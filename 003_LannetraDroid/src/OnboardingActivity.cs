@@ -110,8 +110,10 @@ namespace LanneTra.Droid
 
             InitializeViewComponents();
             // The profile is awaited, so the pages below (which save it on every change) never
-            // save a null profile when it has to be fetched from the server.
+            // save a null profile when it has to be fetched from the server. Without one, only the
+            // error dialog (Ok leads home) is left.
             await GetProfile();
+            if (_user == null) return;
 
             PagerAdapter pagerAdapter = new OnboardingPagerAdapter(SupportFragmentManager);
             _viewPager.Adapter = pagerAdapter;

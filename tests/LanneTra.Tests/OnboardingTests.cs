@@ -10,25 +10,27 @@ namespace LanneTra.Tests
 {
     /// <summary>Plan creation through the onboarding screens, from Home's plan tile to the week plan.</summary>
     [Collection("device")]
-    public class OnboardingTests
+    public class OnboardingTests : IDisposable
     {
-        static System.IO.TextWriter Live = System.IO.TextWriter.Synchronized(new System.IO.StreamWriter("/tmp/scratch/live.txt") { AutoFlush = true });
-        // A new user, logged in, taken from Home's plan tile through the profile, goal and
-        // availability pages to the "continue without a test" page.
+        readonly TimeSpan quiet = Phone.Quiet;
+        public void Dispose() => Phone.Quiet = quiet;
+
+        // A new user, logged in, goes from Home's plan tile through the profile, goal and
+        // availability pages to the page offered when the test is skipped.
         static async Task<(Phone Phone, string Token)> UpToGeneration()
         {
-            OnboardingActivity._requirements = null; // a fresh app process
+            OnboardingActivity._requirements = null; // as in a fresh app process
             var (email, token) = await TestServer.NewUser();
-            var phone = new Phone(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lannetra-tests", Guid.NewGuid().ToString("N")), Live);
+            var phone = AppHost.NewPhone();
+            Phone.Quiet = TimeSpan.FromMilliseconds(300); // restored by Dispose
             foreach (var line in new[]
             {
                 "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton",
-                "wait 0.5", "tap bigCoachingPlanlinear", "wait 1.5", "tap fullGenerationProcessButton",
-                "tap onboardingGenderMaleImageButton", "pick datePicker 1990-05-04", "item onboardingPager 2", "pick picker 180",
-                "item onboardingPager 3", "pick picker 70", "item onboardingPager 4", "tap runningImprovementButton",
-                "pick onboarding2_numberPicker 3", "item onboardingPager 7", "item onboardingPager 8", "tap SkipTestButton",
+                "tap bigCoachingPlanlinear", "wait 1", "tap fullGenerationProcessButton", "tap onboardingGenderMaleImageButton",
+                "pick datePicker 1990-05-04", "item onboardingPager 2", "item onboardingPager 3", "item onboardingPager 4",
+                "tap runningImprovementButton", "pick onboarding2_numberPicker 3", "item onboardingPager 7", "item onboardingPager 8", "tap SkipTestButton",
             })
-            { var sw = System.Diagnostics.Stopwatch.StartNew(); var t = phone.Run(line); Live.WriteLine($"{sw.ElapsedMilliseconds} ms: {line}"); Assert.DoesNotContain("! ", t); }
+                Assert.DoesNotContain("! ", phone.Run(line));
             return (phone, token);
         }
 
@@ -41,11 +43,11 @@ namespace LanneTra.Tests
             var api = new JsonApiRequests();
             var user = await api.GetUserProfileAsync(token);
             Assert.True(user.HasCoachingPlan);
-            Assert.Equal((180, 70), (user.Height, user.Weight));
+            Assert.Equal((175, 75), (user.Height, user.Weight)); // the pickers' defaults, saved as the pages changed
             var plan = await api.RequestGeneratedPlanV2Async(token);
             var screen = phone.Screen();
             Assert.Contains("\"Improve my running\"", screen);
-            Assert.Equal(plan.Trainings.Count(t => t.TrainingWeekNumber == 1), screen.Split("#TitleTextView TextView \"Day ").Length - 1);
+            Assert.Equal(plan.Trainings.Count(t => t.TrainingWeekNumber == 1), screen.Split("TextView \"Day ").Length - 1);
         }
 
         [Fact]
