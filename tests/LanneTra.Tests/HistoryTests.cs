@@ -24,14 +24,8 @@ namespace LanneTra.Tests
             string email = $"h{Guid.NewGuid():N}@example.org";
             Task.Run(() => _api.RegisterAsync(new RegisterDTO { Email = email, Password = "secret1", ConfirmPassword = "secret1" })).Wait();
             var token = Task.Run(() => _api.AuthenticateAsync(new AuthenticationDTO { Email = email, Password = "secret1" })).Result;
-            RequestsSingleton.Instance.DeleteToken(); // a new app process reads the token again
             var phone = AppHost.NewPhone();
-            foreach (var button in new[] { "intro_buttonRegister", "intro_email" })
-            {
-                phone.Run("tap " + button);
-                if (phone.Find("login_emailEditText") != null) break;
-                phone.Run("back");
-            }
+            phone.Run("tap intro_buttonRegister");
             phone.Run("type login_emailEditText " + email);
             phone.Run("type login_passwordEditText secret1");
             phone.Run("tap login_loginButton");

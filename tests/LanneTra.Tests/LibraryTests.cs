@@ -122,7 +122,7 @@ namespace LanneTra.Tests
         [InlineData("nl-BE")]
         public void ResourceManagerGivesTheTextOfAnAppKey(string culture)
         {
-            Assert.Equal("Log in", LanneTra.Resources.Strings.Resources.ResourceManager.GetString("app-authenticate-connect", new CultureInfo(culture)));
+            Assert.Equal("Continue with e-mail", LanneTra.Resources.Strings.Resources.ResourceManager.GetString("app-authenticate-connect", new CultureInfo(culture)));
         }
     }
 }

@@ -39,7 +39,6 @@ namespace LanneTra.Tests
                 });
                 account.Plan.Trainings[0].Exercises.ForEach(e => e.Duration = TimeSpan.FromSeconds(3));
             }
-            RequestsSingleton.Instance.DeleteToken();
             _phone = AppHost.NewPhone();
             foreach (var line in new[] { "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton", "tap HRMImageButton", "wait 1", "back" })
                 Run(line);

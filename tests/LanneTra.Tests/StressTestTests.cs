@@ -23,7 +23,6 @@ namespace LanneTra.Tests
             var (email, _) = await TestServer.NewUser();
             var profile = ApiServer.Store.ByEmail(email).Profile;
             profile.Gender = Gender.Male; profile.Birthday = new DateTime(1990, 5, 1); profile.Weight = 70; profile.Height = 175;
-            RequestsSingleton.Instance.DeleteToken();
             var phone = AppHost.NewPhone();
             phone.Run("tap intro_buttonRegister");
             phone.Run("type login_emailEditText " + email);

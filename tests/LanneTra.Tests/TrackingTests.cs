@@ -27,14 +27,8 @@ namespace LanneTra.Tests
         {
             Task.Run(() => _api.RegisterAsync(new RegisterDTO { Email = _email, Password = "secret1", ConfirmPassword = "secret1" })).Wait();
             _token = Task.Run(() => _api.AuthenticateAsync(new AuthenticationDTO { Email = _email, Password = "secret1" })).Result;
-            RequestsSingleton.Instance.DeleteToken(); // a new app process reads the token again
             _phone = AppHost.NewPhone();
-            foreach (var button in new[] { "intro_buttonRegister", "intro_email" })
-            {
-                _phone.Run("tap " + button);
-                if (_phone.Find("login_emailEditText") != null) break;
-                _phone.Run("back");
-            }
+            _phone.Run("tap intro_buttonRegister");
             _phone.Run("type login_emailEditText " + _email);
             _phone.Run("type login_passwordEditText secret1");
             _phone.Run("tap login_loginButton");
