@@ -20,7 +20,7 @@ namespace LanneTra.Device
     public sealed class Phone
     {
         /// <summary>After a command the looper runs in windows of Quiet (Glance if the command did nothing) until the app is idle (see Settle), at most for MaxSettle.</summary>
-        public static TimeSpan Quiet = TimeSpan.FromMilliseconds(1200), Glance = TimeSpan.FromMilliseconds(300), MaxSettle = TimeSpan.FromSeconds(20);
+        public static TimeSpan Quiet = TimeSpan.FromMilliseconds(600), Glance = TimeSpan.FromMilliseconds(300), MaxSettle = TimeSpan.FromSeconds(20);
 
         static readonly StringBuilder printed = new StringBuilder();
         static readonly Assembly app = Assembly.Load("LanneTra.Droid");
