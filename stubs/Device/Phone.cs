@@ -19,7 +19,7 @@ namespace LanneTra.Device
 {
     public sealed class Phone
     {
-        /// <summary>After a command the looper runs in windows of Quiet (Glance if the command did nothing) until the app is idle (see Settle), at most for MaxSettle.</summary>
+        /// <summary>After a command the looper runs in windows of Quiet (a Glance if the command did nothing) until the app is idle (see Settle), at most for MaxSettle.</summary>
         public static TimeSpan Quiet = TimeSpan.FromMilliseconds(600), Glance = TimeSpan.FromMilliseconds(300), MaxSettle = TimeSpan.FromSeconds(20);
 
         static readonly StringBuilder printed = new StringBuilder();
@@ -225,14 +225,15 @@ namespace LanneTra.Device
         static void Act(Action action) => Act(() => { action(); return true; });
 
         // Runs the looper in windows until one passes with no web call made or open and nothing
-        // run, or until work alone (a poller, a ticking clock) has run for two windows (three if
-        // it changed the screen) with no new screen, dialog or printed line. The windows are
-        // Quiet long once anything happened; a command that did nothing gets a Glance.
+        // run (two such, after a web call: its answer may start more after a pause), or until work
+        // alone (a poller, a ticking clock) has run for two windows (three if it changed the
+        // screen) with no new screen, dialog or printed line. The windows are Quiet long once
+        // anything happened; a command that did nothing gets a Glance.
         static void Settle(bool acted)
         {
             long end = Environment.TickCount64 + (long)MaxSettle.TotalMilliseconds;
             var (seenMain, seenViews) = (Landmarks(), Describe(false));
-            int calls = Volatile.Read(ref webCalls), still = 0;
+            int calls = Volatile.Read(ref webCalls), still = 0, idle = 0, idleNeeded = 1;
             var window = acted ? Quiet : Glance;
             for (long left; (left = end - Environment.TickCount64) > 0; window = Quiet)
             {
@@ -240,8 +241,9 @@ namespace LanneTra.Device
                 DeviceHost.Safely(() => DeviceHost.RunLooper(TimeSpan.FromMilliseconds(Math.Min(left, window.TotalMilliseconds))));
                 bool ran = DeviceHost.LooperRuns != runs;
                 int now = Volatile.Read(ref webCalls);
-                if (now != calls || Volatile.Read(ref openCalls) > 0) { calls = now; still = 0; continue; }
-                if (!ran) return;
+                if (now != calls || Volatile.Read(ref openCalls) > 0) { calls = now; still = idle = 0; idleNeeded = 2; continue; }
+                if (!ran) { if (++idle >= idleNeeded) return; continue; }
+                idle = 0;
                 var (main, views) = (Landmarks(), Describe(false));
                 if (main != seenMain) { seenMain = main; still = 0; continue; }
                 if (++still >= (views != seenViews ? 3 : 2)) return;
