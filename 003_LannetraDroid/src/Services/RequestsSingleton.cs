@@ -45,9 +45,8 @@ namespace LanneTra.Droid.Services
         //------------------------
         //  Constants
         //------------------------
-        // The setting LANNETRA_API_URL (e.g. "http://127.0.0.1:5080/") points the client at another server.
-        private static readonly string ApiString = string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LANNETRA_API_URL"))
-            ? "https://api.trainingservice.example/" : Environment.GetEnvironmentVariable("LANNETRA_API_URL").TrimEnd('/') + "/";
+        // The setting LANNETRA_API_URL points the client at another server, as it does JsonApiRequests.
+        private static readonly string ApiString = LanneTra.BLL.Requests.JsonApiRequests.ApiBase("", "https://api.trainingservice.example/");
 
         //------------------------
         //  Getter

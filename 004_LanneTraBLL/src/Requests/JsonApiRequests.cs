@@ -23,7 +23,7 @@ namespace LanneTra.BLL.Requests
         private static readonly string API_AUTHENTICATION_URL = ApiBase("token", "https://fitnessapi.example/token");
 
         // The setting LANNETRA_API_URL (e.g. "http://127.0.0.1:5080/") points both addresses at another server.
-        static string ApiBase(string path, string written)
+        public static string ApiBase(string path, string written)
         {
             string url = Environment.GetEnvironmentVariable("LANNETRA_API_URL");
             return string.IsNullOrEmpty(url) ? written : url.TrimEnd('/') + "/" + path;
