@@ -811,6 +811,7 @@ namespace LanneTra.Droid
             _averageSpeed = 0;
             _totalDistance = 0;
             _totalHeartrate = 0;
+            _heartrates.Clear();
             _totalSpeed = 0;
         }
 
@@ -1210,6 +1211,7 @@ namespace LanneTra.Droid
 
                 _intent.PutExtra("Action", "UpdateAvgHR");
                 _intent.PutExtra("HR", _averageHeartrate);
+                SendBroadcast(_intent);
             }
             catch (Exception)
             { }
@@ -1435,8 +1437,8 @@ namespace LanneTra.Droid
                                     _testHeartrates.Add(_currentHeartrate);
 
                                 // _totalHeartrate and _heartrates grow together, one sample per
-                                // stored location point, so UpdateAverageHeartrate averages per
-                                // point, not per belt reading.
+                                // stored location point, and both restart with each item, so
+                                // UpdateAverageHeartrate averages the item's points, not belt readings.
                                 _totalHeartrate += _currentHeartrate.HeartRate;
 
                                 #region Attempt reconnects

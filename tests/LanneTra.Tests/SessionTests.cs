@@ -132,15 +132,15 @@ namespace LanneTra.Tests
             Run("wait 2");
             Run("hr 125");
             Stop();
-            Run("type ManualTrackingData_DistanceEditText 5000");
+            Run("type ManualTrackingData_DistanceEditText 6.5");
             Run("tap ManualTrackingData_NextButton");
             Run("wait 1");
 
             Assert.IsType<FreeRunSummaryActivity>(_phone.Current);
-            Assert.Contains("\"5.00km\"", _phone.Screen());
+            Assert.Contains("\"6.50km\"", _phone.Screen());
             var sent = Assert.Single(ApiServer.Store.ByEmail(email).Activities);
             Assert.Equal(FieldType.Indoor, sent.FieldType);
-            Assert.Equal(5, sent.TotalDistance);
+            Assert.Equal(6.5, sent.TotalDistance);
         }
 
         [Fact]

@@ -79,6 +79,58 @@ namespace LanneTra.Tests
         }
 
         [Fact]
+        public async Task TheStressTestServiceStartsOnAFixAndSendsTheTestsOwnHeartRate()
+        {
+            var (phone, email) = await LoggedIn();
+            phone.Run("tap HRMImageButton");
+            phone.Run("wait 1");
+            phone.Run("back");
+            var settings = SettingsSingleton.GetInstance(phone.Current).GetSettings();
+            var countdown = settings.Countdown;
+            settings.Countdown = false;
+            FirstStressTestActivity._requirements = new CoachingPlanRequirementsDTO
+            {
+                EndsOn = DateTime.Now.AddDays(56), UserAvailability = new[] { 30, 45, 60 }, CoachingPlanLevel = CoachingPlanLevel.Experienced,
+                CoachingPlanGoal = CoachingPlanGoal.RunningImprovement, CoachingPlanType = CoachingPlanType.Running,
+            };
+            var settle = Phone.MaxSettle;
+            Phone.MaxSettle = TimeSpan.FromSeconds(1);
+            try
+            {
+                phone.Run("start FirstStressTestActivity");
+                Assert.Contains("#start_tracking_button Button \"Waiting for GPS...\"", phone.Screen());
+                phone.Run("gps 50.85 4.35");
+                // The screen's own 21 items, cut to seconds: 8 s of warm-up, 6 s for the test.
+                var items = StressTestService._stressTestItems;
+                for (int i = 0; i < items.Count; i++) items[i].Duration = TimeSpan.FromSeconds(i == 0 ? 8 : i == 19 ? 6 : 0);
+                phone.Run("tap start_tracking_button");
+                string firstItem = null, testItem = null;
+                for (int i = 1; i < 150 && items.FirstOrDefault()?.Type != ExerciseTestType.Regen; i++)
+                {
+                    bool test = items.FirstOrDefault()?.Type == ExerciseTestType.Test;
+                    phone.Run($"hr {(test ? 165 + i % 18 : 120)}");
+                    phone.Run(string.Format(CultureInfo.InvariantCulture, "gps {0:F5} 4.35", 50.85 + i * 0.0001));
+                    if (i == 2) firstItem = phone.Screen();
+                    if (test) testItem = phone.Screen();
+                }
+                Assert.Matches("#total_distance_textview1 TextView \"0\\.0[1-9]\"", firstItem);
+                Assert.Contains("#instant_hr_textview1 TextView \"120\"", firstItem);
+                Assert.Matches("#average_hr_textview1 TextView \"1[0-9][0-9]\"", testItem);
+                phone.Run("wait 1");
+                phone.Run("tap unlock_button");
+                phone.Run("tap stop_tracking_button");
+                phone.Run("dialog positive");
+                phone.Run("wait 1");
+            }
+            finally { (Phone.MaxSettle, settings.Countdown) = (settle, countdown); }
+
+            Assert.IsType<StressTestSummaryActivity>(phone.Current);
+            var sent = Assert.Single(ApiServer.Store.ByEmail(email).Activities);
+            Assert.Equal(ActivityType.RunningTrainingFirstTest, sent.ActivityType);
+            Assert.Equal(sent.HeartRates.Sum(h => h.HeartRate) / sent.HeartRates.Count, sent.AverageHeartRate);
+        }
+
+        [Fact]
         public async Task ValidatingAfterAGeneratedPlanOpensTheFitPoints()
         {
             var (phone, _) = await LoggedIn();

@@ -1227,9 +1227,8 @@ namespace LanneTra.Droid.Activities
 					_service.PutExtra ( "check" , true );
 				}
 				_service.SetAction ( "ManualTracking" );
-				// The field is entered in metres and the service receives kilometres, so 5000
-				// typed becomes 5.0 in the "distance" extra.
-				_service.PutExtra ( "distance" , (double)( distance / 1000 ) );
+				// The field is entered in kilometres, as its label says, and the service receives them as they are.
+				_service.PutExtra ( "distance" , distance );
 				StartService ( _service );
 			}
 			catch
