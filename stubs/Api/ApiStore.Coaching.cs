@@ -36,8 +36,56 @@ namespace LanneTra.Api
 
         public static FitRank RankOf(int points) => Ranks().Last(r => r.MinimumFitPoints <= points).FitRank;
 
-        static int FitsFor(ActivityDTO activity) =>
-            (Distribution().FirstOrDefault(d => d.ActivityType == activity.ActivityType)?.FitPoints ?? 0) + (int)(activity.KiloCalories / 50);
+        static int Table(ActivityType type) => Distribution().FirstOrDefault(d => d.ActivityType == type)?.FitPoints ?? 0;
+        static int Bonus(FitBonusEvent e) => Bonus().FirstOrDefault(b => b.BonusEvent == e)?.FitPoints ?? 0;
+
+        /// <summary>The points the app gives an activity at the end of a session (its FitManager's rules, on
+        /// these tables): none when another activity of the hour earned points; free sessions and sessions
+        /// outside the plan earn by the minute, plan sessions, the month's first tests and races their type's
+        /// points; indoor needs a heart rate; bonuses for each 50 kcal, each 3 km cycled and a better MAS.</summary>
+        int FitsFor(Account account, ActivityDTO a)
+        {
+            if (account.Activities.Any(o => o.StartTime > a.StartTime.AddHours(-1) && o.SessionFitPoints > 0)) return 0;
+            bool cycling = a.ActivityType == ActivityType.Cycling || a.ActivityType == ActivityType.CyclingTraining;
+            double low = cycling ? 8 : 2, high = cycling ? 40 : a.ActivityType == ActivityType.Walking ? 10 : 22;
+            bool speed = a.AverageSpeed >= low && a.AverageSpeed <= high, minutes = a.TotalDuration >= TimeSpan.FromMinutes(cycling ? 20 : 10);
+            bool field = a.FieldType == FieldType.Outdoor || a.FieldType == FieldType.Indoor && a.HeartRates != null && a.HeartRates.Count > 20;
+            // This one included, as the app counts it once stored.
+            int month = 1 + account.Activities.Count(o => o.StartTime > a.StartTime.AddDays(-30) && o.SessionFitPoints > 0 && o.ActivityType == a.ActivityType);
+            bool? byType = null; // true: the type's points, false: by the minute, null: none
+            switch (a.ActivityType)
+            {
+                case ActivityType.Running: case ActivityType.Cycling: case ActivityType.Walking: case ActivityType.Elliptical:
+                    if (minutes && speed && field) byType = false;
+                    break;
+                case ActivityType.RunningTraining: case ActivityType.CyclingTraining: case ActivityType.EllipticalTraining:
+                    if (a.TrainingId != 0 && speed && field) byType = true;
+                    else if (a.TrainingId == 0 && minutes && a.AverageSpeed > low && a.AverageSpeed < high && field) byType = false;
+                    break;
+                case ActivityType.RunningTrainingFirstTest:
+                    if (a.Laps != null && a.Laps.Count >= 20 && a.Laps[19].AverageSpeed >= 2 && a.Laps[19].AverageSpeed <= 22) byType = month <= 1;
+                    else if (speed && minutes) byType = false;
+                    break;
+                case ActivityType.RunningTrainingTest:
+                case ActivityType.RunningRace:
+                    bool done = a.ActivityType == ActivityType.RunningRace ? a.TotalDistance >= a.RaceDistance * 0.9 : a.TotalDuration >= TimeSpan.FromMinutes(30);
+                    if (done && speed) byType = month <= 2;
+                    else if (speed && minutes) byType = false;
+                    break;
+            }
+            if (byType == null) return 0;
+            int fits, time = (int)a.TotalDuration.TotalMinutes;
+            if (byType == true)
+                fits = Table(a.ActivityType) + (a.ActivityType == ActivityType.RunningTrainingTest && a.Laps != null && a.Laps.Count >= 5 && a.Laps[4].AverageSpeed - account.Profile.VMA > 0.1 ? Bonus(FitBonusEvent.BetterMAS) : 0);
+            else
+            {
+                var row = a.ActivityType == ActivityType.Cycling || a.ActivityType == ActivityType.Walking || a.ActivityType == ActivityType.Elliptical ? a.ActivityType : ActivityType.Running;
+                fits = time > 100 ? Table(row) : time * Bonus(FitBonusEvent.RunningMinute);
+            }
+            if (a.KiloCalories >= 50) fits += (int)a.KiloCalories / 50 * Bonus(FitBonusEvent.KCAL);
+            if (cycling) fits += (int)a.TotalDistance / 3 * Bonus(FitBonusEvent.Cycling3Km);
+            return fits;
+        }
 
         void Award(Account account, int points)
         {
@@ -47,7 +95,7 @@ namespace LanneTra.Api
         public void AddSteps(Account account, int steps)
         {
             account.Steps += Math.Max(0, steps);
-            Award(account, steps / 1000);
+            Award(account, steps / 1000 * Bonus(FitBonusEvent.Step) + (steps >= 7000 ? Bonus(FitBonusEvent.Steps10K) : 0));
         }
 
         static int FitsOf(Account account, DateTime? since) => account.Fits.Where(f => since == null || f.Date >= since).Sum(f => f.Points);
@@ -116,23 +164,28 @@ namespace LanneTra.Api
                         },
                     });
                 }
-            account.Plan = new Plan { Id = NextId(), StartsOn = today, Goal = r.CoachingPlanGoal, Trainings = trainings, Properties = properties };
+            // A challenge's weeks count down to it in week 24 of six four-week months (as the app shows them).
+            bool challenge = r.CoachingPlanGoal != CoachingPlanGoal.RunningImprovement && r.CoachingPlanGoal != CoachingPlanGoal._21_5;
+            account.Plan = new Plan { Id = NextId(), StartsOn = today, Goal = r.CoachingPlanGoal, Trainings = trainings, Properties = properties, WeeksBefore = challenge ? Math.Max(0, 24 - Math.Min(weeks, 52)) : 0 };
             account.LastRequirements = r;
+            if (r.TestDistance > 0) account.Profile.VMA = mas;
         }
 
-        /// <summary>The current four weeks of the plan (weeks numbered 1 to 4), or null without a plan.</summary>
+        /// <summary>The current month of the plan (its weeks numbered 1 to 4), or null without a plan. Months hold four
+        /// weeks, counted from WeeksBefore weeks before the plan's start.</summary>
         public static SubCycleDTO SubCycle(Account account)
         {
             var plan = account.Plan;
             if (plan == null) return null;
-            int last = (plan.Trainings.Max(t => t.TrainingWeekNumber) - 1) / 4;
-            int block = Math.Clamp((DateTime.Now.Date - plan.StartsOn).Days / 28, 0, last);
-            var trainings = Clone(plan.Trainings.Where(t => (t.TrainingWeekNumber - 1) / 4 == block).ToList());
-            trainings.ForEach(t => t.TrainingWeekNumber -= block * 4);
+            int before = plan.WeeksBefore;
+            int last = (plan.Trainings.Max(t => t.TrainingWeekNumber) + before - 1) / 4;
+            int block = Math.Clamp(((DateTime.Now.Date - plan.StartsOn).Days / 7 + before) / 4, before / 4, last);
+            var trainings = Clone(plan.Trainings.Where(t => (t.TrainingWeekNumber + before - 1) / 4 == block).ToList());
+            trainings.ForEach(t => t.TrainingWeekNumber = (t.TrainingWeekNumber + before - 1) % 4 + 1);
             return new SubCycleDTO
             {
                 Id = plan.Id, Trainings = trainings, ExercisesProperties = Clone(plan.Properties), MonthNumber = block + 1,
-                ExpirationDate = plan.StartsOn.AddDays(28 * (block + 1)), CoachingPlanGoal = plan.Goal,
+                ExpirationDate = plan.StartsOn.AddDays(7 * (4 * (block + 1) - before)), CoachingPlanGoal = plan.Goal,
             };
         }
 

@@ -48,6 +48,8 @@ namespace LanneTra.Api
         /// <summary>Every week of the plan, numbered from 1.</summary>
         public List<TrainingDTO> Trainings { get; set; }
         public List<ExercisePropertiesDTO> Properties { get; set; }
+        /// <summary>How many weeks of its first month come before the plan's start.</summary>
+        public int WeeksBefore { get; set; }
     }
 
     public partial class ApiStore
@@ -167,7 +169,7 @@ namespace LanneTra.Api
             else
             {
                 activity.Id = NextId();
-                activity.SessionFitPoints = FitsFor(activity);
+                activity.SessionFitPoints = FitsFor(account, activity);
                 account.Activities.Add(activity);
                 Award(account, activity.SessionFitPoints);
             }

@@ -25,15 +25,15 @@ namespace LanneTra.Tests
         }
 
         [Fact]
-        public async Task ASessionsFitPointsShowEachSourceAndTheTotal()
+        public async Task ASessionsFitPointsShowEachSourceAndTheTotalTheServerGives()
         {
-            var (phone, _) = await LoggedIn();
+            var (phone, email) = await LoggedIn();
             var start = DateTime.Now.AddHours(-2);
-            // What the session service hands the summary at the end of a 30-minute outdoor run.
+            // What the session service hands the summary at the end of a 12:30 outdoor run.
             FreeRunSummaryActivity._outdoorActivity = new ActivityDTO
             {
-                ActivityType = ActivityType.Running, FieldType = FieldType.Outdoor, StartTime = start, StopTime = start.AddMinutes(30),
-                TotalDuration = TimeSpan.FromMinutes(30), TotalDistance = 5, AverageSpeed = 10, KiloCalories = 320,
+                ActivityType = ActivityType.Running, FieldType = FieldType.Outdoor, StartTime = start, StopTime = start.AddMinutes(12.5),
+                TotalDuration = TimeSpan.FromMinutes(12.5), TotalDistance = 2.1, AverageSpeed = 10, KiloCalories = 130,
             };
             phone.Run("start FreeRunSummaryActivity");
             phone.Run("notification");
@@ -41,12 +41,15 @@ namespace LanneTra.Tests
 
             // The server's tables: 1 point a minute and 1 for each 50 kcal.
             var screen = phone.Screen().Replace("\r", "");
-            Assert.Contains("#sourceTextView TextView \"320 kcal burned\"\n      #pointTextView TextView \"6\"", screen);
-            Assert.Contains("#sourceTextView TextView \"Free run\"\n      #pointTextView TextView \"30\"", screen);
-            Assert.Contains("#sourceTextView TextView \"Total\"\n      #pointTextView TextView \"36\"", screen);
+            Assert.Contains("#sourceTextView TextView \"130 kcal burned\"\n      #pointTextView TextView \"2\"", screen);
+            Assert.Contains("#sourceTextView TextView \"Free run\"\n      #pointTextView TextView \"12\"", screen);
+            Assert.Contains("#sourceTextView TextView \"Total\"\n      #pointTextView TextView \"14\"", screen);
             phone.Run("tap sessionPointsSummaryNextButton");
             phone.Run("wait 1.5");
-            Assert.Contains("#activity_gamification_points_textView TextView \"36 / 500\"", phone.Screen());
+            Assert.Contains("#activity_gamification_points_textView TextView \"14 / 500\"", phone.Screen());
+            phone.Run("tap activity_gamification_home_button"); // Home sends the run
+            phone.Run("wait 1.5");
+            Assert.Equal(14, ApiServer.Store.View(ApiServer.Store.ByEmail(email), "").TotalFitPoints);
         }
 
         [Fact]
@@ -68,7 +71,7 @@ namespace LanneTra.Tests
                 var list = phone.Screen().Replace("\r", "");
                 int first = list.IndexOf(more.Split('@')[0] + "\"\n"), second = list.IndexOf(less.Split('@')[0] + "\"\n");
                 Assert.True(first > 0 && second > first, list);
-                Assert.Contains("\"900\"", list.Substring(first, second - first));
+                Assert.Contains("\"901\"", list.Substring(first, second - first)); // 900 for the steps, 1 for more than 7,000
             }
         }
 

@@ -34,6 +34,20 @@ namespace LanneTra.Tests
             return (phone, email, token);
         }
 
+        [Fact]
+        public async Task AChallengesWeeksCountDownToItsDay()
+        {
+            var (email, token) = await TestServer.NewUser();
+            await _api.GeneratePlanAsync(token, new CoachingPlanRequirementsDTO
+            {
+                EndsOn = DateTime.Now.AddDays(68), UserAvailability = new[] { 30, 45 }, TestDistance = 1.2, TestMaximumHeartRate = 190, CoachingPlanGoal = CoachingPlanGoal.RunningHalfMarathon,
+            });
+            var phone = AppHost.NewPhone();
+            foreach (var line in new[] { "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton", "tap trainingProgramLinear", "wait 1.5" })
+                phone.Run(line);
+            Assert.Contains("#weekNumberTextViewId TextView \"10\"", phone.Screen()); // the first week's tab
+        }
+
         static string OpenDay(Phone phone, int day)
         {
             phone.Run("tap trainingProgramLinear");
@@ -88,7 +102,8 @@ namespace LanneTra.Tests
             phone.Run("dialog positive");
             Assert.Equal("HomeActivity", phone.Current.GetType().Name);
             Assert.Null(ApiServer.Store.ByEmail(email).Plan);
-            Assert.Contains("#hasNoPlanLinear", phone.Screen());
+            // The level (the plan's test) stays, and with it Home's plan tiles, with no session left.
+            Assert.Contains("#trainingProgramValueTextView TextView \"0\"", phone.Screen());
         }
     }
 }

@@ -76,6 +76,9 @@ namespace LanneTra.Tests
             Assert.Equal(test.MaxHeartRate, account.LastRequirements.TestMaximumHeartRate);
             Assert.Contains(account.Activities, a => a.ActivityType == ActivityType.RunningTrainingFirstTest);
             Assert.Contains($"\"{(test.TotalDistance * 10).ToString("F2")} km/h\"", phone.Screen());
+            foreach (var line in new[] { "menu enduranceTestValidateMenuButton", "wait 1", "tap sessionPointsSummaryNextButton", "wait 1.5", "tap activity_gamification_home_button", "wait 1.5" })
+                phone.Run(line);
+            Assert.Contains($"#vmaValueTextView TextView \"{(test.TotalDistance * 10).ToString("f1")}\"", phone.Screen());
         }
 
         [Fact]
