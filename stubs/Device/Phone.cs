@@ -59,6 +59,7 @@ namespace LanneTra.Device
                 Environment.SetEnvironmentVariable("LANNETRA_API_URL", ApiServer.Address(backend));
             }
             DeviceHost.PowerOff();
+            Plugin.BLE.CrossBluetoothLE.Current.Adapter.ConnectedDevices.Clear(); // the app's process ended: its belt connections closed
             lock (printed) printed.Clear();
             Act(() => DeviceHost.Start(DeviceHost.MainLauncher));
             Output(Take());

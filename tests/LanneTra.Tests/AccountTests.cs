@@ -1,12 +1,13 @@
 using System;
 using System.IO;
 using System.Threading.Tasks;
+using LanneTra.Api;
 using LanneTra.Device;
 using Xunit;
 
 namespace LanneTra.Tests
 {
-    /// <summary>Account jobs through the app's own screens: register, log in, log out, business code, profile.</summary>
+    /// <summary>Account jobs through the app's own screens: register, log in, Facebook log-in, log out, business code, profile.</summary>
     [Collection("device")]
     public class AccountTests
     {
@@ -48,6 +49,24 @@ namespace LanneTra.Tests
             var phone = LoggedIn(email, "wrong11");
             Assert.Equal("AuthenticateActivity", Name(phone));
             Assert.Contains("(400) Bad Request", phone.Screen());
+        }
+
+        [Fact]
+        public void AFacebookLogInMakesTheAccountAndOpensHome()
+        {
+            var phone = AppHost.NewPhone();
+            string email = $"f{Guid.NewGuid():N}@example.org";
+            try
+            {
+                phone.Run("facebook");
+                phone.Run("tap intro_facebook");
+                Assert.Equal("IntroActivity", Name(phone));
+                phone.Run("facebook " + email);
+                phone.Run("tap intro_facebook");
+            }
+            finally { phone.Run("facebook"); }
+            Assert.Equal("HomeActivity", Name(phone));
+            Assert.Contains(ApiServer.Store.ByEmail(email).Logins, l => l.StartsWith("Facebook/"));
         }
 
         [Fact]
