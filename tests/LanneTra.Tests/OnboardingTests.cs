@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using LanneTra.Api;
 using LanneTra.BLL.Requests;
 using LanneTra.Device;
 using LanneTra.Droid;
@@ -16,8 +17,8 @@ namespace LanneTra.Tests
         public void Dispose() => Phone.Quiet = quiet;
 
         // A new user, logged in, goes from Home's plan tile through the profile, goal and
-        // availability pages to the page offered when the test is skipped.
-        static async Task<(Phone Phone, string Token)> UpToGeneration()
+        // availability pages to the test proposal.
+        static async Task<(Phone Phone, string Token)> UpToTestProposal()
         {
             OnboardingActivity._requirements = null; // as in a fresh app process
             var (email, token) = await TestServer.NewUser();
@@ -28,9 +29,17 @@ namespace LanneTra.Tests
                 "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton",
                 "tap bigCoachingPlanlinear", "wait 1", "tap fullGenerationProcessButton", "tap onboardingGenderMaleImageButton",
                 "pick datePicker 1990-05-04", "item onboardingPager 2", "item onboardingPager 3", "item onboardingPager 4",
-                "tap runningImprovementButton", "pick onboarding2_numberPicker 3", "item onboardingPager 7", "item onboardingPager 8", "tap SkipTestButton",
+                "tap runningImprovementButton", "pick onboarding2_numberPicker 3", "item onboardingPager 7", "item onboardingPager 8",
             })
                 Assert.DoesNotContain("! ", phone.Run(line));
+            return (phone, token);
+        }
+
+        // The same, on to the page offered when the test is skipped.
+        static async Task<(Phone Phone, string Token)> UpToGeneration()
+        {
+            var (phone, token) = await UpToTestProposal();
+            Assert.DoesNotContain("! ", phone.Run("tap SkipTestButton"));
             return (phone, token);
         }
 
@@ -48,6 +57,34 @@ namespace LanneTra.Tests
             var screen = phone.Screen();
             Assert.Contains("\"Improve my running\"", screen);
             Assert.Equal(plan.Trainings.Count(t => t.TrainingWeekNumber == 1), screen.Split("TextView \"Day ").Length - 1);
+        }
+
+        [Fact]
+        public async Task DoingTheTestLeadsThroughItsIntroToTheTestSession()
+        {
+            var (phone, _) = await UpToTestProposal();
+            phone.Run("tap DoTestButton");
+            phone.Run("tap bottomButton"); // no belt
+            Assert.Equal("FirstTestIntroActivity", phone.Current?.GetType().Name);
+            phone.Run("tap IntroFirstTest_GoToTest_button");
+            Assert.Equal("SessionActivity", phone.Current?.GetType().Name);
+            var screen = phone.Screen().Replace("\r", "");
+            Assert.Equal(21, screen.Split("#trainingLabel ").Length - 1);
+            Assert.Contains("[19]\n        #trainingLabel TextView \"6-minute test\"", screen);
+        }
+
+        [Fact]
+        public async Task AStoredFirstTestIsOfferedAndItsTestLapMakesThePlan()
+        {
+            var (phone, token) = await UpToTestProposal();
+            var test = PlanTests.FirstTest(3, 1.3);
+            new LocalStorageManager().SaveActivity(phone.Current, test);
+            phone.Run("tap DoTestButton");
+            Assert.Contains("[dialog] ", phone.Run("tap bottomButton"));
+            Assert.Contains(test.StartTime.ToString("f"), phone.Screen());
+            phone.Run("dialog positive");
+            Assert.Equal("DayTrainingActivity", phone.Current?.GetType().Name);
+            Assert.Equal(1.3, ApiServer.Store.ByToken(token).LastRequirements.TestDistance);
         }
 
         [Fact]
