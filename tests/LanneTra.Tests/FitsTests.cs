@@ -53,6 +53,46 @@ namespace LanneTra.Tests
         }
 
         [Fact]
+        public async Task AnInvitationByEmailIsListedAndABadAddressIsRefused()
+        {
+            var (phone, email) = await LoggedIn();
+            string friend = $"f{Guid.NewGuid():N}@example.org";
+            phone.Run("tap settingsImageButton");
+            phone.Run("tap referralPreference");
+
+            phone.Run("type emailEditText " + friend);
+            phone.Run("tap inviteButton");
+            var screen = phone.Screen();
+            Assert.Contains("#countTextView TextView \"0/1\"", screen);
+            Assert.Contains("#refereeEmailReferralEditText TextView \"" + friend + "\"", screen);
+            phone.Run("type emailEditText not-an-address");
+            phone.Run("tap inviteButton");
+            Assert.Contains("message: This email address is not valid.", phone.Screen());
+            Assert.Equal(new[] { friend }, ApiServer.Store.ByEmail(email).Referred);
+        }
+
+        [Fact]
+        public async Task YesterdaysStepsGiveTheirFitPoints()
+        {
+            var (phone, email) = await LoggedIn();
+            try
+            {
+                phone.Run("steps 8000");
+                phone.Run("start SplashScreenActivity");
+                phone.Run("notification");
+                phone.Run("wait 1");
+
+                // 8 for the thousands of steps, 1 for more than 7,000.
+                Assert.Contains("#sourceTextView TextView \"Total\"\n      #pointTextView TextView \"9\"", phone.Screen().Replace("\r", ""));
+                Assert.Equal(9, ApiServer.Store.View(ApiServer.Store.ByEmail(email), "").TotalFitPoints);
+            }
+            finally
+            {
+                phone.Run("steps");
+            }
+        }
+
+        [Fact]
         public async Task TheCommunityRankingListsUsersByTheirPoints()
         {
             var api = new JsonApiRequests();

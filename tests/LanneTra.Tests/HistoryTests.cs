@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using DrariZo.Models.DTO;
@@ -61,7 +62,13 @@ namespace LanneTra.Tests
         public void AnActivitysDetailShowsItsDistanceAndDuration()
         {
             var (phone, token) = LoggedIn();
-            OnServer(token, Run(2, 5, 30));
+            var run = Run(2, 5, 30);
+            run.LocationPoints = new List<LocationPointDTO>
+            {
+                new LocationPointDTO { Latitude = 50.85, Longitude = 4.35, Time = run.StartTime },
+                new LocationPointDTO { Latitude = 50.89, Longitude = 4.35, Time = run.StopTime },
+            };
+            OnServer(token, run);
 
             phone.Run("tap history1Linear");
             phone.Run("item activities_historyActivity_listView 1");
@@ -70,6 +77,42 @@ namespace LanneTra.Tests
             Assert.Equal("DetailHistory", phone.Current.GetType().Name);
             Assert.Contains("\"5.00km\"", detail);
             Assert.Contains("\"30:00\"", detail);
+            phone.Run("menu 0");
+            var share = phone.Run("tap imagebutton_map_sharemenu");
+            Assert.Contains("[share] fitness.runs", share);
+            Assert.Contains("fitness:distance:value=5,", share);
+            Assert.Contains("fitness:duration:value=1800,", share);
+        }
+
+        [Fact]
+        public void APictureOfARunIsSavedAndShared()
+        {
+            var (phone, token) = LoggedIn();
+            OnServer(token, Run(2, 5, 30));
+            // A 1 x 1 PNG as the camera's picture.
+            var png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+            string picture = Path.Combine(phone.DataFolder, "camera.png");
+            File.WriteAllBytes(picture, png);
+            phone.Run("tap history1Linear");
+            phone.Run("item activities_historyActivity_listView 1");
+            phone.Run("menu 0");
+            phone.Run("tap imagebutton_camera_sharemenu");
+            try
+            {
+                phone.Run("photo " + picture);
+                phone.Run("dialog item 0");
+
+                Assert.Contains("[toast] Picture saved.", phone.Run("tap downloadOnDeviceImageButton"));
+                var saved = Assert.Single(Directory.GetFiles(phone.DataFolder, "lannetra_share_*.jpg", SearchOption.AllDirectories));
+                Assert.Equal(png, File.ReadAllBytes(saved));
+                Assert.Contains("[share] photos: 1080x1080", phone.Run("tap shareButton"));
+                phone.Run("dialog positive");
+                Assert.Equal("DetailHistory", phone.Current.GetType().Name);
+            }
+            finally
+            {
+                phone.Run("photo");
+            }
         }
 
         [Fact]
