@@ -103,9 +103,10 @@ namespace LanneTra.Tests
                 phone.Run("start FirstStressTestActivity");
                 Assert.Contains("#start_tracking_button Button \"Waiting for GPS...\"", phone.Screen());
                 phone.Run("gps 50.85 4.35");
-                // The screen's own 21 items, cut to seconds: 8 s of warm-up, 6 s for the test.
+                // The screen's own items before the recovery, cut to seconds: 8 s of warm-up, 6 s for the test. The recovery
+                // keeps its 10 minutes, in which the user stops.
                 var items = StressTestService._stressTestItems;
-                for (int i = 0; i < items.Count; i++) items[i].Duration = TimeSpan.FromSeconds(i == 0 ? 8 : i == 19 ? 6 : 0);
+                for (int i = 0; i < 20; i++) items[i].Duration = TimeSpan.FromSeconds(i == 0 ? 8 : i == 19 ? 6 : 0);
                 phone.Run("tap start_tracking_button");
                 string firstItem = null, testItem = null;
                 for (int i = 1; i < 150 && items.FirstOrDefault()?.Type != ExerciseTestType.Regen; i++)
