@@ -15,12 +15,7 @@ namespace LanneTra.Tests
 
         static Phone LoggedIn(string email, string password)
         {
-            var phone = AppHost.NewPhone();
-            phone.Run("tap intro_buttonRegister");
-            phone.Run("type login_emailEditText " + email);
-            phone.Run("type login_passwordEditText " + password);
-            phone.Run("tap login_loginButton");
-            return phone;
+            return AppHost.LoggedIn(email, password);
         }
 
         [Fact]

@@ -25,6 +25,12 @@ namespace LanneTra.Tests
             Environment.SetEnvironmentVariable("LANNETRA_API_URL", Url);
         }
 
+        /// <summary>A plan of 30, 45 and 60 minute sessions a week, from a 1.2 km test, up to a date some days ahead.</summary>
+        public static CoachingPlanRequirementsDTO Requirements(int days) => new CoachingPlanRequirementsDTO
+        {
+            EndsOn = DateTime.Now.AddDays(days), UserAvailability = new[] { 30, 45, 60 }, TestDistance = 1.2, TestMaximumHeartRate = 190, TestAverageHeartRate = 180,
+        };
+
         /// <summary>Registers a new account and answers its token.</summary>
         public static async Task<(string Email, string Token)> NewUser(string password = "secret1")
         {
@@ -71,11 +77,7 @@ namespace LanneTra.Tests
         public async Task APlanGeneratedFromRequirementsIsReadBack()
         {
             var (_, token) = await TestServer.NewUser();
-            await _api.GeneratePlanAsync(token, new CoachingPlanRequirementsDTO
-            {
-                EndsOn = DateTime.Now.AddDays(56), UserAvailability = new[] { 30, 45, 60 },
-                TestDistance = 1.2, TestMaximumHeartRate = 190, TestAverageHeartRate = 180,
-            });
+            await _api.GeneratePlanAsync(token, TestServer.Requirements(56));
 
             var plan = await _api.RequestGeneratedPlanV2Async(token);
             Assert.Equal(12, plan.Trainings.Count);

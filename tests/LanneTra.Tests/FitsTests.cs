@@ -18,9 +18,7 @@ namespace LanneTra.Tests
         static async Task<(Phone Phone, string Email)> LoggedIn()
         {
             var (email, _) = await TestServer.NewUser();
-            var phone = AppHost.NewPhone();
-            foreach (var line in new[] { "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton" })
-                phone.Run(line);
+            var phone = AppHost.LoggedIn(email);
             return (phone, email);
         }
 

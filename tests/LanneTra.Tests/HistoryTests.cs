@@ -25,12 +25,7 @@ namespace LanneTra.Tests
             string email = $"h{Guid.NewGuid():N}@example.org";
             Task.Run(() => _api.RegisterAsync(new RegisterDTO { Email = email, Password = "secret1", ConfirmPassword = "secret1" })).Wait();
             var token = Task.Run(() => _api.AuthenticateAsync(new AuthenticationDTO { Email = email, Password = "secret1" })).Result;
-            var phone = AppHost.NewPhone();
-            phone.Run("tap intro_buttonRegister");
-            phone.Run("type login_emailEditText " + email);
-            phone.Run("type login_passwordEditText secret1");
-            phone.Run("tap login_loginButton");
-            return (phone, token);
+            return (AppHost.LoggedIn(email), token);
         }
 
         static ActivityDTO Run(int daysAgo, double km, int minutes) => new ActivityDTO

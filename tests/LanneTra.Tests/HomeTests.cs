@@ -21,17 +21,9 @@ namespace LanneTra.Tests
         {
             var (email, token) = await TestServer.NewUser();
             if (plan)
-                await _api.GeneratePlanAsync(token, new CoachingPlanRequirementsDTO
-                {
-                    EndsOn = DateTime.Now.AddDays(56), UserAvailability = new[] { 30, 45, 60 }, TestDistance = 1.2, TestMaximumHeartRate = 190, TestAverageHeartRate = 180,
-                });
+                await _api.GeneratePlanAsync(token, TestServer.Requirements(56));
             setup?.Invoke(ApiServer.Store.ByEmail(email));
-            var phone = AppHost.NewPhone();
-            phone.Run("tap intro_buttonRegister");
-            phone.Run("type login_emailEditText " + email);
-            phone.Run("type login_passwordEditText secret1");
-            phone.Run("tap login_loginButton");
-            return (phone, email, token);
+            return (AppHost.LoggedIn(email), email, token);
         }
 
         [Fact]
@@ -42,9 +34,9 @@ namespace LanneTra.Tests
             {
                 EndsOn = DateTime.Now.AddDays(68), UserAvailability = new[] { 30, 45 }, TestDistance = 1.2, TestMaximumHeartRate = 190, CoachingPlanGoal = CoachingPlanGoal.RunningHalfMarathon,
             });
-            var phone = AppHost.NewPhone();
-            foreach (var line in new[] { "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton", "tap trainingProgramLinear", "wait 1.5" })
-                phone.Run(line);
+            var phone = AppHost.LoggedIn(email);
+            phone.Run("tap trainingProgramLinear");
+            phone.Run("wait 1.5");
             Assert.Contains("#weekNumberTextViewId TextView \"10\"", phone.Screen()); // the first week's tab
         }
 

@@ -22,11 +22,10 @@ namespace LanneTra.Tests
         {
             OnboardingActivity._requirements = null; // as in a fresh app process
             var (email, token) = await TestServer.NewUser();
-            var phone = AppHost.NewPhone();
+            var phone = AppHost.LoggedIn(email);
             Phone.Quiet = TimeSpan.FromMilliseconds(300); // restored by Dispose
             foreach (var line in new[]
             {
-                "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton",
                 "tap bigCoachingPlanlinear", "wait 1", "tap fullGenerationProcessButton", "tap onboardingGenderMaleImageButton",
                 "pick datePicker 1990-05-04", "item onboardingPager 2", "item onboardingPager 3", "item onboardingPager 4",
                 "tap runningImprovementButton", "pick onboarding2_numberPicker 3", "item onboardingPager 7", "item onboardingPager 8",

@@ -35,13 +35,8 @@ namespace LanneTra.Tests
         static async Task<(Phone Phone, string Email)> LoggedIn()
         {
             var (email, token) = await TestServer.NewUser();
-            await new JsonApiRequests().GeneratePlanAsync(token, new CoachingPlanRequirementsDTO
-            {
-                EndsOn = DateTime.Now.AddDays(84), UserAvailability = new[] { 30, 45, 60 }, TestDistance = 1.2, TestMaximumHeartRate = 190, TestAverageHeartRate = 180,
-            });
-            var phone = AppHost.NewPhone();
-            foreach (var line in new[] { "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton" })
-                phone.Run(line);
+            await new JsonApiRequests().GeneratePlanAsync(token, TestServer.Requirements(84));
+            var phone = AppHost.LoggedIn(email);
             return (phone, email);
         }
 

@@ -2,10 +2,8 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
-using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
 using LanneTra.Api;
-using LanneTra.BLL.Requests;
 using LanneTra.Device;
 using LanneTra.Droid;
 using LanneTra.Droid.Activities;
@@ -15,36 +13,8 @@ namespace LanneTra.Tests
 {
     /// <summary>Race mode and the on-demand test from Home's tiles, behind the subscription gate, run in SessionActivity to their summaries.</summary>
     [Collection("device")]
-    public class RaceTests : IDisposable
+    public class RaceTests : SessionUser
     {
-        Phone _phone;
-        SettingsApp _settings;
-        bool _countdown;
-
-        // A user with a profile and a plan logged in on a new phone whose belt is connected from Home; the countdown is off.
-        async Task<string> LoggedIn()
-        {
-            var (email, token) = await TestServer.NewUser();
-            var account = ApiServer.Store.ByEmail(email);
-            (account.Profile.Gender, account.Profile.Birthday, account.Profile.Weight, account.Profile.Height) = (Gender.Male, new DateTime(1990, 5, 1), 70, 175);
-            await new JsonApiRequests().GeneratePlanAsync(token, new CoachingPlanRequirementsDTO
-            {
-                EndsOn = DateTime.Now.AddDays(56), UserAvailability = new[] { 30, 45, 60 }, TestDistance = 1.2, TestMaximumHeartRate = 190, TestAverageHeartRate = 180,
-            });
-            _phone = AppHost.NewPhone();
-            foreach (var line in new[] { "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton", "tap HRMImageButton", "wait 1", "back" })
-                Run(line);
-            _settings = SettingsSingleton.GetInstance(_phone.Current).GetSettings();
-            (_countdown, _settings.Countdown) = (_settings.Countdown, false);
-            return email;
-        }
-
-        public void Dispose() { if (_settings != null) _settings.Countdown = _countdown; }
-
-        string Run(string line) => _phone.Run(line);
-
-        string Gps(double lat) => Run(string.Format(CultureInfo.InvariantCulture, "gps {0:F4} 4.35", lat));
-
         // Taps the button that starts SessionActivity and, before SessionActivity opens (its service reads the first item's
         // length then), cuts the items the screen hands it to about a second each.
         void TapCuttingItems(string button)
@@ -58,17 +28,10 @@ namespace LanneTra.Tests
             Assert.IsType<SessionActivity>(_phone.Current);
         }
 
-        void Stop()
-        {
-            Run("tap Session_LockImageButton");
-            Run("tap Session_StopButton");
-            Run("dialog positive");
-        }
-
         [Fact]
         public async Task ARaceRunsFromItsDisclaimerToTheSummaryWithASubscription()
         {
-            var email = await LoggedIn();
+            var email = await LoggedIn(true);
             Run("tap raceLinear");
             Assert.Contains("message: You don't have a subscription.", _phone.Screen());
             Run("dialog neutral");
@@ -111,7 +74,7 @@ namespace LanneTra.Tests
         [Fact]
         public async Task TheOnDemandTestRunsItsItemsAndIsSentWithASubscription()
         {
-            var email = await LoggedIn();
+            var email = await LoggedIn(true);
             Run("tap onDemandTestLinear");
             Run("wait 1");
             Assert.Contains("message: This feature needs a subscription.", _phone.Screen());
@@ -124,18 +87,7 @@ namespace LanneTra.Tests
             Run("hr 140");
             Gps(50.85);
             Run("tap Session_BeginButton");
-            var settle = Phone.MaxSettle;
-            Phone.MaxSettle = TimeSpan.FromSeconds(1);
-            try
-            {
-                for (int i = 1; i < 40 && !(_phone.Current is FreeRunSummaryActivity); i++)
-                {
-                    Gps(50.85 + i * 0.0003);
-                    Run($"hr {140 + i}");
-                }
-            }
-            finally { Phone.MaxSettle = settle; }
-            Run("wait 1");
+            RunToTheSummary();
 
             Assert.IsType<FreeRunSummaryActivity>(_phone.Current);
             var sent = Assert.Single(ApiServer.Store.ByEmail(email).Activities);

@@ -1,87 +1,30 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Text;
 using System.Threading.Tasks;
-using DrariZo.Models.DTO;
 using DrariZo.Models.Enums;
 using LanneTra.Api;
-using LanneTra.BLL.Requests;
 using LanneTra.Device;
 using LanneTra.Droid;
-using LanneTra.Droid.Services;
 using Xunit;
 
 namespace LanneTra.Tests
 {
     /// <summary>Guided and free sessions (SessionActivity and SessionService) with the belt and GPS fed by the device.</summary>
     [Collection("device")]
-    public class SessionTests : IDisposable
+    public class SessionTests : SessionUser
     {
-        readonly StringBuilder _log = new StringBuilder();
-        Phone _phone;
-        SettingsApp _settings;
-        bool _countdown;
-        System.Collections.Generic.List<string> _keys;
-
-        // A user with a profile (and a plan whose first session lasts 3 x 3 s, when asked) logged in on a new
-        // phone whose belt is connected from Home; the countdown is off (the app's setting) to keep tests short.
-        async Task<string> LoggedIn(bool plan)
-        {
-            var (email, token) = await TestServer.NewUser();
-            var account = ApiServer.Store.ByEmail(email);
-            (account.Profile.Gender, account.Profile.Birthday, account.Profile.Weight, account.Profile.Height) = (Gender.Male, new DateTime(1990, 5, 1), 70, 175);
-            if (plan)
-            {
-                await new JsonApiRequests().GeneratePlanAsync(token, new CoachingPlanRequirementsDTO
-                {
-                    EndsOn = DateTime.Now.AddDays(56), UserAvailability = new[] { 30, 45, 60 }, TestDistance = 1.2, TestMaximumHeartRate = 190, TestAverageHeartRate = 180,
-                });
-                account.Plan.Trainings[0].Exercises.ForEach(e => e.Duration = TimeSpan.FromSeconds(3));
-            }
-            _phone = AppHost.NewPhone();
-            foreach (var line in new[] { "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton", "tap HRMImageButton", "wait 1", "back" })
-                Run(line);
-            _settings = SettingsSingleton.GetInstance(_phone.Current).GetSettings();
-            (_countdown, _keys, _settings.Countdown) = (_settings.Countdown, _settings.DataKeys?.ToList(), false);
-            return email;
-        }
-
-        public void Dispose() { if (_settings != null) (_settings.Countdown, _settings.DataKeys) = (_countdown, _keys); }
-
-        string Run(string line) { var text = _phone.Run(line); _log.Append(text); return text; }
-
-        string Gps(double lat) => Run(string.Format(CultureInfo.InvariantCulture, "gps {0:F4} 4.35", lat));
-
-        void Stop()
-        {
-            Run("tap Session_LockImageButton");
-            Run("tap Session_StopButton");
-            Run("dialog positive");
-            Run("wait 1");
-        }
-
         [Fact]
         public async Task AShortGuidedTrainingRunsToTheSummaryAndIsSent()
         {
             var email = await LoggedIn(true);
+            ApiServer.Store.ByEmail(email).Plan.Trainings[0].Exercises.ForEach(e => e.Duration = TimeSpan.FromSeconds(3)); // the first session lasts 3 x 3 s
             foreach (var line in new[] { "tap trainingProgramLinear", "wait 1.5", "item list_view_days 0", "tap letsGoButton", "tap bottomSheetMode_outdoorButton", "hr 140" })
                 Run(line);
             Gps(50.85);
             Assert.Contains("#itemDurationValue TextView \"00:03\"", _phone.Screen());
             Run("tap Session_BeginButton");
-            var settle = Phone.MaxSettle;
-            Phone.MaxSettle = TimeSpan.FromSeconds(1);
-            try
-            {
-                for (int i = 1; i < 40 && !(_phone.Current is FreeRunSummaryActivity); i++)
-                {
-                    Gps(50.85 + i * 0.0003);
-                    Run($"hr {140 + i}");
-                }
-            }
-            finally { Phone.MaxSettle = settle; }
-            Run("wait 1");
+            RunToTheSummary();
 
             Assert.IsType<FreeRunSummaryActivity>(_phone.Current);
             Assert.Contains("[speech] Next exercise: Easy endurance", _log.ToString());

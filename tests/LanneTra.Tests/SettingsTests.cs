@@ -30,9 +30,7 @@ namespace LanneTra.Tests
         static async Task<(Phone Phone, string Token)> LoggedIn()
         {
             var (email, token) = await TestServer.NewUser();
-            var phone = AppHost.NewPhone();
-            foreach (var line in new[] { "tap intro_buttonRegister", "type login_emailEditText " + email, "type login_passwordEditText secret1", "tap login_loginButton" })
-                phone.Run(line);
+            var phone = AppHost.LoggedIn(email);
             return (phone, token);
         }
 

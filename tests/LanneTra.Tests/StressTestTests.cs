@@ -23,14 +23,17 @@ namespace LanneTra.Tests
             var (email, _) = await TestServer.NewUser();
             var profile = ApiServer.Store.ByEmail(email).Profile;
             profile.Gender = Gender.Male; profile.Birthday = new DateTime(1990, 5, 1); profile.Weight = 70; profile.Height = 175;
-            var phone = AppHost.NewPhone();
-            phone.Run("tap intro_buttonRegister");
-            phone.Run("type login_emailEditText " + email);
-            phone.Run("type login_passwordEditText secret1");
-            phone.Run("tap login_loginButton");
+            var phone = AppHost.LoggedIn(email);
             phone.Run("wait 1");
             return (phone, email);
         }
+
+        // What the onboarding saves before the first test: an experienced runner's running plan, eight weeks ahead.
+        static CoachingPlanRequirementsDTO Requirements() => new CoachingPlanRequirementsDTO
+        {
+            EndsOn = DateTime.Now.AddDays(56), UserAvailability = new[] { 30, 45, 60 }, CoachingPlanLevel = CoachingPlanLevel.Experienced,
+            CoachingPlanGoal = CoachingPlanGoal.RunningImprovement, CoachingPlanType = CoachingPlanType.Running,
+        };
 
         [Fact]
         public async Task TheEndOfTheFirstTestGeneratesThePlanAndShowsTheVma()
@@ -39,11 +42,7 @@ namespace LanneTra.Tests
             phone.Run("tap HRMImageButton");
             phone.Run("wait 1");
             phone.Run("back");
-            FirstTestIntroActivity._requirements = new CoachingPlanRequirementsDTO
-            {
-                EndsOn = DateTime.Now.AddDays(56), UserAvailability = new[] { 30, 45, 60 }, CoachingPlanLevel = CoachingPlanLevel.Experienced,
-                CoachingPlanGoal = CoachingPlanGoal.RunningImprovement, CoachingPlanType = CoachingPlanType.Running,
-            };
+            FirstTestIntroActivity._requirements = Requirements();
             phone.Run("start FirstTestIntroActivity");
             // What its start button does, over the screen's own 21 items cut to seconds (6 s for the test).
             var items = ((FirstTestIntroActivity)phone.Current).BuildStressTestItems();
@@ -91,11 +90,7 @@ namespace LanneTra.Tests
             var settings = SettingsSingleton.GetInstance(phone.Current).GetSettings();
             var countdown = settings.Countdown;
             settings.Countdown = false;
-            FirstStressTestActivity._requirements = new CoachingPlanRequirementsDTO
-            {
-                EndsOn = DateTime.Now.AddDays(56), UserAvailability = new[] { 30, 45, 60 }, CoachingPlanLevel = CoachingPlanLevel.Experienced,
-                CoachingPlanGoal = CoachingPlanGoal.RunningImprovement, CoachingPlanType = CoachingPlanType.Running,
-            };
+            FirstStressTestActivity._requirements = Requirements();
             var settle = Phone.MaxSettle;
             Phone.MaxSettle = TimeSpan.FromSeconds(1);
             try

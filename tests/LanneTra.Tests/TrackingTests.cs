@@ -27,11 +27,7 @@ namespace LanneTra.Tests
         {
             Task.Run(() => _api.RegisterAsync(new RegisterDTO { Email = _email, Password = "secret1", ConfirmPassword = "secret1" })).Wait();
             _token = Task.Run(() => _api.AuthenticateAsync(new AuthenticationDTO { Email = _email, Password = "secret1" })).Result;
-            _phone = AppHost.NewPhone();
-            _phone.Run("tap intro_buttonRegister");
-            _phone.Run("type login_emailEditText " + _email);
-            _phone.Run("type login_passwordEditText secret1");
-            _phone.Run("tap login_loginButton");
+            _phone = AppHost.LoggedIn(_email);
             var settings = SettingsSingleton.GetInstance(_phone.Current).GetSettings();
             _settings = JsonConvert.SerializeObject(settings);
             (settings.Lock, settings.Countdown) = (true, false);
