@@ -93,6 +93,7 @@ namespace LanneTra.Droid
             // while the static field keeps the unsynced object.
             activity = _selectedActivity;
             InitializeViewComponents();
+            SetTexts();
             InitializeFontTypeface();
 
             // Only unsynced workouts go to the server; a synced one is shared as stored.

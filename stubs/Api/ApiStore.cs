@@ -124,6 +124,7 @@ namespace LanneTra.Api
         {
             var token = Convert.ToHexString(RandomNumberGenerator.GetBytes(32)).ToLowerInvariant();
             account.Tokens.Add(token);
+            Save(); // a GET (obtainlocalaccesstoken) issues tokens too, and GETs are not saved otherwise
             return token;
         }
 

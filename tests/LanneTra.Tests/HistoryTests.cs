@@ -73,6 +73,7 @@ namespace LanneTra.Tests
             Assert.Contains("\"5.00km\"", detail);
             Assert.Contains("\"30:00\"", detail);
             phone.Run("menu 0");
+            Assert.Contains("#textview_titlesharemenu TextView \"How do you want to share?\"", phone.Screen());
             var share = phone.Run("tap imagebutton_map_sharemenu");
             Assert.Contains("[share] fitness.runs", share);
             Assert.Contains("fitness:distance:value=5,", share);
