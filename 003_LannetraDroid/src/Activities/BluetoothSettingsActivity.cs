@@ -44,6 +44,7 @@ namespace LanneTra.Droid.Activities
         IBluetoothLE _ble;
         IAdapter _adapter;
         ICharacteristic _hrChar;
+        bool _bluetoothStarted;
         /// <summary>
         /// This request code is matched in OnActivityResult for the Bluetooth enable dialog.
         /// </summary>
@@ -110,6 +111,9 @@ namespace LanneTra.Droid.Activities
 
         private void InitializeBluetooth()
         {
+            if (_bluetoothStarted)
+                return;
+            _bluetoothStarted = true;
             _adapter = CrossBluetoothLE.Current.Adapter;
 
 
@@ -167,13 +171,13 @@ namespace LanneTra.Droid.Activities
 
             // StartScanningForDevicesAsync completes when the scan times out, so deviceList holds
             // everything discovered during the scan.
-            await _adapter.StartScanningForDevicesAsync();
+            await _adapter.StartScanningForDevicesAsync(new[] { Guid.Parse(HrService) });
             // The first device with a non-empty name is chosen. When no device in the list has a
             // name, the screen shows "no belt found" with a retry button.
             if (deviceList.Any(i => !string.IsNullOrEmpty(i.Name)))
             {
                 IDevice device = deviceList.FirstOrDefault(a => !string.IsNullOrEmpty(a.Name));
-                await ConnectDevice(device);
+                await ConnectDevice(device, false, true);
             }
             else
             {
@@ -298,6 +302,7 @@ namespace LanneTra.Droid.Activities
         protected override void OnStop()
         {
             base.OnStop();
+            _bluetoothStarted = false;
             // _hrChar is still null when no belt was ever connected. The catch keeps OnStop from
             // throwing in that case.
             try
