@@ -147,9 +147,9 @@ namespace LanneTra.Droid.Activities
             {
                 _teams = await RequestsSingleton.Instance.GetBusinessTeamsAsync(this);
 
-                // A null team list hides the team row and the change button, so
-                // _changeTeamButton_Click cannot run with a null _teams.
-                if (_teams == null)
+                // A null or empty team list hides the team row and the change button, so
+                // _changeTeamButton_Click cannot run with a null or empty _teams.
+                if (_teams == null || _teams.Count == 0)
                 {
                     _businessTeamTitleTextView.Visibility = ViewStates.Invisible;
                     _businessTeamValueTextView.Visibility = ViewStates.Invisible;
