@@ -65,6 +65,8 @@ namespace LanneTra.Droid.Activities
 
         private double _distance;
 
+        private int _heartrateOffset;
+
         private LinearLayout _outdoorButton;
         private LinearLayout _indoorRunButton;
         private LinearLayout _indoorCyclingButton;
@@ -410,9 +412,12 @@ namespace LanneTra.Droid.Activities
                 }
             }
 
-            if (activity == ActivityType.IndoorCycling)
+            int offset = activity == ActivityType.IndoorCycling ? -8 : 0;
+            if (offset != _heartrateOffset)
             {
-                _trainingItems.All(i => { i.HeartrateMax = i.HeartrateMax - 8; return true; });
+                int delta = offset - _heartrateOffset;
+                _trainingItems.All(i => { i.HeartrateMax = i.HeartrateMax + delta; return true; });
+                _heartrateOffset = offset;
             }
 
             BeginSelectedTraining(activity, field);
