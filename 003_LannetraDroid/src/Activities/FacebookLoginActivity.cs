@@ -208,7 +208,7 @@ namespace LanneTra.Droid.Activities
             string cookie = CookieManager.Instance.GetCookie(url);
             // GetCookie returns all cookies for the URL as one string separated by ';'. The local
             // cookie is checked first, so when both are present the login path wins.
-            var cookies = cookie.Split(';');
+            var cookies = (cookie ?? string.Empty).Split(';');
             if (cookies.ToList().Any(c => c.Contains(".AspNet.Cookies")))
             {
                 _caller.ParseUrlForAccessToken(url, true);
