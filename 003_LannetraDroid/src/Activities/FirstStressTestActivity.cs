@@ -326,8 +326,11 @@ namespace LanneTra.Droid.Activities
         {
             if (!IsRunning && !_isPreload)
             {
-                _service.SetAction("LeaveTracking");
-                StartService(_service);
+                if (_service != null)
+                {
+                    _service.SetAction("LeaveTracking");
+                    StartService(_service);
+                }
                 Intent i = new Intent(ApplicationContext, typeof(HomeActivity));
                 StartActivity(i);
             }
@@ -411,8 +414,11 @@ namespace LanneTra.Droid.Activities
         {
             if (!IsRunning && !_isPreload)
             {
-                _service.SetAction("LeaveTracking");
-                StartService(_service);
+                if (_service != null)
+                {
+                    _service.SetAction("LeaveTracking");
+                    StartService(_service);
+                }
                 Intent i = new Intent(ApplicationContext, typeof(HomeActivity)); ;
                 StartActivity(i);
             }
