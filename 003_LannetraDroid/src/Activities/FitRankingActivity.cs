@@ -508,6 +508,9 @@ namespace LanneTra.Droid.Activities
             }
 
 
+            _currentUserRowLinear.Visibility = ViewStates.Visible;
+            _labelRowLinear.Visibility = ViewStates.Visible;
+            _messageTextView.Visibility = ViewStates.Invisible;
             var currentUser = _businessUsers.FirstOrDefault(c => c.IsCurrentUser == 1);
             var users = _businessUsers.Where(c => c.IsCurrentUser == 0).ToList();
 
