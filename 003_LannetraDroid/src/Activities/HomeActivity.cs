@@ -260,6 +260,7 @@ namespace LanneTra.Droid.Activities
                     
                     intent.RemoveExtra("redirect");
                     intent.RemoveExtra("notification");
+                    notif = String.Empty;
                    
                 }
                 else // if this is not from notification
