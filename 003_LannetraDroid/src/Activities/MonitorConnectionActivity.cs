@@ -87,11 +87,11 @@ namespace LanneTra.Droid.Activities
          _localStorageManager = new LocalStorageManager();
          _user = _localStorageManager.ReadUserProfile(this);
          
-         // Every GlobalLayout pass runs ShowDisclamerPopUp again, and each run replaces
-         // _popupWindow with a new instance.
+         // Only the first GlobalLayout pass runs ShowDisclamerPopUp, while _popupWindow is still unset.
          _relative.ViewTreeObserver.GlobalLayout += (sender, args) =>
          {
-            ShowDisclamerPopUp();
+            if (_popupWindow == null)
+               ShowDisclamerPopUp();
          };
       }
       /// <summary>
@@ -156,9 +156,9 @@ namespace LanneTra.Droid.Activities
 
          if (deviceList.Any(i => !string.IsNullOrEmpty(i.Name)))
          {
-            // fromScan stays false here, so a DeviceConnectionException on this path starts
-            // another scan instead of showing the retry state.
-            await ConnectDevice(deviceList.FirstOrDefault(i => !string.IsNullOrEmpty(i.Name)));
+            // fromScan is true here, so a DeviceConnectionException on this path shows the
+            // retry state instead of starting another scan.
+            await ConnectDevice(deviceList.FirstOrDefault(i => !string.IsNullOrEmpty(i.Name)), false, true);
          }
          else
          {
