@@ -48,6 +48,7 @@ namespace LanneTra.Droid.Activities
         SubCycleDTO _subCycle;
         List<DrariZo.Models.DTO.TrainingItemDTO> _trainingItems;
         TrainingManager _trainingManager;
+        Task _planTask;
         private Android.Support.V7.Widget.Toolbar _toolbar;
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -131,7 +132,7 @@ namespace LanneTra.Droid.Activities
             SetTexts();
             // This is not awaited, so OnCreate returns before the plan is read or downloaded and
             // _subCycle is filled later.
-            LoadPlan();
+            _planTask = LoadPlan();
         }
 
         /// <summary>
@@ -165,10 +166,17 @@ namespace LanneTra.Droid.Activities
         }
 
 
-        private void _goToTestButton_Click(object sender, EventArgs e)
+        private async void _goToTestButton_Click(object sender, EventArgs e)
         {
             try
             {
+                await _planTask;
+                if (_subCycle == null)
+                {
+                    _planTask = LoadPlan();
+                    await _planTask;
+                }
+
                 TrainingDTO test = new TrainingDTO();
                 // 36 minutes is the sum of the six 6-minute exercises added below; keep the two in
                 // step if a duration changes.
