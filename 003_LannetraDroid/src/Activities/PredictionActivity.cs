@@ -248,6 +248,9 @@ namespace LanneTra.Droid.Activities
         /// </summary>
         private void _tabLayout_TabSelected(object sender, TabLayout.TabSelectedEventArgs e)
         {
+            if (_predictionDTO == null)
+                return;
+
             switch (e.Tab.Position)
             {
                 case 0:
@@ -295,7 +298,17 @@ namespace LanneTra.Droid.Activities
         {
             // The token read in OnCreate is used; the default shown distance is 5 km until a tab
             // is chosen.
-            _predictionDTO = await _requests.RequestPerformancePredictionAsyncV2(_token);
+            try
+            {
+                _predictionDTO = await _requests.RequestPerformancePredictionAsyncV2(_token);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+
+            if (_predictionDTO == null)
+                return;
 
 
            
@@ -369,6 +382,9 @@ namespace LanneTra.Droid.Activities
             lp.Width = (int)(screenWidthInPixels * percentage);
 
             _dotsBackgroundFillingLinear.LayoutParameters = lp;
+
+            if (_dates == null || _predictions == null)
+                return;
 
             // Progress 0 and 1 both show the first point, and progress 17 shows index 16, the
             // final point.
