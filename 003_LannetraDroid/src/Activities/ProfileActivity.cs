@@ -216,8 +216,12 @@ namespace LanneTra.Droid.Activities
 
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
-            // Any selected menu item, not only the edit item, opens the edit popup.
-            LoadEditProfilePopUp();
+            // Any selected menu item, not only the edit item, opens the edit popup when a profile
+            // is loaded.
+            if (_userProfile != null)
+            {
+                LoadEditProfilePopUp();
+            }
             return base.OnOptionsItemSelected(item);
         }
 
@@ -432,12 +436,10 @@ namespace LanneTra.Droid.Activities
                     _userProfile.PublicUsername = _usernameEditText.Text;
 
                     // Picture bytes are sent only when a picture was chosen since the last
-                    // successful save; the local buffer is then cleared so the bytes are not kept
-                    // alive twice.
+                    // successful save; the local buffer is cleared only after a successful save.
                     if (_pictureChanged)
                     {
                         _userProfile.ProfilePictureBytes = _profilePictureBytes;
-                        _profilePictureBytes = null;
                     }
 
                     // update informations with given new informations
@@ -451,9 +453,10 @@ namespace LanneTra.Droid.Activities
                     UpdateProfileViews();
 
                     // The flag is reset only on success; if the request throws, the alert is shown
-                    // and _pictureChanged stays true. _profilePictureBytes is already null by
-                    // then, but the bytes are still on _userProfile for the next attempt.
+                    // and _pictureChanged stays true. _profilePictureBytes still holds the bytes
+                    // for the next attempt.
                     _pictureChanged = false;
+                    _profilePictureBytes = null;
                 }
                 catch (System.Exception)
                 {
@@ -686,9 +689,7 @@ namespace LanneTra.Droid.Activities
                 }
                 
                 _userProfileEditImageView.SetImageBitmap(imageBitmap);
-                // The bitmap is recycled only after it has been compressed into the byte array and
-                // handed to the preview.
-                imageBitmap.Recycle();
+                // The preview keeps the bitmap, so it is not recycled here.
                 imageBitmap = null;
             }
 
