@@ -119,6 +119,7 @@ namespace LanneTra.Droid.Activities
             }
             else
             {
+                _referrals = new List<ReferralDTO>();
                 // On a failed load the dialog's Ok button closes the screen, since there is
                 // nothing to show.
                 var builder = new AlertDialog.Builder(this, Resource.Style.AlertDialogCustom);
