@@ -84,7 +84,10 @@ namespace LanneTra.Droid.Activities {
 			_toolbar.SetNavigationIcon(Resource.Drawable.back);
 			LoadTypefaces();
 			_toolbar.SetTitleTextColor((int)Android.Graphics.Color.Black);
-			GetActionBarTextView().Typeface = _nunitoExtraBoldTypeface;
+			TextView titleTextView = GetActionBarTextView();
+			if (titleTextView != null) {
+				titleTextView.Typeface = _nunitoExtraBoldTypeface;
+			}
 			_toolbar.NavigationIcon.SetColorFilter(Android.Graphics.Color.Black, PorterDuff.Mode.Multiply);
 
 			_toolbar.NavigationClick += (object sender, Toolbar.NavigationClickEventArgs e) => {
