@@ -370,8 +370,8 @@ namespace LanneTra.Droid.Activities
         void _shareButton_Click(object sender, EventArgs e)
         {
             // Shares the preview as it is currently drawn, not the raw _bitmap. Nothing happens
-            // until a picture has been loaded.
-            if (_bitmap != null) {
+            // until a picture has been loaded and the preview holds a bitmap.
+            if (_bitmap != null && (_previewImageView.Drawable as Android.Graphics.Drawables.BitmapDrawable)?.Bitmap != null) {
                 // If the device cannot show the photo share dialog, a notice is shown instead of
                 // trying to share.
                 if (ShareDialog.CanShow (Java.Lang.Class.FromType (typeof(SharePhotoContent)))) {
