@@ -65,8 +65,8 @@ namespace LanneTra.Droid.Adapters
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
 			View view = convertView;
-			// Rows are recycled, so every field below is rewritten on each call. Only the
-			// heart-rate texts are left as they were when the test has no heart rates.
+			// Rows are recycled, so every field below is rewritten on each call. The
+			// heart-rate texts are cleared when the test has no heart rates.
 			if (view == null) { view = _inflator.Inflate(Resource.Layout.performance_feedback_dot_list_item, parent, false); }
 
 			TextView dateTextView = view.FindViewById<TextView>(Resource.Id.performance_feedback_dot_title);
@@ -126,8 +126,8 @@ namespace LanneTra.Droid.Adapters
 						_resourceManager.GetString("app-graph-36mTestOf", _cultureInfo),
 						test.StartTime.ToString("d"));
 
-				// Heart-rate text is set only when samples exist. Otherwise a recycled row keeps
-				// the previous test's values.
+				// Heart-rate text is set only when samples exist. Otherwise it is cleared so a
+				// recycled row does not keep the previous test's values.
 				if (test.HeartRates != null && test.HeartRates.Any())
 				{
 					// The "0" format rounds to a whole number, so 142.6 shows as "143bpm".
@@ -135,6 +135,13 @@ namespace LanneTra.Droid.Adapters
 					hrFinish.Text = string.Format("{0}bpm", test.Laps[1].AverageHeartRate.ToString("0"));
 					hrPerfect.Text = string.Format("{0}bpm", test.Laps[2].AverageHeartRate.ToString("0"));
 					hrSession.Text = string.Format("{0}bpm", test.Laps[4].AverageHeartRate.ToString("0"));
+				}
+				else
+				{
+					hrStart.Text = string.Empty;
+					hrFinish.Text = string.Empty;
+					hrPerfect.Text = string.Empty;
+					hrSession.Text = string.Empty;
 				}
 
 				// The "f1" format keeps one decimal, so 10.25 shows as about "10.3km/h", with the
@@ -179,6 +186,10 @@ namespace LanneTra.Droid.Adapters
 					{
 						hrTest.Text = string.Format("{0}bpm", test.AverageHeartRate.ToString("0"));
 					}
+				}
+				else
+				{
+					hrTest.Text = string.Empty;
 				}
 			}
 
