@@ -46,9 +46,9 @@ namespace LanneTra.Droid.Adapters
         /// </summary>
         public override int Count => _laps.Count + 1;
         /// <summary>
-        /// The indexer reads the list directly, without the one-row shift that GetView uses.
+        /// The indexer applies the same one-row shift that GetView uses.
         /// </summary>
-        public override LapDTO this[int position] => _laps[position];
+        public override LapDTO this[int position] => position == 0 ? _currentLap : _laps[position - 1];
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
