@@ -44,7 +44,7 @@ namespace LanneTra.Droid.Fragments
         {
             // empty for default constructor
             _lapList = new List<LapDTO>();
-            // Without a caller, the view creation below fails on _caller.GetLock(); this form only
+            // Without a caller, the view creation below takes the hosting activity; this form only
             // sets up empty state.
             _lapCalculation = new LapCalculation();
         }
@@ -110,7 +110,11 @@ namespace LanneTra.Droid.Fragments
             _lapButton.Click += _lapButton_Click;
             // The button starts disabled while the activity reports a lock; SetLock changes it
             // later.
-            _lapButton.Enabled = !_caller.GetLock();
+            if (_caller == null)
+            {
+                _caller = Activity as TrackingActivity;
+            }
+            _lapButton.Enabled = _caller == null || !_caller.GetLock();
 
             Typeface tf_bold = Typeface.CreateFromAsset(Activity.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
             _timerTextView.Typeface = tf_bold;
