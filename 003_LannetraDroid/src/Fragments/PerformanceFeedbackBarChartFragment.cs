@@ -173,9 +173,10 @@ namespace LanneTra.Droid.Fragments
                         speeds.Add(item.AverageSpeed);
                 }
             }
-            // The axis starts 2 km/h below the slowest qualifying speed. Min() throws if no test
-            // produced a speed, including when the list is empty.
-            _minSpeed = (float)(speeds.Min() - 2);
+            // The axis starts 2 km/h below the slowest qualifying speed. If no test produced a
+            // speed, including when the list is empty, the axis minimum keeps its default.
+            if (speeds.Any())
+                _minSpeed = (float)(speeds.Min() - 2);
 
             InitializeViewComponents();
             InitializeFontTypeFace();
