@@ -65,7 +65,7 @@ namespace LanneTra.Droid.Helpers
                         // Example: 6 items in 3 spans give rowCount 2, so positions 3 to 5 get the
                         // bottom gap. Nothing is set when the layout manager is not a
                         // GridLayoutManager.
-                        int rowCount = itemCount / totalSpanCount;
+                        int rowCount = (itemCount + totalSpanCount - 1) / totalSpanCount;
 
                         outRect.Left = spacing;
                         outRect.Right = position % totalSpanCount == totalSpanCount - 1 ? spacing : 0;
