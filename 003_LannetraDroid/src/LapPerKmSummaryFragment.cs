@@ -83,7 +83,7 @@ namespace LanneTra.Droid
                 {
                     // A LatitudeKalman of exactly 0.0 means no filtered value, so the raw
                     // coordinates are used for this segment.
-                    if (_locationPoints[i].LatitudeKalman == 0.0)
+                    if (_locationPoints[i].LatitudeKalman == 0.0 || _locationPoints[i + 1].LatitudeKalman == 0.0)
                     {
                         totalDistance += DistanceCalculation.Distance(_locationPoints[i].Latitude, _locationPoints[i].Longitude, _locationPoints[i + 1].Latitude, _locationPoints[i + 1].Longitude, 'K');
                     }
