@@ -1257,10 +1257,9 @@ namespace LanneTra.Droid
                 var myStringBuilder = new System.Text.StringBuilder();
                 myStringBuilder.Append(TrainingFileName);
                 var dt = DateTime.Now;
-                // The date parts are not zero-padded, so names can collide within the same second
-                // or across different times. For example, 1/12 at 1:02:03 and 11/2 at 1:02:03 both
-                // give "11220191…". A collision overwrites the earlier training.
-                myStringBuilder.Append(string.Format("{0}{1}{2}{3}{4}{5}", dt.Day, dt.Month, dt.Year, dt.Hour, dt.Minute, dt.Second));
+                // The date parts are zero-padded, so names can only collide within the same
+                // second. A collision overwrites the earlier training.
+                myStringBuilder.Append(string.Format("{0:D2}{1:D2}{2}{3:D2}{4:D2}{5:D2}", dt.Day, dt.Month, dt.Year, dt.Hour, dt.Minute, dt.Second));
                 myStringBuilder.Append(".training");
 
                 using (var writer = new StreamWriter(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Slash + GetLogin(context), myStringBuilder.ToString()), false))
