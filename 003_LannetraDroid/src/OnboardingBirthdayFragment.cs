@@ -87,10 +87,10 @@ namespace LanneTra.Droid
                 // This fragment is now the visible one
                 else
                 {
-                    if (Activity != null)
+                    if (Activity != null && _activity != null)
                     {
-                        // Uses _activity._user even though only Activity was checked; a null
-                        // _activity here would throw.
+                        // Uses _activity._user, so both the host and the cached activity are
+                        // checked first.
                         AnalyticsService.OnboardingBirthdateEvent(Activity, _activity._user);
                     }
 
