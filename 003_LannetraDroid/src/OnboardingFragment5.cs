@@ -102,10 +102,10 @@ namespace LanneTra.Droid
                 base.UserVisibleHint = value;
 
                 // Analytics go out each time the page is shown. _activity is only set in
-                // OnCreateView, and the Activity check does not guard against it being null.
+                // OnCreateView, so the attached Activity is used here instead.
                 if (value && Activity != null)
                 {
-                    AnalyticsService.OnboardingWeekAvailabilityEvent(Activity, _activity._user);
+                    AnalyticsService.OnboardingWeekAvailabilityEvent(Activity, ((OnboardingActivity)Activity)._user);
                 }
             }
         }
@@ -192,14 +192,13 @@ namespace LanneTra.Droid
 
             // On re-edit, a first entry above 0 means a fixed length was chosen. All entries share
             // one value, so the first is enough. Setting Checked here runs the handlers, which
-            // write the picker's current value into the array before Value is restored on the next
-            // line.
+            // write the picker's current value into the array, so Value is restored first.
             if (_activity.GoDirectlyToBT && OnboardingActivity._requirements.UserAvailability.FirstOrDefault() > 0)
             {
+                _picker.Value = OnboardingActivity._requirements.UserAvailability.FirstOrDefault();               
                 _hasLannetraScheduleSwitch.Checked = false;
                 _hasNoLannetraScheduleSwitch.Checked = true;
                 _pickerLinear.Visibility = ViewStates.Visible;
-                _picker.Value = OnboardingActivity._requirements.UserAvailability.FirstOrDefault();               
             }
 
             return _view;
@@ -217,7 +216,7 @@ namespace LanneTra.Droid
 
 				if (value && Activity != null)
 				{
-					AnalyticsService.OnboardingSessionAvailabilityEvent(Activity, _activity._user);
+					AnalyticsService.OnboardingSessionAvailabilityEvent(Activity, ((OnboardingActivity)Activity)._user);
                 }
 			}
 		}
