@@ -61,7 +61,7 @@ namespace LanneTra.Droid
                 // This fragment is now the visible one
                 if (value == true && Activity != null)
                 {
-                    AnalyticsService.OnboardingGoalEvent(Activity, _activity._user);
+                    AnalyticsService.OnboardingGoalEvent(Activity, ((OnboardingActivity) Activity)._user);
                 }
             }
         }
