@@ -105,7 +105,7 @@ namespace LanneTra.Droid
                 // This fragment is now the visible one
                 else
                 {
-                    if (Activity != null)
+                    if (Activity != null && _activity != null)
                     {
                         // Logs the step before the picker is reset, so the event carries the
                         // user's height as it stood on entry.
