@@ -200,7 +200,7 @@ namespace LanneTra.Droid
 
             if (deviceList.Any(i => !string.IsNullOrEmpty(i.Name)))
             {
-                await ConnectDevice(deviceList.FirstOrDefault(i => !string.IsNullOrEmpty(i.Name)));
+                await ConnectDevice(deviceList.FirstOrDefault(i => !string.IsNullOrEmpty(i.Name)), false, true);
             }
             else
             {
@@ -233,6 +233,7 @@ namespace LanneTra.Droid
                 catch
                 {
                     _localStorageManager.DeleteBelt(this.Activity);
+                    ScanForDevices();
                 }
             }
             else
@@ -280,7 +281,7 @@ namespace LanneTra.Droid
                 var batService = await device.GetServiceAsync(Guid.Parse("0000180f-0000-1000-8000-00805f9b34fb"));
 
                 _hrChar = await hrService.GetCharacteristicAsync(Guid.Parse("00002a37-0000-1000-8000-00805f9b34fb"));
-                var batChar = await batService.GetCharacteristicAsync(Guid.Parse("00002a19-0000-1000-8000-00805f9b34fb"));
+                var batChar = batService != null ? await batService.GetCharacteristicAsync(Guid.Parse("00002a19-0000-1000-8000-00805f9b34fb")) : null;
 
                 _hrChar.ValueUpdated += (o, args) =>
                 {
@@ -446,7 +447,6 @@ namespace LanneTra.Droid
         /// </summary>
         void ShowBeltConnectionPopUp()
         {
-            InitializeBluetooth();
             _disclamerLinear.Visibility = ViewStates.Gone;
             _monitorConnectionLinear.Visibility = ViewStates.Visible;
             _progressBar.Visibility = ViewStates.Visible;
@@ -459,8 +459,7 @@ namespace LanneTra.Droid
             _topButton.Click -= _showScan_Click;
             _topButton.Click += _retryPairing_Click;
             _topButton.Visibility = ViewStates.Gone;
-
-            ScanForDevices();
+            InitializeBluetooth();
         }
 
         void _retryPairing_Click(object sender, EventArgs e)
