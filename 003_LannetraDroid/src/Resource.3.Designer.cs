@@ -503,7 +503,8 @@ namespace LanneTra.Droid {
                 CrashlyticsKit.Crashlytics.Instance.RecordException(e);
             }
 
-            return false;
+            Android.Net.NetworkInfo mobileInfo = _connectivityService.GetNetworkInfo(Android.Net.ConnectivityType.Mobile);
+            return mobileInfo != null && mobileInfo.IsConnected;
         }
 
         private void EnableWifi()
