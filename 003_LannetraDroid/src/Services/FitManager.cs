@@ -42,6 +42,7 @@ namespace LanneTra.Droid.Services
          */
         public Dictionary<string, int> GetFits(ActivityDTO activityDTO)
         {
+            _pointsDictionary = new Dictionary<string, int>();
             // Read before the null check, so a null activityDTO fails here rather than reaching
             // the else branch.
             int monthActivity = _storageManager.GetLastHourFitAcitivities(activityDTO.StartTime, _context);
@@ -93,8 +94,7 @@ namespace LanneTra.Droid.Services
 
           
 
-            // The dictionary is shared across calls on this instance, so a second GetFits on the
-            // same FitManager can throw on duplicate keys.
+            // Each call builds a new dictionary, so earlier results are not carried over.
             return _pointsDictionary;
         }
 
