@@ -237,6 +237,11 @@ namespace Services
 
             _activityType = activityInProgress.ActivityType;
 
+            if (_lapList == null)
+            {
+                _lapList = new List<LapDTO>();
+            }
+
             // Equal counts mean the run was not paused when it stopped. A pause is added at the
             // time of the last stored point, which keeps pauses and resumes paired and excludes
             // the dead time from the duration.
@@ -328,14 +333,14 @@ namespace Services
         }
 
         /// <summary>
-        /// Marks heart rate as available on the first reading, even if that reading is 0. A reading
+        /// Marks heart rate as available on the first non-zero reading. A reading
         /// of 0 never replaces _currentHeartrate and is not shown. Parse errors are dropped.
         /// </summary>
         public void UpdateHeartrateData(string heartrate)
         {
             try
             {
-                if(!_isHeartrateAvailable)
+                if(!_isHeartrateAvailable && Convert.ToInt32(heartrate) != 0)
                 {
                     _isHeartrateAvailable = true;
                 }
@@ -934,6 +939,7 @@ namespace Services
                             {
                                 _isHeartrateAvailable = false;
                                 ActivityInProgressStorageManager.DeleteAllHR(_user.Email);
+                                _heartrates.Clear();
                                 _totalHeartrate = 0;
                                 _averageHeartrate = 0;
                                 _currentHeartrate = null;
@@ -1520,7 +1526,7 @@ namespace Services
                     // _pausesInThisLap entries.
                     for (int i = _pauses.Count - 1; i >= _pauses.Count - _pausesInThisLap; i--)
                     {
-                        timeOfPauses += _resumes[i].Subtract(_pauses[i]);
+                        timeOfPauses += (i < _resumes.Count ? _resumes[i] : DateTime.Now).Subtract(_pauses[i]);
                     }
 
                     lap.TotalDuration = DateTime.Now.Subtract(lap.StartTime).Subtract(timeOfPauses);
@@ -1641,6 +1647,12 @@ namespace Services
             {
                 _speaker.Stop();
                 _speaker.Shutdown();
+            }
+
+            if (_timer != null)
+            {
+                _timer.Stop();
+                _timer.Dispose();
             }
 
             base.OnDestroy();
