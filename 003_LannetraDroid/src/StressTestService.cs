@@ -1225,8 +1225,8 @@ namespace LanneTra.Droid
                 // values.
                 if (_totalDistance >= 0.01)
                 {
-                    // This uses _duration, the remaining time, not the elapsed time.
-                    double averagePace = _duration.TotalMinutes / _totalDistance;
+                    // The elapsed time is the item's length minus the remaining time.
+                    double averagePace = _currentTotalDuration.Subtract(_duration).TotalMinutes / _totalDistance;
 
                     if (!double.IsInfinity(averagePace) && !double.IsNaN(averagePace))
                     {
@@ -1733,17 +1733,17 @@ namespace LanneTra.Droid
         {
             try
             {
-                _isHeartrateAvailable = true;
                 var currenthr = Convert.ToInt32(heartrate);
                 HeartRateDTO currentheartrate = new HeartRateDTO();
                 currentheartrate.HeartRate = currenthr;
                 currentheartrate.Time = new DateTime(DateTime.Now.Ticks, DateTimeKind.Unspecified);
 
-                // A zero reading marks the belt as available but does not replace the last
+                // A zero reading neither marks the belt as available nor replaces the last
                 // non-zero value.
                 if (currentheartrate.HeartRate != 0)
                 {
                     _currentHeartrate = currentheartrate;
+                    _isHeartrateAvailable = true;
 
                     _intent.PutExtra("Action", "UpdateInstants");
                     _intent.PutExtra("InstantHR", _currentHeartrate.HeartRate);
