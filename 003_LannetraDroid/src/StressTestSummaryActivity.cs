@@ -157,10 +157,8 @@ namespace LanneTra.Droid
             double vma = distance * 10;
             _user.VMA = vma;
 
-            // InitializeViewComponents runs a second time here because _outdoorActivity is only
-            // set after the first call. Without this second call, the map and lap fragments would
-            // not be created from the activity's data.
-            InitializeViewComponents();
+            // InitializeViewComponents ran above, after _outdoorActivity was set, so the map and
+            // lap fragments are already created from the activity's data.
             InitializeActivityText();
             ShowFits();
             Crashlytics.Instance.Log("OnCreateStressTestSummaryActivity");
