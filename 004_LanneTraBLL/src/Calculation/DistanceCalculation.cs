@@ -11,8 +11,9 @@ namespace LanneTra.BLL.Calculation
         {
             double theta = lon1 - lon2;
             double dist = Math.Sin(deg2rad(lat1)) * Math.Sin(deg2rad(lat2)) + Math.Cos(deg2rad(lat1)) * Math.Cos(deg2rad(lat2)) * Math.Cos(deg2rad(theta));
-            // Rounding can push the cosine just past 1 for identical points, and Acos then returns
-            // NaN.
+            // Rounding can push the cosine just past 1 for identical points, so it is kept within
+            // [-1, 1] before Acos.
+            dist = Math.Max(-1.0, Math.Min(1.0, dist));
             dist = Math.Acos(dist);
             dist = rad2deg(dist);
             // Each degree of arc is 60 nautical miles, and 1.1515 converts that to statute miles;
