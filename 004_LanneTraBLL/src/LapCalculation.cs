@@ -15,8 +15,7 @@ namespace LanneTra.BLL
             try
             {
                 var elevationGain = new List<double>();
-                // Because this starts at 0, the first counted rise must reach at least 0.7 in
-                // absolute altitude.
+                // This is set to the first altitude in the lap once the points are collected.
                 double last = 0;
 
                 var lopsList = new List<double>();
@@ -30,14 +29,16 @@ namespace LanneTra.BLL
                     }
                 }
 
+                last = lopsList.FirstOrDefault();
+
                 for (int i = 1; i < lopsList.Count; i++)
                 {
                     // A rise only counts once the altitude is at least 0.7 above the last counted
-                    // altitude, which keeps small GPS jitter out. Only the single step's rise is
-                    // added, though. For example, 100 to 100.5 to 101 counts just 0.5.
+                    // altitude, which keeps small GPS jitter out. The whole rise since that
+                    // altitude is added. For example, 100 to 100.5 to 101 counts 1.
                     if ((lopsList[i - 1] < lopsList[i]) && (lopsList[i] - last) >= 0.7)
                     {
-                        elevationGain.Add(lopsList[i] - lopsList[i - 1]);
+                        elevationGain.Add(lopsList[i] - last);
                         last = lopsList[i];
                     }
                 }
@@ -56,7 +57,7 @@ namespace LanneTra.BLL
             try
             {
                 var elevationGain = new List<double>();
-                // Starting at MaxValue lets the first descent always pass the 0.7 threshold.
+                // This is set to the first altitude in the lap once the points are collected.
                 double last = double.MaxValue;
 
                 var lopsList = new List<double>();
@@ -68,13 +69,15 @@ namespace LanneTra.BLL
                     }
                 }
 
+                last = lopsList.FirstOrDefault();
+
                 for (int i = 1; i < lopsList.Count; i++)
                 {
                     // This mirrors the gain rule: a drop counts once the altitude is at least 0.7
-                    // below the last counted point, and only the step's own drop is added.
+                    // below the last counted point, and the whole drop since that point is added.
                     if ((lopsList[i - 1] > lopsList[i]) && (last - lopsList[i]) >= 0.7)
                     {
-                        elevationGain.Add(lopsList[i - 1] - lopsList[i]);
+                        elevationGain.Add(last - lopsList[i]);
                         last = lopsList[i];
                     }
                 }

@@ -50,15 +50,15 @@ namespace LanneTra.Tests
         [Fact]
         public void ElevationGainCountsOnlyRisesOfAtLeast07()
         {
-            // 100 -> 100.5 counts 0.5 (0.5 above the start at 0); 100.5 -> 101 is only 0.5 above it.
-            Assert.Equal(0.5, new LapCalculation().CalculateElevationGainForLap(Points(100, 100.5, 101, 99, 100), T0, T0.AddSeconds(10)), 6);
+            // 100 -> 100.5 is only 0.5 above the lap's first altitude; 101 is 1 above it and counts 1.
+            Assert.Equal(1, new LapCalculation().CalculateElevationGainForLap(Points(100, 100.5, 101, 99, 100), T0, T0.AddSeconds(10)), 6);
         }
 
         [Fact]
         public void ElevationLossCountsOnlyDropsOfAtLeast07()
         {
-            // 101 -> 100.5 counts 0.5; 100.5 -> 100 is too small; 100 -> 99.2 is 1.3 below 100.5: 0.8.
-            Assert.Equal(1.3, new LapCalculation().CalculateElevationLossForLap(Points(101, 100.5, 100, 99.2), T0, T0.AddSeconds(10)), 6);
+            // 101 -> 100.5 is too small; 100 is 1 below 101 and counts 1; 99.2 is 0.8 below 100: 0.8.
+            Assert.Equal(1.8, new LapCalculation().CalculateElevationLossForLap(Points(101, 100.5, 100, 99.2), T0, T0.AddSeconds(10)), 6);
         }
 
         [Fact]
