@@ -66,7 +66,7 @@ namespace LanneTra.Droid
                 // the hint can be set before the fragment is attached.
                 base.UserVisibleHint = value;
 
-                if (value && Activity != null)
+                if (value && Activity != null && _activity != null)
                 {
                     AnalyticsService.OnboardingGenderEvent(Activity, _activity._user);
                 }

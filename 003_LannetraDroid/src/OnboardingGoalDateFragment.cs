@@ -140,7 +140,7 @@ namespace LanneTra.Droid
                 }
                 else 
                 {
-                    if (Activity != null) 
+                    if (Activity != null && _activity != null) 
                     {
                         // Logged every time the page becomes visible, not only the first time.
                         AnalyticsService.OnboardingGoalDateEvent(Activity, _activity._user);

@@ -176,7 +176,7 @@ namespace LanneTra.Droid
             set
             {
                 base.UserVisibleHint = value;
-                if (value && this.Activity != null)
+                if (value && this.Activity != null && _activity != null)
                 {
                     AnalyticsService.OnboardingBluetoothEvent(this.Activity, _activity._user);
                 }

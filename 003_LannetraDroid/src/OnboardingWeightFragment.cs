@@ -103,7 +103,7 @@ namespace LanneTra.Droid
                 // This fragment is now the visible one
                 else
                 {
-                    if (Activity != null)
+                    if (Activity != null && _activity != null)
                     {
                         // Logs the step before the picker is reset, so the event carries the
                         // user's weight as it stood on entry.
