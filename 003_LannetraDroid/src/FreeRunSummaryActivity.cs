@@ -473,24 +473,25 @@ namespace LanneTra.Droid
         /// <summary>
         /// Sums climbs and descents only once altitude has moved at least 0.7 from the last
         /// recorded breakpoint, which filters out small noise. Each recorded step is the difference
-        /// between neighbouring points, not the difference from the breakpoint.
+        /// from the breakpoint.
         /// </summary>
         public void GetHeightDifference()
         {
             _positiveHeight = new List<double>();
             _negativeHeight = new List<double>();
-            // The breakpoint starts at 0 rather than at the first point's altitude.
+            // The breakpoint starts at the first point's altitude.
             var lastBreakpoint = 0.0;
             List<LocationPointDTO> locationPoints = _outdoorActivity.LocationPoints;
             if (locationPoints != null)
             {
+                lastBreakpoint = locationPoints.Count > 0 ? locationPoints[0].Altitude : 0.0;
                 for (int i = 1; i < locationPoints.Count; i++)
                 {
                     if (locationPoints[i - 1].Altitude < locationPoints[i].Altitude)
                     {
                         if (locationPoints[i].Altitude - lastBreakpoint >= 0.7)
                         {
-                            _positiveHeight.Add(locationPoints[i].Altitude - locationPoints[i - 1].Altitude);
+                            _positiveHeight.Add(locationPoints[i].Altitude - lastBreakpoint);
                             lastBreakpoint = locationPoints[i].Altitude;
                         }
                     }
@@ -498,7 +499,7 @@ namespace LanneTra.Droid
                     {
                         if (lastBreakpoint - locationPoints[i].Altitude >= 0.7)
                         {
-                            _negativeHeight.Add(locationPoints[i - 1].Altitude - locationPoints[i].Altitude);
+                            _negativeHeight.Add(lastBreakpoint - locationPoints[i].Altitude);
                             lastBreakpoint = locationPoints[i].Altitude;
                         }
                     }

@@ -339,7 +339,7 @@ namespace LanneTra.Droid
         /// <summary>
         /// Altitude changes count only once they move at least 0.7 m away from the last altitude
         /// that was counted. This keeps GPS jitter out of the climb and descent totals. The
-        /// reference starts at 0, not at the first point's altitude.
+        /// reference starts at the first point's altitude.
         /// </summary>
         public void GetHeightDifference()
         {
@@ -350,6 +350,7 @@ namespace LanneTra.Droid
 
             if (_outdoorActivity.LocationPoints != null)
             {
+                lastAltitude = _outdoorActivity.LocationPoints.Count > 0 ? _outdoorActivity.LocationPoints[0].Altitude : 0;
                 for (int i = 1; i < _outdoorActivity.LocationPoints.Count; i++)
                 {
                     // Going Up
@@ -357,10 +358,8 @@ namespace LanneTra.Droid
                     {
                         if ((_outdoorActivity.LocationPoints[i].Altitude - lastAltitude) >= 0.7)
                         {
-                            // What is stored is the step between neighbouring points, not the
-                            // distance from the last counted altitude. So the sum can be smaller
-                            // than the total change.
-                            _positiveHeight.Add(_outdoorActivity.LocationPoints[i].Altitude - _outdoorActivity.LocationPoints[i - 1].Altitude);
+                            // What is stored is the distance from the last counted altitude.
+                            _positiveHeight.Add(_outdoorActivity.LocationPoints[i].Altitude - lastAltitude);
                             lastAltitude = _outdoorActivity.LocationPoints[i].Altitude;
                         }
                     }
@@ -369,7 +368,7 @@ namespace LanneTra.Droid
                     {
                         if ((lastAltitude - _outdoorActivity.LocationPoints[i].Altitude) >= 0.7)
                         {
-                            _negativeHeight.Add(_outdoorActivity.LocationPoints[i - 1].Altitude - _outdoorActivity.LocationPoints[i].Altitude);
+                            _negativeHeight.Add(lastAltitude - _outdoorActivity.LocationPoints[i].Altitude);
                             lastAltitude = _outdoorActivity.LocationPoints[i].Altitude;
                         }
                     }

@@ -424,6 +424,7 @@ namespace LanneTra.Droid.Activities
             var locationPoints = _outdoorActivity.LocationPoints;
             if (locationPoints != null)
             {
+                difference = locationPoints.Count > 0 ? locationPoints[0].Altitude : 0.0;
                 // Starting at 1 pairs each point with its predecessor. Fewer than two points leave
                 // both lists empty.
                 for (int i = 1; i < locationPoints.Count; i++)
@@ -431,15 +432,14 @@ namespace LanneTra.Droid.Activities
                     if (locationPoints[i - 1].Altitude < locationPoints[i].Altitude)
                     {
                         // "difference" holds the altitude at the last counted change and starts at
-                        // 0. A climb counts only once the altitude is at least 0.7 m above that
+                        // the first point's. A climb counts only once the altitude is at least 0.7 m above that
                         // reference. For example, with the reference at 100.0, 100.5 is skipped
                         // and 100.8 is counted.
                         if (locationPoints[i].Altitude - difference >= 0.7)
                         {
-                            // This records only the step from the previous point, not the total
-                            // change since the reference. The reference then moves to the current
-                            // altitude.
-                            _positiveHeight.Add(locationPoints[i].Altitude - locationPoints[i - 1].Altitude);
+                            // This records the total change since the reference. The reference
+                            // then moves to the current altitude.
+                            _positiveHeight.Add(locationPoints[i].Altitude - difference);
                             difference = locationPoints[i].Altitude;
                         }
                     }
@@ -449,7 +449,7 @@ namespace LanneTra.Droid.Activities
                         // counted altitude. Equal altitudes also take this branch.
                         if (difference - locationPoints[i].Altitude >= 0.7)
                         {
-                            _negativeHeight.Add(locationPoints[i - 1].Altitude - locationPoints[i].Altitude);
+                            _negativeHeight.Add(difference - locationPoints[i].Altitude);
                             difference = locationPoints[i].Altitude;
                         }
                     }
