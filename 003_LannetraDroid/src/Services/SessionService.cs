@@ -1793,17 +1793,17 @@ namespace LanneTra.Droid.Services
         {
             try
             {
-                _isHeartrateAvailable = true;
                 int value = System.Convert.ToInt32(heartrate);
                 var hr = new HeartRateDTO();
                 hr.HeartRate = value;
                 hr.Time = new DateTime(DateTime.Now.Ticks, DateTimeKind.Unspecified);
 
-                // A zero reading does not replace the last valid reading, so the UI and stored
-                // samples keep the previous value.
+                // A zero reading neither marks the belt as available nor replaces the last valid
+                // reading, so the UI and stored samples keep the previous value.
                 if (hr.HeartRate != 0)
                 {
                     _currentHeartrate = hr;
+                    _isHeartrateAvailable = true;
                     _intent.PutExtra("Action", "UpdateHRUI");
                     _intent.PutExtra("HR", hr.HeartRate);
                     SendBroadcast(_intent);
