@@ -717,7 +717,11 @@ namespace LanneTra.Droid.Activities
 		private void SetFontsAndColors ( )
 		{
 			_toolbar.SetTitleTextColor ( (int)Color.Black );
-			GetActionBarTextView ( ).Typeface = _nunitoExtraBoldTypeface;
+			TextView titleTextView = GetActionBarTextView ( );
+			if ( titleTextView != null )
+			{
+				titleTextView.Typeface = _nunitoExtraBoldTypeface;
+			}
 			_toolbar.NavigationIcon = _toolbar.NavigationIcon.Mutate ( );
 			_toolbar.NavigationIcon.SetColorFilter ( Color.Black , PorterDuff.Mode.Multiply );
 			_mainData1Value.Typeface = _titilliumBoldItalicTypeface;
