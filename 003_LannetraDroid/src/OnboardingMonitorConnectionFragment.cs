@@ -196,7 +196,7 @@ namespace LanneTra.Droid
                 deviceList.Add(a.Device);
             };
 
-            await _adapter.StartScanningForDevicesAsync();
+            await _adapter.StartScanningForDevicesAsync(new[] { Guid.Parse("0000180d-0000-1000-8000-00805f9b34fb") });
 
             if (deviceList.Any(i => !string.IsNullOrEmpty(i.Name)))
             {

@@ -151,7 +151,7 @@ namespace LanneTra.Droid.Activities
          _adapter.DeviceDiscovered += (s, a) => { deviceList.Add(a.Device); };
 
          // scan for devices
-         await _adapter.StartScanningForDevicesAsync(null, null, false);
+         await _adapter.StartScanningForDevicesAsync(new[] { Guid.Parse("0000180d-0000-1000-8000-00805f9b34fb") }, null, false);
          // take the first device with a name 
 
          if (deviceList.Any(i => !string.IsNullOrEmpty(i.Name)))
