@@ -1621,13 +1621,13 @@ namespace LanneTra.Droid.Activities
         {
             try
             {
-                // Both services must be present. If either lookup or characteristic lookup fails,
-                // the whole setup is abandoned silently, including heart-rate updates.
+                // The heart-rate service must be present. If its lookup or characteristic lookup
+                // fails, the whole setup is abandoned silently; a missing battery service is skipped.
                 IService hrService = await device.GetServiceAsync(Guid.Parse("0000180d-0000-1000-8000-00805f9b34fb"));
                 IService batService = await device.GetServiceAsync(Guid.Parse("0000180f-0000-1000-8000-00805f9b34fb"));
 
                 _hrChar = await hrService.GetCharacteristicAsync(Guid.Parse("00002a37-0000-1000-8000-00805f9b34fb"));
-                _batChar = await batService.GetCharacteristicAsync(Guid.Parse("00002a19-0000-1000-8000-00805f9b34fb"));
+                _batChar = batService != null ? await batService.GetCharacteristicAsync(Guid.Parse("00002a19-0000-1000-8000-00805f9b34fb")) : null;
 
                 // Handlers are added each time this runs, and it runs on every OnStart. Repeated
                 // starts can therefore attach more than one handler to the same characteristic
@@ -1647,7 +1647,7 @@ namespace LanneTra.Droid.Activities
                     }
                 };
 
-                _batChar.ValueUpdated += (sender, e) =>
+                if (_batChar != null) _batChar.ValueUpdated += (sender, e) =>
                 {
                     byte[] bytes = _batChar.Value;
 
@@ -1661,7 +1661,7 @@ namespace LanneTra.Droid.Activities
                 // Updates are started only after the handlers are attached, so the first
                 // notifications are not missed.
                 await _hrChar.StartUpdatesAsync();
-                await _batChar.StartUpdatesAsync();
+                if (_batChar != null) await _batChar.StartUpdatesAsync();
             }
             catch
             {

@@ -245,15 +245,15 @@ namespace LanneTra.Droid.Activities
             var batteryServiceGuid = Guid.Parse("0000180f-0000-1000-8000-00805f9b34fb"); // this is the battery guid            
 
             var hrService = await device.GetServiceAsync(heartRateServiceGuid);
-            // Both services are required. If the battery service is missing, the whole connection
-            // is treated as failed.
+            // Only the heart-rate service is required; a belt without a battery service still
+            // connects.
             var batService = await device.GetServiceAsync(batteryServiceGuid);
 
             // Heart Rate Measurement characteristic from the Bluetooth GATT heart rate service.
             // Its byte 0 holds flags, and byte 1 holds the rate when the flags select the 8-bit
             // format.
             _hrChar = await hrService.GetCharacteristicAsync(Guid.Parse("00002a37-0000-1000-8000-00805f9b34fb"));
-            var batChar = await batService.GetCharacteristicAsync(Guid.Parse("00002a19-0000-1000-8000-00805f9b34fb")); // get the battery level from here                
+            var batChar = batService != null ? await batService.GetCharacteristicAsync(Guid.Parse("00002a19-0000-1000-8000-00805f9b34fb")) : null; // get the battery level from here                
             // ValueUpdated is raised off the UI thread, so the text update below is marshalled
             // with RunOnUiThread.
             _hrChar.ValueUpdated += (o, args) =>
