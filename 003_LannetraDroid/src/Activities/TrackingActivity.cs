@@ -499,8 +499,11 @@ namespace LanneTra.Droid.Activities
             // the toolbar back arrow does nothing, so a run cannot be left by accident.
             if (IsRunning == false && IsPreload == false)
             {
-                _service.SetAction("LeaveTracking");
-                StartService(_service);
+                if (_service != null)
+                {
+                    _service.SetAction("LeaveTracking");
+                    StartService(_service);
+                }
                 StartActivity(typeof(HomeActivity));
             }
         }
@@ -1743,8 +1746,11 @@ namespace LanneTra.Droid.Activities
             // left by accident.
             if (IsRunning == false && IsPreload == false)
             {
-                _service.SetAction("LeaveTracking");
-                StartService(_service);
+                if (_service != null)
+                {
+                    _service.SetAction("LeaveTracking");
+                    StartService(_service);
+                }
                 base.OnBackPressed();
             }
         }
