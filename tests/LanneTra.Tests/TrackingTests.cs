@@ -94,5 +94,19 @@ namespace LanneTra.Tests
             Assert.Contains("#TVLapRef TextView \"Lap 1\"", laps);
             Assert.Contains("#TVActivityDistance TextView \"0.11\"", laps);
         }
+
+        [Fact]
+        public void ABeltsFirstZeroAndALapWhilePausedLeaveTheRunGoing()
+        {
+            foreach (var line in new[] { "back", "tap HRMImageButton", "wait 1", "back", "start TrackingActivity", "gps 50.85 4.35", "tap startTrackingButton", "hr 0" })
+                _phone.Run(line);
+            var log = string.Concat(new[] { 50.850, 50.851 }.Select(lat => _phone.Run(FormattableString.Invariant($"gps {lat} 4.35"))));
+            foreach (var line in new[] { "tap unlockButton", "tap pauseTrackingButton", "item pager 2", "tap LapButton" })
+                log += _phone.Run(line);
+
+            Assert.DoesNotContain("[crash]", log);
+            Assert.Contains("#TVLapRef TextView \"Lap 1\"", _phone.Screen());
+            Assert.Equal(2, ActivityInProgressStorageManager.GetAllPoints(_email).Count);
+        }
     }
 }
