@@ -24,6 +24,13 @@ namespace LanneTra.Tests
             Assert.Equal(expected, DistanceCalculation.Distance(0, 0, 1, 0, unit), 6);
         }
 
+        // Rounding puts the cosine of two identical points just past 1 at this latitude.
+        [Fact]
+        public void TheSamePointIsNoDistanceAway()
+        {
+            Assert.Equal(0, DistanceCalculation.Distance(53.72241662717914, 4.35, 53.72241662717914, 4.35, 'K'));
+        }
+
         // 70 kg over 10 km: weight * distance * factor of the table row just below the speed.
         [Theory]
         [InlineData(ActivityType.Running, 5, 1106)]            // at or below 6.3: 1.58
