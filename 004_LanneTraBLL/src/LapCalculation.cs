@@ -18,28 +18,28 @@ namespace LanneTra.BLL
                 // This is set to the first altitude in the lap once the points are collected.
                 double last = 0;
 
-                var lopsList = new List<double>();
-                foreach (var lop in locationPoints)
+                var altitudes = new List<double>();
+                foreach (var point in locationPoints)
                 {
                     // Both bounds are exclusive, so a point stamped exactly at the start or stop
                     // time is left out.
-                    if (lop.Time > startTime && lop.Time < stopTime)
+                    if (point.Time > startTime && point.Time < stopTime)
                     {
-                        lopsList.Add(lop.Altitude);
+                        altitudes.Add(point.Altitude);
                     }
                 }
 
-                last = lopsList.FirstOrDefault();
+                last = altitudes.FirstOrDefault();
 
-                for (int i = 1; i < lopsList.Count; i++)
+                for (int i = 1; i < altitudes.Count; i++)
                 {
                     // A rise only counts once the altitude is at least 0.7 above the last counted
                     // altitude, which keeps small GPS jitter out. The whole rise since that
                     // altitude is added. For example, 100 to 100.5 to 101 counts 1.
-                    if ((lopsList[i - 1] < lopsList[i]) && (lopsList[i] - last) >= 0.7)
+                    if ((altitudes[i - 1] < altitudes[i]) && (altitudes[i] - last) >= 0.7)
                     {
-                        elevationGain.Add(lopsList[i] - last);
-                        last = lopsList[i];
+                        elevationGain.Add(altitudes[i] - last);
+                        last = altitudes[i];
                     }
                 }
                 return elevationGain.Sum();
@@ -56,32 +56,32 @@ namespace LanneTra.BLL
         {
             try
             {
-                var elevationGain = new List<double>();
+                var elevationLoss = new List<double>();
                 // This is set to the first altitude in the lap once the points are collected.
                 double last = double.MaxValue;
 
-                var lopsList = new List<double>();
-                foreach (var lop in locationPoints)
+                var altitudes = new List<double>();
+                foreach (var point in locationPoints)
                 {
-                    if (lop.Time > startTime && lop.Time < stopTime)
+                    if (point.Time > startTime && point.Time < stopTime)
                     {
-                        lopsList.Add(lop.Altitude);
+                        altitudes.Add(point.Altitude);
                     }
                 }
 
-                last = lopsList.FirstOrDefault();
+                last = altitudes.FirstOrDefault();
 
-                for (int i = 1; i < lopsList.Count; i++)
+                for (int i = 1; i < altitudes.Count; i++)
                 {
                     // This mirrors the gain rule: a drop counts once the altitude is at least 0.7
                     // below the last counted point, and the whole drop since that point is added.
-                    if ((lopsList[i - 1] > lopsList[i]) && (last - lopsList[i]) >= 0.7)
+                    if ((altitudes[i - 1] > altitudes[i]) && (last - altitudes[i]) >= 0.7)
                     {
-                        elevationGain.Add(last - lopsList[i]);
-                        last = lopsList[i];
+                        elevationLoss.Add(last - altitudes[i]);
+                        last = altitudes[i];
                     }
                 }
-                return elevationGain.Sum();
+                return elevationLoss.Sum();
             }
             catch (Exception)
             {
@@ -167,11 +167,11 @@ namespace LanneTra.BLL
             try
             {
                 var speedsList = new List<double>();
-                foreach (var lop in locationPoints)
+                foreach (var point in locationPoints)
                 {
-                    if (lop.Time > startTime && lop.Time < stopTime)
+                    if (point.Time > startTime && point.Time < stopTime)
                     {
-                        speedsList.Add(lop.Speed);
+                        speedsList.Add(point.Speed);
                     }
                 }
                 if (speedsList.Any())
