@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 namespace LanneTra.BLL.Requests
 {
-    public static class SOExtensions
+    public static class TaskExtensions
     {
         /// <summary>
         /// Returns default(T) when the delay finishes first; the task itself is not cancelled and
