@@ -173,10 +173,10 @@ namespace LanneTra.Droid
 
             Notification notification = null;
             string message = "";
-            int sesionFits = _pointDistribution.Sum(i => i.Value);
+            int sessionFits = _pointDistribution.Sum(i => i.Value);
 
             // Initialize and set pending intent for the notification
-            if (sesionFits <= 0)
+            if (sessionFits <= 0)
             {
                 // IF the player has gained no fits, simply show a message in the notification
                 message = $"{_resourceManager.GetString("app_fits_popup_yoursessiongaveyounothing", _cultureInfo)} {_resourceManager.GetString(_fitManager.ReasonNoFits, _cultureInfo)}";
@@ -193,7 +193,7 @@ namespace LanneTra.Droid
             }
             else
             {
-                message = $"{_resourceManager.GetString("app_fits_popup_yoursessiongaveyou", _cultureInfo)} {sesionFits} FITs. {_resourceManager.GetString("app_fits_popup_tapherefordetails", _cultureInfo)}";
+                message = $"{_resourceManager.GetString("app_fits_popup_yoursessiongaveyou", _cultureInfo)} {sessionFits} FITs. {_resourceManager.GetString("app_fits_popup_tapherefordetails", _cultureInfo)}";
 
                 // The point breakdown is handed over through a static property, not through the
                 // intent, so it must be set before the notification can be tapped.
@@ -449,26 +449,26 @@ namespace LanneTra.Droid
             caloriesByKm.Add(23.1, 1.06);
             caloriesByKm.Add(24.0, 1.060);
 
-            double distance;
+            double speedKey;
 
             if (_outdoorActivity.AverageSpeed < caloriesByKm.Keys.First())
             {
-                distance = caloriesByKm.Keys.First();
+                speedKey = caloriesByKm.Keys.First();
             }
             else if (_outdoorActivity.AverageSpeed > caloriesByKm.Keys.Last())
             {
-                distance = caloriesByKm.Keys.Last();
+                speedKey = caloriesByKm.Keys.Last();
             }
             else
             {
                 // Keys are added in ascending order, and First and Last above depend on that
                 // order. For example, a speed of 10.0 picks key 9.9 (factor 1.034), so a 70 kg
                 // runner over 5 km gives 1.034 × 70 × 5 ≈ 362 kcal.
-                distance = caloriesByKm.Keys.Where(k => k < _outdoorActivity.AverageSpeed).Max();
+                speedKey = caloriesByKm.Keys.Where(k => k < _outdoorActivity.AverageSpeed).Max();
             }
 
-            double caloriesPerMeter = caloriesByKm[distance];
-            double calculatedCalories = caloriesPerMeter * _user.Weight * _outdoorActivity.TotalDistance;
+            double kcalPerKgPerKm = caloriesByKm[speedKey];
+            double calculatedCalories = kcalPerKgPerKm * _user.Weight * _outdoorActivity.TotalDistance;
             return calculatedCalories;
         }
 
