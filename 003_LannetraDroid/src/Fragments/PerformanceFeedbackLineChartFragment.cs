@@ -357,7 +357,7 @@ namespace LanneTra.Droid.Fragments
                 // they match _timeOfFirstTest, otherwise white or blue.
                 bool first = true;
                 int colorRed = Color.ParseColor("#F90202");
-                int colorWhite = Color.ParseColor("#3A3A3A");
+                int colorDarkGrey = Color.ParseColor("#3A3A3A");
                 int colorBlue = Color.ParseColor("#005392");
                 int colorFaded = Color.White;
                 if (!_chart.IsEmpty)
@@ -383,7 +383,7 @@ namespace LanneTra.Droid.Fragments
                             {
                                 if (activities[i].StartTime == _timeOfFirstTest)
                                 {
-                                    data.AddDataSet(FullTestToDataSet(activities[i].Laps, colorWhite));
+                                    data.AddDataSet(FullTestToDataSet(activities[i].Laps, colorDarkGrey));
                                 }
                                 else
                                 {
@@ -402,7 +402,7 @@ namespace LanneTra.Droid.Fragments
                             {
                                 if (activities[i].StartTime == _timeOfFirstTest)
                                 {
-                                    data.AddDataSet(FullTestWithoutHRToDataSet(activities[i].Laps[4], colorWhite));
+                                    data.AddDataSet(FullTestWithoutHRToDataSet(activities[i].Laps[4], colorDarkGrey));
                                 }
                                 else
                                 {
@@ -421,7 +421,7 @@ namespace LanneTra.Droid.Fragments
                         {
                             if (activities[i].StartTime == _timeOfFirstTest)
                             {
-                                data.AddDataSet(ShortTestToDataSet(activities[i], colorWhite));
+                                data.AddDataSet(ShortTestToDataSet(activities[i], colorDarkGrey));
                             }
                             else
                             {
@@ -464,16 +464,16 @@ namespace LanneTra.Droid.Fragments
         /// </summary>
         private LineDataSet FullTestWithoutHRToDataSet(LapDTO vmaLap, int color)
         {
-            float totalIntensityPoints;
+            float estimatedMaxHeartRate;
             if (_user.Gender == Gender.Male)
             {
-                totalIntensityPoints = 226 - (DateTime.Now.Year - _user.Birthday.Year);
+                estimatedMaxHeartRate = 226 - (DateTime.Now.Year - _user.Birthday.Year);
             }
             else
             {
-                totalIntensityPoints = 220 - (DateTime.Now.Year - _user.Birthday.Year);
+                estimatedMaxHeartRate = 220 - (DateTime.Now.Year - _user.Birthday.Year);
             }
-            List<Entry> entries = new List<Entry>() { new Entry(totalIntensityPoints, (float)vmaLap.AverageSpeed) };
+            List<Entry> entries = new List<Entry>() { new Entry(estimatedMaxHeartRate, (float)vmaLap.AverageSpeed) };
 
             LineDataSet set = new LineDataSet(entries, "");
             set.LineWidth = 2;
