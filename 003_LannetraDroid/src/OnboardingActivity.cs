@@ -622,18 +622,18 @@ namespace LanneTra.Droid
         /// </summary>
         public List<TrainingItemDTO> BuildStressTestItems()
         {
-            double aFactor;
+            double warmupHeartRate;
             if (_user.Gender == Gender.Male)
             {
-                aFactor =  (220 - (System.DateTime.Now.Year - _user.Birthday.Year)) * 0.65;
+                warmupHeartRate =  (220 - (System.DateTime.Now.Year - _user.Birthday.Year)) * 0.65;
             }
             else
             {
-                aFactor = (226 - (System.DateTime.Now.Year - _user.Birthday.Year)) * 0.65;
+                warmupHeartRate = (226 - (System.DateTime.Now.Year - _user.Birthday.Year)) * 0.65;
             }
 
             List<TrainingItemDTO> items = new List<TrainingItemDTO>() {
-                new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo), new TimeSpan(0, 10, 0), 0, aFactor, ExerciseType.Warmup, 0),
+                new TrainingItemDTO(_resourceManager.GetString("app-stress-heatingTenMinuts", _cultureInfo), new TimeSpan(0, 10, 0), 0, warmupHeartRate, ExerciseType.Warmup, 0),
                 new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.KneeUps, 0),
                 new TrainingItemDTO(_resourceManager.GetString("app-rest", _cultureInfo), new TimeSpan(0, 0, 20), 0, 0, ExerciseType.Resting, 0),
                 new TrainingItemDTO(_resourceManager.GetString("app-stressTest-knees", _cultureInfo), new TimeSpan(0, 0, 10), 0, 0, ExerciseType.KneeUps, 0),
