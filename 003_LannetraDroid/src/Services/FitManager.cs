@@ -45,12 +45,12 @@ namespace LanneTra.Droid.Services
             _pointsDictionary = new Dictionary<string, int>();
             // Read before the null check, so a null activityDTO fails here rather than reaching
             // the else branch.
-            int monthActivity = _storageManager.GetLastHourFitAcitivities(activityDTO.StartTime, _context);
+            int lastHourActivityCount = _storageManager.GetLastHourFitAcitivities(activityDTO.StartTime, _context);
 
           
             // Any other activity found by the storage check blocks all points and reports the
             // same-hour reason.
-            if (activityDTO != null && monthActivity ==0)
+            if (activityDTO != null && lastHourActivityCount ==0)
             {
                 switch (activityDTO.ActivityType)
                 {
