@@ -432,15 +432,14 @@ namespace LanneTra.Droid.Activities
             #region Counting the week returned by the api
 
             var expirationdate = _subCycle.ExpirationDate;
-            // The names say weeks ago, but the offsets are 28, 21, 14 and 7 days before expiry,
-            // one boundary for each of the four tabs. Example: expiry on day 30 gives 2, 9, 16 and
-            // 23.
-            var date3WeeksAgo = expirationdate.AddDays(-28);
-            var date2WeeksAgo = expirationdate.AddDays(-21);
+            // The four weeks start 28, 21, 14 and 7 days before expiry, one boundary for each of
+            // the four tabs. Example: expiry on day 30 gives 2, 9, 16 and 23.
+            var week1Start = expirationdate.AddDays(-28);
+            var week2Start = expirationdate.AddDays(-21);
 
 
-            var date1WeeksAgo = expirationdate.AddDays(-14);
-            var date1WkAgo = expirationdate.AddDays(-7);
+            var week3Start = expirationdate.AddDays(-14);
+            var week4Start = expirationdate.AddDays(-7);
 
             List<TrainingDTO> trainingOne = _subCycle.Trainings.Where(t => t.TrainingWeekNumber == 1).ToList();
             List<TrainingDTO> trainingTwo = _subCycle.Trainings.Where(t => t.TrainingWeekNumber == 2).ToList();
@@ -479,7 +478,7 @@ namespace LanneTra.Droid.Activities
                     this._currentWeek = 0;
                     break;
                 case 2:
-                    if (System.DateTime.Now < date1WkAgo)
+                    if (System.DateTime.Now < week4Start)
                     {
                         this._currentWeek = 0;
                     }
@@ -489,11 +488,11 @@ namespace LanneTra.Droid.Activities
                     }
                     break;
                 case 3:
-                    if (System.DateTime.Now >= date1WkAgo)
+                    if (System.DateTime.Now >= week4Start)
                     {
                         this._currentWeek = 2;
                     }
-                    else if (System.DateTime.Now >= date1WeeksAgo)
+                    else if (System.DateTime.Now >= week3Start)
                     {
                         this._currentWeek = 1;
                     }
@@ -504,15 +503,15 @@ namespace LanneTra.Droid.Activities
                     break;
 
                 case 4:
-                    if (System.DateTime.Now >= date1WkAgo)
+                    if (System.DateTime.Now >= week4Start)
                     {
                         this._currentWeek = 3;
                     }
-                    else if (System.DateTime.Now >= date1WeeksAgo)
+                    else if (System.DateTime.Now >= week3Start)
                     {
                         this._currentWeek = 2;
                     }
-                    else if (System.DateTime.Now >= date2WeeksAgo)
+                    else if (System.DateTime.Now >= week2Start)
                     {
                         this._currentWeek = 1;
                     }
@@ -565,20 +564,20 @@ namespace LanneTra.Droid.Activities
             // tab is the start date of the next. The dates use the short date format of the thread
             // culture, not _cultureInfo.
             string plan1Date =
-                   $@"{_resourceManager.GetString("app-contentWeek-from", _cultureInfo)} {date3WeeksAgo.Date.ToString("d")}" +
-                   $" {_resourceManager.GetString("app-contentWeek-to", _cultureInfo)} {date2WeeksAgo.Date.ToString("d")}";
+                   $@"{_resourceManager.GetString("app-contentWeek-from", _cultureInfo)} {week1Start.Date.ToString("d")}" +
+                   $" {_resourceManager.GetString("app-contentWeek-to", _cultureInfo)} {week2Start.Date.ToString("d")}";
 
 
             string plan2Date =
-                      $@"{_resourceManager.GetString("app-contentWeek-from", _cultureInfo)} {date2WeeksAgo.Date.ToString("d")}" +
-                    $" {_resourceManager.GetString("app-contentWeek-to", _cultureInfo)} {date1WeeksAgo.Date.ToString("d")}";
+                      $@"{_resourceManager.GetString("app-contentWeek-from", _cultureInfo)} {week2Start.Date.ToString("d")}" +
+                    $" {_resourceManager.GetString("app-contentWeek-to", _cultureInfo)} {week3Start.Date.ToString("d")}";
 
             string plan3Date =
-                      $@"{_resourceManager.GetString("app-contentWeek-from", _cultureInfo)} {date1WeeksAgo.Date.ToString("d")}" +
-                    $" {_resourceManager.GetString("app-contentWeek-to", _cultureInfo)} {date1WkAgo.Date.ToString("d")}";
+                      $@"{_resourceManager.GetString("app-contentWeek-from", _cultureInfo)} {week3Start.Date.ToString("d")}" +
+                    $" {_resourceManager.GetString("app-contentWeek-to", _cultureInfo)} {week4Start.Date.ToString("d")}";
 
             string plan4Date =
-                     $@"{_resourceManager.GetString("app-contentWeek-from", _cultureInfo)} {date1WkAgo.Date.ToString("d")}" +
+                     $@"{_resourceManager.GetString("app-contentWeek-from", _cultureInfo)} {week4Start.Date.ToString("d")}" +
                    $" {_resourceManager.GetString("app-contentWeek-to", _cultureInfo)} {expirationdate.Date.ToString("d")}";
             _weekOneFragment = new DaysTabFragment(message, week1, plan1Date);
             _weekTwoFragment = new DaysTabFragment(message, week2, plan2Date);
