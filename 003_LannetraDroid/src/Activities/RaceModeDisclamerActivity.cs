@@ -37,7 +37,7 @@ namespace LanneTra.Droid.Activities {
 
         private Typeface _nunitoExtraBoldTypeface, _nunitoRegularTypeface;
 
-        private bool _step2;
+        private bool _raceDetailsValidated;
         private double _distance, _raceAverageSpeed;
         private TimeSpan _predictionTime;
         private double _warmupSpeed;
@@ -141,11 +141,11 @@ namespace LanneTra.Droid.Activities {
                 var differenceTenFiveDoubled = tenKmTime.Ticks - fiveKmTimeDoubled;
 
                 // Fraction of the way from 5 to 10 km, e.g. 7.5 km gives 0.5.
-                var smt = (distance - 5) / 5;
+                var fractionBeyondFiveKm = (distance - 5) / 5;
 
                 // With a 25 min 5 km and 52 min 10 km at 7.5 km: 5 min/km * 7.5 = 37.5 min plus 2
                 // min * 0.5 = 38.5 min.
-                return TimeSpan.FromTicks((long)((fiveKmTime.Ticks / 5) * distance + differenceTenFiveDoubled * smt));
+                return TimeSpan.FromTicks((long)((fiveKmTime.Ticks / 5) * distance + differenceTenFiveDoubled * fractionBeyondFiveKm));
             }
 
             if (distance > 10 && distance < 21.1) {
@@ -154,13 +154,13 @@ namespace LanneTra.Droid.Activities {
                 TimeSpan halfMarathonTime = Prediction.HalfMarathonExperiencedTime;
 
                 // Half marathon time if the 10 km pace were held over 21.1 km.
-                var metersPerKmHalfMarathon = (tenKmTime.Ticks / 10d) * 21.1;
+                var halfMarathonTicksAtTenKmPace = (tenKmTime.Ticks / 10d) * 21.1;
 
-                var halfMarathonDifference = halfMarathonTime.Ticks - metersPerKmHalfMarathon;
+                var halfMarathonDifference = halfMarathonTime.Ticks - halfMarathonTicksAtTenKmPace;
 
-                var smt = (distance - 10) / 11.1;
+                var fractionBeyondTenKm = (distance - 10) / 11.1;
 
-                return TimeSpan.FromTicks((long)((tenKmTime.Ticks / 10) * distance + halfMarathonDifference * smt));
+                return TimeSpan.FromTicks((long)((tenKmTime.Ticks / 10) * distance + halfMarathonDifference * fractionBeyondTenKm));
             }
 
             // Reached for distances between 21.1 and 42.2 km, and also for exactly 10 or 21.1 km,
@@ -168,13 +168,13 @@ namespace LanneTra.Droid.Activities {
             TimeSpan hmTime = Prediction.HalfMarathonExperiencedTime;
             TimeSpan mTime = Prediction.MarathonExperiencedTime;
 
-            var metersPerKmMarathon = (hmTime.Ticks / 21.1) * 42.2;
+            var marathonTicksAtHalfMarathonPace = (hmTime.Ticks / 21.1) * 42.2;
 
-            var marathonDifference = mTime.Ticks - metersPerKmMarathon;
+            var marathonDifference = mTime.Ticks - marathonTicksAtHalfMarathonPace;
 
-            var magicTrick = (distance - 21.1) / 21.1;
+            var fractionBeyondHalfMarathon = (distance - 21.1) / 21.1;
 
-            return TimeSpan.FromTicks((long)((hmTime.Ticks / 21.1) * distance + marathonDifference * magicTrick));
+            return TimeSpan.FromTicks((long)((hmTime.Ticks / 21.1) * distance + marathonDifference * fractionBeyondHalfMarathon));
         }
 
 
@@ -183,7 +183,7 @@ namespace LanneTra.Droid.Activities {
         /// session.
         /// </summary>
         private void _predictionButton_Click(object sender, EventArgs e) {
-            if (!_step2) {
+            if (!_raceDetailsValidated) {
 
 
                 if (string.IsNullOrEmpty(_eventNameEditText.Text) || string.IsNullOrEmpty(_distanceEditText.Text)) {
@@ -210,7 +210,7 @@ namespace LanneTra.Droid.Activities {
 
                     // Set before the prediction is computed, so an exception thrown later in this
                     // block still leaves the next tap starting the session.
-                    _step2 = true;
+                    _raceDetailsValidated = true;
 
 
                     _raceAverageSpeed = 0;
