@@ -33,7 +33,7 @@ namespace LanneTra.Droid
     {
         private ResourceManager _resourceManager;
         private CultureInfo _cultureInfo;
-        private EditText _userNameEditText;
+        private EditText _emailEditText;
         private EditText _passwordEditText;
         private EditText _confirmPasswordEditText;
         private TextView _versionTextView;
@@ -105,7 +105,7 @@ namespace LanneTra.Droid
             var robotoCondensedRegular = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
             var robotoCondensedLight = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
 
-            _userNameEditText.Typeface = robotoCondensedLight;
+            _emailEditText.Typeface = robotoCondensedLight;
             _passwordEditText.Typeface = robotoCondensedLight;
             _confirmPasswordEditText.Typeface = robotoCondensedLight;
 
@@ -122,7 +122,7 @@ namespace LanneTra.Droid
 
         private void InitializeViewComponents()
         {
-            _userNameEditText = FindViewById<EditText>(Resource.Id.register_email_edittext);
+            _emailEditText = FindViewById<EditText>(Resource.Id.register_email_edittext);
             _passwordEditText = FindViewById<EditText>(Resource.Id.register_password_edittext);
             _confirmPasswordEditText = FindViewById<EditText>(Resource.Id.register_confirm_password_edittext);
 
@@ -182,7 +182,7 @@ namespace LanneTra.Droid
 
         private void InitializeTextsAndHints()
         {
-            _userNameEditText.Hint = _resourceManager.GetString("emailAdress", _cultureInfo);
+            _emailEditText.Hint = _resourceManager.GetString("emailAdress", _cultureInfo);
             _passwordEditText.Hint = _resourceManager.GetString("passwordHintText", _cultureInfo);
             _confirmPasswordEditText.Hint = _resourceManager.GetString("passwordHintText", _cultureInfo);
             _registerButton.Text = _resourceManager.GetString("registerButton", _cultureInfo);
@@ -204,7 +204,7 @@ namespace LanneTra.Droid
 
             var registerDTO = new RegisterDTO
             {
-                Email = _userNameEditText.Text,
+                Email = _emailEditText.Text,
                 Password = _passwordEditText.Text,
                 ConfirmPassword = _confirmPasswordEditText.Text,
             };
