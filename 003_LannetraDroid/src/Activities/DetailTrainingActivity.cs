@@ -310,12 +310,12 @@ namespace LanneTra.Droid.Activities
             _fontTypeface = Typeface.CreateFromAsset(this.Assets, "fonts/Maven Pro Regular.otf");
             _letsGoButton.Typeface = _fontTypeface;
 
-            Typeface githubArchiveFont = Typeface.CreateFromAsset(this.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
-            Typeface githubFont = Typeface.CreateFromAsset(this.Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
+            Typeface robotoCondensedBold = Typeface.CreateFromAsset(this.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
+            Typeface robotoCondensedRegular = Typeface.CreateFromAsset(this.Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
 
-            _unlockTrainingsButton.Typeface = githubArchiveFont;
-            _unlockTrainingsTitleTextView.Typeface = githubArchiveFont;
-            _unlockTrainingsDescriptionTextView.Typeface = githubFont;
+            _unlockTrainingsButton.Typeface = robotoCondensedBold;
+            _unlockTrainingsTitleTextView.Typeface = robotoCondensedBold;
+            _unlockTrainingsDescriptionTextView.Typeface = robotoCondensedRegular;
         }
 
         private void InitializeActivityText()

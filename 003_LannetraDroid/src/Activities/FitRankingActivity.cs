@@ -544,22 +544,22 @@ namespace LanneTra.Droid.Activities
         private void SetTexts()
         {
             #region TYPEFACES
-            var ronoto_robotoCondensed_bold = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
-            var ronoto_robotoCondensed_Regular = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
-            var ronoto_robotoCondensed_Light = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
+            var robotoCondensedBold = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
+            var robotoCondensedRegular = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
+            var robotoCondensedLight = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
 
-            this._titleTextView.Typeface = ronoto_robotoCondensed_Light;
+            this._titleTextView.Typeface = robotoCondensedLight;
 
-            this._positionLabelTextView.Typeface = ronoto_robotoCondensed_Light;
-            this._rankLabelTextView.Typeface = ronoto_robotoCondensed_Light;
-            this._usernameLabelTextView.Typeface = ronoto_robotoCondensed_Light;
+            this._positionLabelTextView.Typeface = robotoCondensedLight;
+            this._rankLabelTextView.Typeface = robotoCondensedLight;
+            this._usernameLabelTextView.Typeface = robotoCondensedLight;
 
-            this._currentUserPositionTextView.Typeface = ronoto_robotoCondensed_Light;
-            this._currentUserUsernameTextView.Typeface = ronoto_robotoCondensed_Light;
-            this._currentUserFitsTextView.Typeface = ronoto_robotoCondensed_Light;
-            this._currentUserRankTextView.Typeface = ronoto_robotoCondensed_Light;
+            this._currentUserPositionTextView.Typeface = robotoCondensedLight;
+            this._currentUserUsernameTextView.Typeface = robotoCondensedLight;
+            this._currentUserFitsTextView.Typeface = robotoCondensedLight;
+            this._currentUserRankTextView.Typeface = robotoCondensedLight;
 
-            _messageTextView.Typeface = ronoto_robotoCondensed_Light;
+            _messageTextView.Typeface = robotoCondensedLight;
             #endregion
 
             _titleTextView.Text = _resourceManager.GetString("app-rankingTitle", _cultureInfo);

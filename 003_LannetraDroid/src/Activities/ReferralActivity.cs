@@ -250,17 +250,16 @@ namespace LanneTra.Droid.Activities
 
         private void InitializeText()
         {
-            // Variable names say Opensans but the files loaded are RobotoCondensed.
-            Typeface tfOpensansRegular = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
-            Typeface tfOpensansBold = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
-            Typeface tfOpensansLight = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
-            _titleTextView.Typeface = tfOpensansLight;
-            _textTextView.Typeface = tfOpensansRegular;
-            _moreTextView.Typeface = tfOpensansBold;
-            _countTextView.Typeface = tfOpensansLight;
-            _infoTextView.Typeface = tfOpensansRegular;
-            _emailEditText.Typeface = tfOpensansRegular;
-            _inviteButton.Typeface = tfOpensansRegular;
+            Typeface robotoCondensedRegular = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
+            Typeface robotoCondensedBold = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
+            Typeface robotoCondensedLight = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
+            _titleTextView.Typeface = robotoCondensedLight;
+            _textTextView.Typeface = robotoCondensedRegular;
+            _moreTextView.Typeface = robotoCondensedBold;
+            _countTextView.Typeface = robotoCondensedLight;
+            _infoTextView.Typeface = robotoCondensedRegular;
+            _emailEditText.Typeface = robotoCondensedRegular;
+            _inviteButton.Typeface = robotoCondensedRegular;
 
             _titleTextView.Text = _resourceManager.GetString("app-inviteFriends", _cultureInfo);
             _textTextView.Text = _resourceManager.GetString("app-referral-explanation", _cultureInfo);

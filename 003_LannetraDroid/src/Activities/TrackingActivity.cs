@@ -1681,15 +1681,15 @@ namespace LanneTra.Droid.Activities
                         var selectorWheelPaintField = picker.Class.GetDeclaredField("mSelectorWheelPaint");
                         selectorWheelPaintField.Accessible = true;
                         var color = new Android.Graphics.Color(255, 255, 255);
-                        var _prote = Android.Graphics.Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
+                        var robotoCondensedRegular = Android.Graphics.Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
                         ((Paint)selectorWheelPaintField.Get(picker)).TextSize = textSizeSp * Resources.DisplayMetrics.ScaledDensity;
-                        ((Paint)selectorWheelPaintField.Get(picker)).SetTypeface(_prote);
+                        ((Paint)selectorWheelPaintField.Get(picker)).SetTypeface(robotoCondensedRegular);
                         ((Paint)selectorWheelPaintField.Get(picker)).Color = color;
 
                         
                         ((EditText)child).SetTextSize(ComplexUnitType.Sp, textSizeSp);
                         ((EditText)child).SetTextColor(color);
-                        ((EditText)child).Typeface = _prote;
+                        ((EditText)child).Typeface = robotoCondensedRegular;
                     }
                 }
                 catch (Exception)

@@ -45,9 +45,9 @@ namespace LanneTra.Droid.Adapters
 
             // Three font objects are created on each call, though only the light face is applied
             // below.
-            Typeface nunitoBoldTypeface = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
-            Typeface nunitoRegularTypeface = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
-            Typeface nunitoLightTypeface = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
+            Typeface robotoCondensedBold = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
+            Typeface robotoCondensedRegular = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
+            Typeface robotoCondensedLight = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
 
             LinearLayout linearLayout = view.FindViewById<LinearLayout>(Resource.Id.businessRankingLayout);
             GradientDrawable drawable = new GradientDrawable();
@@ -60,10 +60,10 @@ namespace LanneTra.Droid.Adapters
             TextView fitTextView = view.FindViewById<TextView>(Resource.Id.rankFitTextView);
             TextView teamTextView = view.FindViewById<TextView>(Resource.Id.rankTeamTextView);
 
-            positionTextView.Typeface = nunitoLightTypeface;
-            nameTextView.Typeface = nunitoLightTypeface;
-            fitTextView.Typeface = nunitoLightTypeface;
-            teamTextView.Typeface = nunitoLightTypeface;
+            positionTextView.Typeface = robotoCondensedLight;
+            nameTextView.Typeface = robotoCondensedLight;
+            fitTextView.Typeface = robotoCondensedLight;
+            teamTextView.Typeface = robotoCondensedLight;
 
             // Position comes from the item, not from the list index, so the list order and the
             // shown ranks can differ.

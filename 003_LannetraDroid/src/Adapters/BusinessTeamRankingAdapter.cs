@@ -43,9 +43,9 @@ namespace LanneTra.Droid.Adapters
 
             View view = convertView ?? _activityContext.LayoutInflater.Inflate(Resource.Layout.listviewitem_businessranking, parent, false);
 
-            Typeface nunitoBoldTypeface = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
-            Typeface nunitoRegularTypeface = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
-            Typeface nunitoLightTypeface = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
+            Typeface robotoCondensedBold = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf");
+            Typeface robotoCondensedRegular = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Regular.ttf");
+            Typeface robotoCondensedLight = Typeface.CreateFromAsset(_activityContext.Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
 
             LinearLayout linearLayout = view.FindViewById<LinearLayout>(Resource.Id.businessRankingLayout);
             GradientDrawable drawable = new GradientDrawable();
@@ -58,10 +58,10 @@ namespace LanneTra.Droid.Adapters
             TextView fitTextView = view.FindViewById<TextView>(Resource.Id.rankFitTextView);
             TextView teamTextView = view.FindViewById<TextView>(Resource.Id.rankTeamTextView);
 
-            positionTextView.Typeface = nunitoLightTypeface;
-            nameTextView.Typeface = nunitoLightTypeface;
-            fitTextView.Typeface = nunitoLightTypeface;
-            teamTextView.Typeface = nunitoLightTypeface;
+            positionTextView.Typeface = robotoCondensedLight;
+            nameTextView.Typeface = robotoCondensedLight;
+            fitTextView.Typeface = robotoCondensedLight;
+            teamTextView.Typeface = robotoCondensedLight;
 
             positionTextView.Text = item.Position.ToString();
             // The name column shows the team, since each entry stands for a team here.
