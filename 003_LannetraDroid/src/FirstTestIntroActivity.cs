@@ -192,14 +192,14 @@ namespace LanneTra.Droid
         /// </summary>
         private void InitializeViewComponents()
         {
-            int identifier = GetStatusBarHeight();
+            int statusBarHeight = GetStatusBarHeight();
 
             // Indicamos el margen del header para que se adapte a los distintos tipos de pantallas
             View header = (View)FindViewById<LinearLayout>(Resource.Id.IntroFirstTest_statusBar_linearLayout);
             ViewGroup.LayoutParams parameter = header.LayoutParameters;
             // The header grows by the status bar height because, on API levels above 19, the
             // layout is drawn under a transparent status bar.
-            parameter.Height = parameter.Height + identifier;
+            parameter.Height = parameter.Height + statusBarHeight;
             header.LayoutParameters = parameter;
 
             _viewPager = FindViewById<ViewPager>(Resource.Id.IntroFirstTest_introTabs_viewpager);

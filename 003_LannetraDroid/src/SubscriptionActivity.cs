@@ -388,10 +388,10 @@ namespace LanneTra.Droid
         public int GetStatusBarHeight()
         {
             int result = 0;
-            int slidId = Resources.GetIdentifier("status_bar_height", "dimen", "android");
-            if (slidId > 0)
+            int statusBarHeightId = Resources.GetIdentifier("status_bar_height", "dimen", "android");
+            if (statusBarHeightId > 0)
             {
-                result = Resources.GetDimensionPixelSize(slidId);
+                result = Resources.GetDimensionPixelSize(statusBarHeightId);
             }
             return result;
         }

@@ -115,11 +115,11 @@ namespace LanneTra.Droid.Activities
 
             _toolbar = FindViewById<Toolbar>(LanneTra.Droid.Resource.Id.toolbar);
 
-            int code = GetStatusBarHeight();
-            _toolbar.SetPadding(_toolbar.PaddingLeft, code + _toolbar.PaddingTop, _toolbar.PaddingRight, _toolbar.PaddingBottom);
+            int statusBarHeight = GetStatusBarHeight();
+            _toolbar.SetPadding(_toolbar.PaddingLeft, statusBarHeight + _toolbar.PaddingTop, _toolbar.PaddingRight, _toolbar.PaddingBottom);
 
             var p = _toolbar.LayoutParameters;
-            p.Height += code;
+            p.Height += statusBarHeight;
             _toolbar.LayoutParameters = p;
 
             int[] colors =

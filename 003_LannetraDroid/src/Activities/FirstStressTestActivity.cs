@@ -139,13 +139,13 @@ namespace LanneTra.Droid.Activities
             // The toolbar grows by the status bar height in both padding and layout height, so its
             // content sits below the status bar while the gradient fills the area behind it. With
             // a 24 px status bar and a 56 px toolbar the result is 80 px.
-            int statusBarHieght = GetStatusBarHeight();
+            int statusBarHeight = GetStatusBarHeight();
             _toolbar.SetPadding(_toolbar.PaddingLeft,
-                statusBarHieght + _toolbar.PaddingTop,
+                statusBarHeight + _toolbar.PaddingTop,
                 _toolbar.PaddingRight,
                 _toolbar.PaddingBottom);
             ViewGroup.LayoutParams lp = _toolbar.LayoutParameters;
-            lp.Height += statusBarHieght;
+            lp.Height += statusBarHeight;
             _toolbar.LayoutParameters = lp;
             _toolbar.Title = _resourceManager.GetString("app-monthTest-title", _cultureInfo);
             SetSupportActionBar(_toolbar);

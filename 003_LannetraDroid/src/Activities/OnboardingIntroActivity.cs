@@ -253,10 +253,10 @@ namespace LanneTra.Droid.Activities
         {
             // The root is laid out under the status bar, so the transparent toolbar is made taller
             // by that height. If the height is not found, 0 is added.
-            int statusBarHeigt = this.GetStatusBarHeight();
+            int statusBarHeight = this.GetStatusBarHeight();
             View toolbarTransparent = FindViewById<LinearLayout>(Resource.Id.toolbarTransparent);
             var layoutParams = toolbarTransparent.LayoutParameters;
-            layoutParams.Height += statusBarHeigt;
+            layoutParams.Height += statusBarHeight;
             toolbarTransparent.LayoutParameters = layoutParams;
 
             _welcomeTextView = FindViewById<TextView>(Resource.Id.welcomeTextView);

@@ -75,10 +75,10 @@ namespace LanneTra.Droid.Activities
             _toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
             // The window is laid out under the status bar above API 19, so the toolbar is padded
             // and heightened by the status bar height to keep its content below it.
-            int statusBarHeigth = GetStatusBarHeight();
-            _toolbar.SetPadding(_toolbar.PaddingLeft, statusBarHeigth + _toolbar.PaddingTop, _toolbar.PaddingRight, _toolbar.PaddingBottom);
+            int statusBarHeight = GetStatusBarHeight();
+            _toolbar.SetPadding(_toolbar.PaddingLeft, statusBarHeight + _toolbar.PaddingTop, _toolbar.PaddingRight, _toolbar.PaddingBottom);
             ViewGroup.LayoutParams opt = _toolbar.LayoutParameters;
-            opt.Height += statusBarHeigth;
+            opt.Height += statusBarHeight;
             _toolbar.LayoutParameters = opt;
             _toolbar.SetNavigationIcon(Resource.Drawable.arrow_left);
             _toolbar.NavigationClick += (a, b) => { OnBackPressed(); };

@@ -39,10 +39,10 @@ namespace LanneTra.Droid.Activities
             _toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
             // The toolbar grows by the status bar height so its icon and title sit below the
             // status bar; 0 leaves it unchanged.
-            int statusBarHeigth = GetStatusBarHeight();
-            _toolbar.SetPadding(_toolbar.PaddingLeft, statusBarHeigth + _toolbar.PaddingTop, _toolbar.PaddingRight, _toolbar.PaddingBottom);
+            int statusBarHeight = GetStatusBarHeight();
+            _toolbar.SetPadding(_toolbar.PaddingLeft, statusBarHeight + _toolbar.PaddingTop, _toolbar.PaddingRight, _toolbar.PaddingBottom);
             ViewGroup.LayoutParams opt = _toolbar.LayoutParameters;
-            opt.Height += statusBarHeigth;
+            opt.Height += statusBarHeight;
             _toolbar.LayoutParameters = opt;
             _toolbar.SetNavigationIcon(Resource.Drawable.arrow_left);
             _toolbar.NavigationClick += (a, b) => { OnBackPressed(); };
