@@ -196,7 +196,7 @@ namespace LanneTra.Droid.Activities
                 // previous content.
                 if (_activityItems != null && _activityItems.Any ()) {
 						_activityItems = _activityItems.OrderByDescending (c => c.StartTime).ToList();
-						ModActivityList ();
+						InsertMonthHeaders ();
 						_activityListViewAdapter = new HistoryListAdapter (this, _activityItems);
 						_historyListView.Visibility = ViewStates.Visible;
 						_historyListView.Adapter = _activityListViewAdapter;
@@ -271,28 +271,28 @@ namespace LanneTra.Droid.Activities
 		/// before the first activity of each new month. With activities from March, March and
 		/// February, the result is header, March, March, header, February.
 		/// </summary>
-		private void ModActivityList ()
+		private void InsertMonthHeaders ()
 		{
 			int month = 0;
 			int year = 0;
-			List<ActivityModel> objecto = new List<ActivityModel> ();
+			List<ActivityModel> itemsWithMonthHeaders = new List<ActivityModel> ();
             foreach (var activity in _activityItems)
             {
                 if (month == 0 || month > activity.StartTime.Month || year > activity.StartTime.Year)
                 {
-                    var enumActivity = new ActivityModel { StartTime = activity.StartTime };
-                    objecto.Add(enumActivity);
-                    objecto.Add(activity);
+                    var monthHeader = new ActivityModel { StartTime = activity.StartTime };
+                    itemsWithMonthHeaders.Add(monthHeader);
+                    itemsWithMonthHeaders.Add(activity);
                     month = activity.StartTime.Month;
                     year = activity.StartTime.Year;
                 }
                 else
                 {
-                    objecto.Add(activity);
+                    itemsWithMonthHeaders.Add(activity);
                 }
             }
 
-            _activityItems = objecto;
+            _activityItems = itemsWithMonthHeaders;
         }
 
 		private void InitializeFontTypeFace ()
