@@ -355,7 +355,7 @@ namespace LanneTra.Droid
                 // gives null, this throws, and the method returns null.
                 eventObjectBuilder.PutString("fitness:metrics[0]:location:latitude", activity.LocationPoints.FirstOrDefault().Latitude.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
                 eventObjectBuilder.PutString("fitness:metrics[0]:location:longitude",  activity.LocationPoints.FirstOrDefault().Longitude.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
-                var contador = 1;
+                var metricIndex = 1;
                 var startTime = this.activity.StartTime;
                 foreach (var point in this.activity.LocationPoints)
                 {
@@ -365,16 +365,16 @@ namespace LanneTra.Droid
                     // which limits how many metrics entries are sent.
                     if (point.Time > startTime.AddSeconds(30))
                     {
-                        eventObjectBuilder.PutString("fitness:metrics["+contador+"]:location:latitude", point.Latitude.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
-                        eventObjectBuilder.PutString("fitness:metrics[" + contador + "]:location:longitude", point.Longitude.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
-                        contador++;
+                        eventObjectBuilder.PutString("fitness:metrics["+metricIndex+"]:location:latitude", point.Latitude.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
+                        eventObjectBuilder.PutString("fitness:metrics[" + metricIndex + "]:location:longitude", point.Longitude.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
+                        metricIndex++;
                         startTime = point.Time;
                     }
                 }
                 // The last point always closes the route at the next free index, even if the loop
                 // has just added that same point.
-                eventObjectBuilder.PutString("fitness:metrics[" + contador + "]:location:latitude", activity.LocationPoints.Last().Latitude.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
-                eventObjectBuilder.PutString("fitness:metrics[" + contador + "]:location:longitude", activity.LocationPoints.Last().Longitude.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
+                eventObjectBuilder.PutString("fitness:metrics[" + metricIndex + "]:location:latitude", activity.LocationPoints.Last().Latitude.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
+                eventObjectBuilder.PutString("fitness:metrics[" + metricIndex + "]:location:longitude", activity.LocationPoints.Last().Longitude.ToString(System.Globalization.CultureInfo.GetCultureInfo("en")));
                 return eventObjectBuilder;
                 
             }
