@@ -515,9 +515,9 @@ namespace LanneTra.Droid.Activities
 
                     // Descent plus ascent is negative, about minus the text height. So y puts the
                     // baseline one text height above the bottom edge, then 20 pixels lower.
-                    var fml = paint.Descent() + paint.Ascent();
+                    var textCenterOffset = paint.Descent() + paint.Ascent();
                     var x = canvas.Width / 2;
-                    var y = canvas.Height + fml + 20;
+                    var y = canvas.Height + textCenterOffset + 20;
 
                     var fitPoints = _activityDto.SessionFitPoints;
                     canvas.DrawText(fitPoints.ToString("0"), x, y, paint);
@@ -542,9 +542,9 @@ namespace LanneTra.Droid.Activities
                     paint.SetTypeface(Typeface.CreateFromAsset(this.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf"));
                     paint.SetShadowLayer(7f, 0f, 0f, Android.Graphics.Color.Black);
 
-                    var fml = paint.Descent() + paint.Ascent();
+                    var textCenterOffset = paint.Descent() + paint.Ascent();
                     var x = canvas.Width / 2;
-                    var y = canvas.Height + fml + 20;
+                    var y = canvas.Height + textCenterOffset + 20;
 
                     var distanceString = String.Format("{0}km", _activityDto.TotalDistance.ToString("0.0"));
 
@@ -559,9 +559,9 @@ namespace LanneTra.Droid.Activities
                     paint.SetTypeface(Typeface.CreateFromAsset(this.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf"));
                     paint.SetShadowLayer(7f, 0f, 0f, Android.Graphics.Color.Black);
 
-                    var fml = paint.Descent() + paint.Ascent();
+                    var textCenterOffset = paint.Descent() + paint.Ascent();
                     var x = canvas.Width / 2;
-                    var y = canvas.Height + fml + 20;
+                    var y = canvas.Height + textCenterOffset + 20;
                     double vma = 0;
 
                     // For a run, the estimate uses the 20th lap (index 19) times 10 when laps
@@ -615,9 +615,9 @@ namespace LanneTra.Droid.Activities
                     textPaint.TextSize = 80;
                     textPaint.AntiAlias = true;
                     textPaint.SetTypeface(Typeface.CreateFromAsset(this.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf"));
-                    var fml = textPaint.Descent() + textPaint.Ascent();
+                    var textCenterOffset = textPaint.Descent() + textPaint.Ascent();
                     var x = canvas.Width / 2;
-                    var y = canvas.Height + fml;
+                    var y = canvas.Height + textCenterOffset;
 
                     Bitmap iconClock = ThumbnailUtils.ExtractThumbnail(BitmapFactory.DecodeResource(this.Resources,
                         Resource.Drawable.clock), 60, 60);
@@ -669,16 +669,16 @@ namespace LanneTra.Droid.Activities
                         distancePaint.TextSize = 50;
                         distancePaint.AntiAlias = true;
                         distancePaint.SetTypeface(Typeface.CreateFromAsset(this.Assets, "fonts/RobotoCondensed/RobotoCondensed-Bold.ttf"));
-                        var fml2 = distancePaint.Descent() + distancePaint.Ascent();
+                        var unitTextCenterOffset = distancePaint.Descent() + distancePaint.Ascent();
                         var x2 = canvas.Width / 2;
                         // The smaller unit label sits two small-text heights above the bottom
                         // edge, plus 13 pixels, so that it lines up beside the larger number.
-                        var y2 = canvas.Height + fml2 + fml2 + 13;
+                        var y2 = canvas.Height + unitTextCenterOffset + unitTextCenterOffset + 13;
 
                         textPaint.TextAlign = Paint.Align.Center;
 
                         string distance = String.Format("{0}", _activityDto.TotalDistance.ToString("0.0"));
-                        string kilometros = "km";
+                        string unitText = "km";
 
 
                         // Below 10 the number is one digit shorter, so it and its unit are moved
@@ -686,12 +686,12 @@ namespace LanneTra.Droid.Activities
                         if (_activityDto.TotalDistance < 10)
                         {
                             canvas.DrawText(distance, 520, y, textPaint); ;
-                            canvas.DrawText(kilometros, 580, y2, distancePaint);
+                            canvas.DrawText(unitText, 580, y2, distancePaint);
                         }
                         else
                         {
                             canvas.DrawText(distance, 510, y, textPaint); ;
-                            canvas.DrawText(kilometros, 590, y2, distancePaint);
+                            canvas.DrawText(unitText, 590, y2, distancePaint);
                         }
 
                         Bitmap iconSpeed = ThumbnailUtils.ExtractThumbnail(BitmapFactory.DecodeResource(this.Resources, Resource.Drawable.ic_speedmeter), 75, 75);
@@ -701,7 +701,7 @@ namespace LanneTra.Droid.Activities
                         iconSpeedPaint.SetColorFilter(filter);
 
                         var averageSpeed = String.Format("{0}", _activityDto.AverageSpeed.ToString("0.0"));
-                        kilometros = "km/h";
+                        unitText = "km/h";
 
                         // Speeds below 10 have narrower text, so the icon and the number shift
                         // right. The unit stays at the same x either way.
@@ -709,13 +709,13 @@ namespace LanneTra.Droid.Activities
                         {
                             canvas.DrawBitmap(iconSpeed, 720 + 25, 951, iconSpeedPaint);
                             canvas.DrawText(averageSpeed, 830 + 55, y, textPaint);
-                            canvas.DrawText(kilometros, 890 + 55, y2, distancePaint);
+                            canvas.DrawText(unitText, 890 + 55, y2, distancePaint);
                         }
                         else
                         {
                             canvas.DrawBitmap(iconSpeed, 720 - 10, 951, iconSpeedPaint);
                             canvas.DrawText(averageSpeed, 850 + 15, y, textPaint);
-                            canvas.DrawText(kilometros, 890 + 55, y2, distancePaint);
+                            canvas.DrawText(unitText, 890 + 55, y2, distancePaint);
                         }
                     }
                 }
