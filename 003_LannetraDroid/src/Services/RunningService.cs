@@ -1114,9 +1114,9 @@ namespace Services
                 else
                 {
                     // Average pace in minutes per km, e.g. 30 min over 5 km gives 6:00.
-                    TimeSpan tempTP = TimeSpan.FromMinutes(_duration.TotalMinutes / _totalDistance);
-                    var tpMinutes = tempTP.Minutes;
-                    var tpSeconds = tempTP.Seconds;
+                    TimeSpan averagePace = TimeSpan.FromMinutes(_duration.TotalMinutes / _totalDistance);
+                    var tpMinutes = averagePace.Minutes;
+                    var tpSeconds = averagePace.Seconds;
 
                     Speak(string
                         .Format("{0} {1} {2} {3} {4} {5}",
@@ -1419,10 +1419,10 @@ namespace Services
             _outdoorActivity.TotalDistance = distance;
             _outdoorActivity.AverageSpeed = distance / _outdoorActivity.TotalDuration.TotalHours;
 
-            double tempTP = _outdoorActivity.TotalDuration.TotalMinutes / distance;
-            if (!Double.IsInfinity(tempTP) && !Double.IsNaN(tempTP))
+            double paceMinutes = _outdoorActivity.TotalDuration.TotalMinutes / distance;
+            if (!Double.IsInfinity(paceMinutes) && !Double.IsNaN(paceMinutes))
             {
-                _outdoorActivity.Pace = TimeSpan.FromMinutes(tempTP);
+                _outdoorActivity.Pace = TimeSpan.FromMinutes(paceMinutes);
             }
 
             if ((_outdoorActivity.HeartRates == null || !_outdoorActivity.HeartRates.Any())
@@ -1461,10 +1461,10 @@ namespace Services
             var _activityJson = JsonConvert.SerializeObject(_outdoorActivity);
             try
             {
-                var resultat = await RequestsSingleton.Instance.SendActivity(this,JsonConvert.SerializeObject(_outdoorActivity));
+                var sentActivity = await RequestsSingleton.Instance.SendActivity(this,JsonConvert.SerializeObject(_outdoorActivity));
 
-                _outdoorActivity.Id = resultat.Id;
-                _outdoorActivity.SessionFitPoints = resultat.SessionFitPoints;
+                _outdoorActivity.Id = sentActivity.Id;
+                _outdoorActivity.SessionFitPoints = sentActivity.SessionFitPoints;
                 _outdoorActivity.IsSynced = true;
                 _storageManager.SaveActivity(ApplicationContext, _outdoorActivity);
             }
@@ -1725,14 +1725,14 @@ namespace Services
         {
           if (_am.RequestAudioFocus(null, Stream.Music, AudioFocus.GainTransientMayDuck) == AudioFocusRequest.Granted)
             {
-                Dictionary<string, string> myHashAlarm = new Dictionary<string, string>();
-                myHashAlarm.Add(TextToSpeech.Engine.KeyParamUtteranceId, "ThisUtterance");
+                Dictionary<string, string> speechParams = new Dictionary<string, string>();
+                speechParams.Add(TextToSpeech.Engine.KeyParamUtteranceId, "ThisUtterance");
 
 
                 Java.Util.Locale locale = new Java.Util.Locale(_cultureInfo.TwoLetterISOLanguageName);
                 _speaker.SetLanguage(locale);
                 BugfenderService.LogDebug("Voice", text);
-                _speaker.Speak(text, QueueMode.Add, myHashAlarm);
+                _speaker.Speak(text, QueueMode.Add, speechParams);
             }
         }
 
@@ -1743,14 +1743,14 @@ namespace Services
         {
             if (_am.RequestAudioFocus(null, Stream.Music, AudioFocus.GainTransientMayDuck) == AudioFocusRequest.Granted)
             {
-                Dictionary<string, string> myHashAlarm = new Dictionary<string, string>();
-                myHashAlarm.Add(TextToSpeech.Engine.KeyParamUtteranceId, "ThisUtterance");
+                Dictionary<string, string> speechParams = new Dictionary<string, string>();
+                speechParams.Add(TextToSpeech.Engine.KeyParamUtteranceId, "ThisUtterance");
 
 
                 Java.Util.Locale locale = new Java.Util.Locale(_cultureInfo.TwoLetterISOLanguageName);
                 _speaker.SetLanguage(locale);
                 BugfenderService.LogDebug("Voice", text);
-                _speaker.Speak(text, QueueMode.Flush, myHashAlarm);
+                _speaker.Speak(text, QueueMode.Flush, speechParams);
             }
         }
 
