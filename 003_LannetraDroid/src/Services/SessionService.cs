@@ -857,9 +857,9 @@ namespace LanneTra.Droid.Services
             {
                 // StopService runs in finally, so the service stops whether the upload succeeds or
                 // fails. The activity was already saved locally before this call.
-                var reponseActivity = await RequestsSingleton.Instance.SendActivity(ApplicationContext, JsonConvert.SerializeObject(_activity));
-                _activity.Id = reponseActivity.Id;
-                _activity.SessionFitPoints = reponseActivity.SessionFitPoints;
+                var sentActivity = await RequestsSingleton.Instance.SendActivity(ApplicationContext, JsonConvert.SerializeObject(_activity));
+                _activity.Id = sentActivity.Id;
+                _activity.SessionFitPoints = sentActivity.SessionFitPoints;
                 _activity.IsSynced = true;
                 _localStorageManager.SaveActivity(ApplicationContext, _activity);
             }
@@ -890,9 +890,9 @@ namespace LanneTra.Droid.Services
                 _localStorageManager.SavePlan(ApplicationContext, JsonConvert.SerializeObject(plan));
 
                 //Send activity
-                var reponseActivity = await RequestsSingleton.Instance.SendActivity(ApplicationContext, JsonConvert.SerializeObject(_activity));
-                _activity.Id = reponseActivity.Id;
-                _activity.SessionFitPoints = reponseActivity.SessionFitPoints;
+                var sentActivity = await RequestsSingleton.Instance.SendActivity(ApplicationContext, JsonConvert.SerializeObject(_activity));
+                _activity.Id = sentActivity.Id;
+                _activity.SessionFitPoints = sentActivity.SessionFitPoints;
                 _activity.IsSynced = true;
                 _localStorageManager.SaveActivity(ApplicationContext, _activity);
             }
@@ -914,9 +914,9 @@ namespace LanneTra.Droid.Services
             try
             {
                 //Send activity
-                var reponseActivity = await RequestsSingleton.Instance.SendActivity(ApplicationContext, JsonConvert.SerializeObject(_activity));
-                _activity.Id = reponseActivity.Id;
-                _activity.SessionFitPoints = reponseActivity.SessionFitPoints;
+                var sentActivity = await RequestsSingleton.Instance.SendActivity(ApplicationContext, JsonConvert.SerializeObject(_activity));
+                _activity.Id = sentActivity.Id;
+                _activity.SessionFitPoints = sentActivity.SessionFitPoints;
                 _activity.IsSynced = true;
                 _localStorageManager.SaveActivity(ApplicationContext, _activity);
             }
