@@ -334,15 +334,15 @@ namespace LanneTra.Droid
 
                 // This is the whole-second value used for de-duplication and for the modulo
                 // heart-rate cue.
-                int temp = (int)_duration.TotalSeconds;
+                int elapsedSeconds = (int)_duration.TotalSeconds;
 
                 // The timer ticks every 1000 ms but can land twice in the same truncated second.
                 // Skipping a repeated second keeps each spoken cue and the notification update to
                 // one per second.
-                if (_lastOnTimeSecond == temp)
+                if (_lastOnTimeSecond == elapsedSeconds)
                     return;
 
-                _lastOnTimeSecond = temp;
+                _lastOnTimeSecond = elapsedSeconds;
 
                 UpdateNotification(false);
 
@@ -775,21 +775,21 @@ namespace LanneTra.Droid
             CrashlyticsKit.Crashlytics.Instance.Log("OnTerminateFirstStressTest");
 
             _isRunning = false;
-            Intent savingBox = new Intent(Application, typeof(StressTestSummaryActivity));
+            Intent summaryIntent = new Intent(Application, typeof(StressTestSummaryActivity));
             StressTestSummaryActivity._selectedActivity = _outdoorActivity;
             // The task is cleared so the summary replaces the test screen and Back does not return
             // to it.
-            savingBox.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask | ActivityFlags.TaskOnHome);
+            summaryIntent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask | ActivityFlags.TaskOnHome);
             StressTestSummaryActivity._requirements = _requirements;
 
             // The summary screen learns whether the plan request succeeded before the service
             // stops.
             if (_generated)
             {
-                savingBox.PutExtra("generated", "1");
+                summaryIntent.PutExtra("generated", "1");
             }
 
-            StartActivity(savingBox);
+            StartActivity(summaryIntent);
 
             IS_LOCATION_FOUND = false;
             IS_SERVICE_RUNNING = false;
@@ -949,9 +949,9 @@ namespace LanneTra.Droid
                     // WANTS_TO_ABORT set. The actual stop comes through "Stop".
                     case "Abort":
                         WANTS_TO_ABORT = true;
-                        Intent savingBox2 = new Intent(Application, typeof(FirstStressTestActivity));
-                        savingBox2.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask | ActivityFlags.TaskOnHome);
-                        StartActivity(savingBox2);
+                        Intent firstStressTestIntent = new Intent(Application, typeof(FirstStressTestActivity));
+                        firstStressTestIntent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask | ActivityFlags.TaskOnHome);
+                        StartActivity(firstStressTestIntent);
                         break;
                     case "Stop":
                         AbortActivity();
@@ -1314,8 +1314,8 @@ namespace LanneTra.Droid
                     dt2 = dt2.ToLocalTime();
                     dt2 = new DateTime(dt2.Ticks, DateTimeKind.Unspecified);
 
-                    var result_tt = dt1.Subtract(dt2);
-                    var t = result_tt.TotalSeconds;
+                    var elapsed = dt1.Subtract(dt2);
+                    var t = elapsed.TotalSeconds;
                     var v = d / t;
                     _instantSpeeds.Add(v);
                 }
