@@ -134,8 +134,8 @@ namespace LanneTra.Droid.Activities
         {
             // The month name follows the thread's current culture, not _cultureInfo. Only its
             // first letter is upper-cased; for example, "janvier" becomes "Janvier".
-            _text2 = DateTime.Now.ToString("MMMM");
-            _text2 = _text2.First().ToString().ToUpper() + _text2.Substring(1);
+            _currentMonthName = DateTime.Now.ToString("MMMM");
+            _currentMonthName = _currentMonthName.First().ToString().ToUpper() + _currentMonthName.Substring(1);
             _backImageButton = FindViewById<ImageButton>(Resource.Id.backImageButton);
             _backImageButton.Click += _backImageButton_Click;
             _titleTextView = FindViewById<TextView>(Resource.Id.titlTextView);
@@ -408,7 +408,7 @@ namespace LanneTra.Droid.Activities
 
                 _business = false;
                 _alwaysButton.Text = _resourceManager.GetString("app-always", _cultureInfo);
-                _monthButton.Text = _text2;
+                _monthButton.Text = _currentMonthName;
 
                 _screenState = 0;
 
@@ -573,7 +573,7 @@ namespace LanneTra.Droid.Activities
             _generalButton.Text = _resourceManager.GetString("app-general", _cultureInfo);
             _businessButton.Text = _resourceManager.GetString("app-business", _cultureInfo);
             _alwaysButton.Text = _resourceManager.GetString("app-always", _cultureInfo);
-            _monthButton.Text = _text2;
+            _monthButton.Text = _currentMonthName;
         }
 
         void _backImageButton_Click(object sender, EventArgs e)
@@ -622,7 +622,7 @@ namespace LanneTra.Droid.Activities
         /// load.
         /// </summary>
         bool _business;
-        string _text2;
+        string _currentMonthName;
         int _screenState;
         int _subScreenState;
     }
