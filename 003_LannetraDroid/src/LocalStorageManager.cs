@@ -1068,7 +1068,7 @@ namespace LanneTra.Droid
                                 // other parts use the lap's own start, and the search covers all
                                 // laps in the table, not only this activity's. A lap from another
                                 // activity with the same time can therefore be updated in place.
-                                var LapDB = laps.ToList().FirstOrDefault(a => a.StartTime.Year == activity.StartTime.Year
+                                var storedLap = laps.ToList().FirstOrDefault(a => a.StartTime.Year == activity.StartTime.Year
                                                                                 && a.StartTime.Month == item.StartTime.Month
                                                                                 && a.StartTime.Day == item.StartTime.Day
                                                                                 && a.StartTime.Hour == item.StartTime.Hour
@@ -1078,13 +1078,13 @@ namespace LanneTra.Droid
                                 // Laps are keyed to the existing row's LocalId, which was copied
                                 // onto activityModel above.
                                 lapModel = lapHelper.ConvertLapDTOToLapModel(item, activityModel.LocalId);
-                                if (LapDB == null)
+                                if (storedLap == null)
                                 {
                                     dbConnection.Insert(lapModel);
                                 }
                                 else
                                 {
-                                    lapModel.LocalId = LapDB.LocalId;
+                                    lapModel.LocalId = storedLap.LocalId;
                                     dbConnection.Update(lapModel);
                                 }
                             }
@@ -1307,7 +1307,7 @@ namespace LanneTra.Droid
             {
                 var dbname = DBNAME;
                 var dbPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Slash + GetLogin(context), dbname);
-                int unsyncFAF = 0;
+                int unsyncedFitPoints = 0;
                 using (var dbConnection = new SQLiteConnection(dbPath, true))
                 {
                     if (dbConnection.GetTableInfo("ActivityModel").Count == 0)
@@ -1342,12 +1342,12 @@ namespace LanneTra.Droid
                             {
                                 // Each qualifying activity adds the fixed points for its type; the
                                 // session's own SessionFitPoints is not used.
-                                unsyncFAF += allFitPointsDistribution.FirstOrDefault(d => d.ActivityType == activity.ActivityType).FitPoints;
+                                unsyncedFitPoints += allFitPointsDistribution.FirstOrDefault(d => d.ActivityType == activity.ActivityType).FitPoints;
                             }
                         }
                     }
 
-                    return unsyncFAF;
+                    return unsyncedFitPoints;
                 }
             }
             catch
@@ -1652,7 +1652,7 @@ namespace LanneTra.Droid
             }
         }
 
-        public int GetLastHourFitAcitivities(System.DateTime starttime, Context context)
+        public int CountLastHourFitActivities(System.DateTime starttime, Context context)
         {
             var dbname = DBNAME;
 

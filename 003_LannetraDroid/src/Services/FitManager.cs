@@ -45,7 +45,7 @@ namespace LanneTra.Droid.Services
             _pointsDictionary = new Dictionary<string, int>();
             // Read before the null check, so a null activityDTO fails here rather than reaching
             // the else branch.
-            int lastHourActivityCount = _storageManager.GetLastHourFitAcitivities(activityDTO.StartTime, _context);
+            int lastHourActivityCount = _storageManager.CountLastHourFitActivities(activityDTO.StartTime, _context);
 
           
             // Any other activity found by the storage check blocks all points and reports the
