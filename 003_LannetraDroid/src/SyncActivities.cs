@@ -118,7 +118,7 @@ namespace LanneTra.Droid
         /// <summary>
         /// Pass false to upload without going on to the download step.
         /// </summary>
-        public async Task SyncUnsyncActivities(bool continu = true)
+        public async Task SyncUnsyncActivities(bool thenDownloadSynced = true)
         {
             Crashlytics.Instance.Log("OnSyncUnsyncActivities");
             List<ActivityDTO> activitiesToSyncOut = new  List<ActivityDTO>();
@@ -155,7 +155,7 @@ namespace LanneTra.Droid
             }
             // Forced to 0.6 so the bar is consistent whether or not anything was uploaded.
             IsSyncingStatic.Progress = 0.6f;
-            if (continu)
+            if (thenDownloadSynced)
             {
                 SyncSynchedActivities();
             }
@@ -212,10 +212,10 @@ namespace LanneTra.Droid
 
             // LastTimeSync is written even when the download failed, and the settings are
             // persisted here.
-            var someSettingsSingle= SettingsSingleton.GetInstance(_applicationContext);
+            var settingsSingleton= SettingsSingleton.GetInstance(_applicationContext);
             _settings.LastTimeSync = DateTime.Now;
-            someSettingsSingle.UpdateSingle(_settings);
-            _localStorageManager.SaveSettings(_applicationContext, JsonConvert.SerializeObject(someSettingsSingle.GetSettings()));
+            settingsSingleton.UpdateSingle(_settings);
+            _localStorageManager.SaveSettings(_applicationContext, JsonConvert.SerializeObject(settingsSingleton.GetSettings()));
 
             IsSyncingStatic.Progress = 1;
             IsSyncingStatic.IsSyncing = false;
