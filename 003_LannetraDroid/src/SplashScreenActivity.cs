@@ -121,10 +121,10 @@ namespace LanneTra.Droid
             {
                 return;
             }
-            System.Uri uriString = new System.Uri(uri.ToString());
-            if (uriString.Authority == "redirect")
+            System.Uri deepLinkUri = new System.Uri(uri.ToString());
+            if (deepLinkUri.Authority == "redirect")
             {
-                int id = int.Parse(uriString.Segments[1]);
+                int id = int.Parse(deepLinkUri.Segments[1]);
                 // With no redirect link, _redirection keeps its default value 0, and 0 is what is
                 // passed to HomeActivity.
                 _redirection = (NotificationRedirect)id;
