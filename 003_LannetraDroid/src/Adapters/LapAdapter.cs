@@ -47,15 +47,15 @@ namespace LanneTra.Droid.Adapters
 			var txtTime = row.FindViewById<TextView> (Resource.Id.TVLapTime);
 			var txtDistance = row.FindViewById<TextView> (Resource.Id.TVActivityDistance);
 			var txtSpeed = row.FindViewById<TextView> (Resource.Id.TVLapSpeed);
-			var txtPaceting = row.FindViewById<TextView> (Resource.Id.TVLapPacing);
-			var txtPule = row.FindViewById<TextView> (Resource.Id.TVLapCardiac);
+			var txtPacing = row.FindViewById<TextView> (Resource.Id.TVLapPacing);
+			var txtHeartRate = row.FindViewById<TextView> (Resource.Id.TVLapCardiac);
 
 			txtReference.Typeface = fontTypeface;
 			txtTime.Typeface = fontTypeface;
 			txtDistance.Typeface = fontTypeface;
 			txtSpeed.Typeface = fontTypeface;
-			txtPaceting.Typeface = fontTypeface;
-			txtPule.Typeface = fontTypeface;
+			txtPacing.Typeface = fontTypeface;
+			txtHeartRate.Typeface = fontTypeface;
 
 			// Real laps count down. With 5 items, position 0 shows "Lap 5", so the list is
 			// expected newest first. Splits count up, so position 0 shows "Km 1".
@@ -81,16 +81,16 @@ namespace LanneTra.Droid.Adapters
 				var pace = lapResult.TotalDuration.TotalMinutes /lapResult.TotalDistance;
 
 				if (!double.IsInfinity (pace) && !double.IsNaN (pace)) {
-					txtPaceting.Text = string.Format ("{0}:{1}", TimeSpan.FromMinutes (pace).Minutes.ToString ("D2"), TimeSpan.FromMinutes (pace).Seconds.ToString ("D2"));
+					txtPacing.Text = string.Format ("{0}:{1}", TimeSpan.FromMinutes (pace).Minutes.ToString ("D2"), TimeSpan.FromMinutes (pace).Seconds.ToString ("D2"));
 				} else {
-					txtPaceting.Text = "-";
+					txtPacing.Text = "-";
 				}
 			}else
 			{
-				txtPaceting.Text = "-";
+				txtPacing.Text = "-";
 			}
 			// An average heart rate of zero means no reading and is shown as "-".
-			txtPule.Text = lapResult.AverageHeartRate==0 ? txtPule.Text = "-" : string.Format ("{0}", lapResult.AverageHeartRate.ToString());
+			txtHeartRate.Text = lapResult.AverageHeartRate==0 ? txtHeartRate.Text = "-" : string.Format ("{0}", lapResult.AverageHeartRate.ToString());
 
 			return row;
 		}
