@@ -169,8 +169,8 @@ namespace LanneTra.Droid
             {
                 Dictionary<string, string> map = new Dictionary<string, string>();
                 map.Add(TextToSpeech.Engine.KeyParamUtteranceId, "ThisUtterance");
-                var local = new Java.Util.Locale(_cultureInfo.TwoLetterISOLanguageName);
-                _speaker.SetLanguage(local);
+                var locale = new Java.Util.Locale(_cultureInfo.TwoLetterISOLanguageName);
+                _speaker.SetLanguage(locale);
                 // QueueMode.Add appends to whatever is already queued rather than cutting it off.
                 _speaker.Speak(text, QueueMode.Add, map);
             }
