@@ -582,9 +582,9 @@ namespace LanneTra.Droid
     /// </summary>
     internal class BusinessGraphCallback : Java.Lang.Object, GraphRequest.ICallback
     {
-        public void OnCompleted(GraphResponse reponse)
+        public void OnCompleted(GraphResponse response)
         {
-            RequestCompleted.Invoke(this,new BusinessGraphResponseEventArgs(reponse));
+            RequestCompleted.Invoke(this,new BusinessGraphResponseEventArgs(response));
         }
 
         /// <summary>

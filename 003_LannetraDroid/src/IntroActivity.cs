@@ -354,9 +354,9 @@ namespace LanneTra.Droid
         /// Occurs when Graph API response is returned.
         /// </summary>
         public event EventHandler<GraphResponseEventArgs> RequestCompleted = delegate { };
-        public void OnCompleted(GraphResponse reponse)
+        public void OnCompleted(GraphResponse response)
         {
-            RequestCompleted(this, new GraphResponseEventArgs(reponse));
+            RequestCompleted(this, new GraphResponseEventArgs(response));
         }
     }
 
