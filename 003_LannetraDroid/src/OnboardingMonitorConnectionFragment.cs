@@ -148,8 +148,8 @@ namespace LanneTra.Droid
             else
             {
                 // Filters paired devices to those that advertise the standard Heart Rate service.
-                var heartRateServiceUuidFiltro = new Guid[] { Guid.Parse("0000180d-0000-1000-8000-00805f9b34fb") };
-                var connectedDevices = _adapter.GetSystemConnectedOrPairedDevices(heartRateServiceUuidFiltro);
+                var heartRateServiceFilter = new Guid[] { Guid.Parse("0000180d-0000-1000-8000-00805f9b34fb") };
+                var connectedDevices = _adapter.GetSystemConnectedOrPairedDevices(heartRateServiceFilter);
 
                 if (connectedDevices.Any())
                 {
