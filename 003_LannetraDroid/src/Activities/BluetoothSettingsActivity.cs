@@ -38,7 +38,7 @@ namespace LanneTra.Droid.Activities
         Android.Support.V7.Widget.Toolbar _toolbar;
         ProgressBar _progressBar;
         TextView _statusTextView;
-        TextView _nameTextViexw;
+        TextView _nameTextView;
         Button _retryButton;
         LocalStorageManager _localStorageManager;
         IBluetoothLE _ble;
@@ -104,8 +104,8 @@ namespace LanneTra.Droid.Activities
             _retryButton.Visibility = ViewStates.Gone;
             _statusTextView.Visibility = ViewStates.Invisible;
             _progressBar.Visibility = ViewStates.Visible;
-            _nameTextViexw.Visibility = ViewStates.Visible;
-            _nameTextViexw.Text = _resourceManager.GetString("app-settings-seachingDevice", _cultureInfo);
+            _nameTextView.Visibility = ViewStates.Visible;
+            _nameTextView.Text = _resourceManager.GetString("app-settings-seachingDevice", _cultureInfo);
             _statusTextView.Text = "- bpm";
         }
 
@@ -138,10 +138,10 @@ namespace LanneTra.Droid.Activities
                   Guid.Parse(HrService)
                  
                 };
-                var systemDeviices = _adapter.GetSystemConnectedOrPairedDevices(_guids);
-                if (systemDeviices.Any())
+                var systemDevices = _adapter.GetSystemConnectedOrPairedDevices(_guids);
+                if (systemDevices.Any())
                 {
-                    var device = systemDeviices.FirstOrDefault();
+                    var device = systemDevices.FirstOrDefault();
                     ConnectDevice(device);
                 }
                 else
@@ -184,7 +184,7 @@ namespace LanneTra.Droid.Activities
                 _progressBar.Visibility = ViewStates.Invisible;
                 _statusTextView.Visibility = ViewStates.Visible;
                 _statusTextView.Text = _resourceManager.GetString("app-planCreator-noBeltFound", _cultureInfo);
-                _nameTextViexw.Visibility = ViewStates.Gone;
+                _nameTextView.Visibility = ViewStates.Gone;
                 _retryButton.Visibility = ViewStates.Visible;
             }
         }
@@ -235,7 +235,7 @@ namespace LanneTra.Droid.Activities
                         _progressBar.Visibility = ViewStates.Invisible;
                         _statusTextView.Visibility = ViewStates.Visible;
                         _statusTextView.Text = _resourceManager.GetString("app-planCreator-noBeltFound", _cultureInfo);
-                        _nameTextViexw.Visibility = ViewStates.Gone;
+                        _nameTextView.Visibility = ViewStates.Gone;
                         _retryButton.Visibility = ViewStates.Visible;
                     }
                 }
@@ -244,7 +244,7 @@ namespace LanneTra.Droid.Activities
                     _progressBar.Visibility = ViewStates.Invisible;
                     _statusTextView.Visibility = ViewStates.Visible;
                     _statusTextView.Text = _resourceManager.GetString("app-planCreator-noBeltFound", _cultureInfo);
-                    _nameTextViexw.Visibility = ViewStates.Gone;
+                    _nameTextView.Visibility = ViewStates.Gone;
                     _retryButton.Visibility = ViewStates.Visible;
                 }
 
@@ -287,14 +287,14 @@ namespace LanneTra.Droid.Activities
             _localStorageManager.SaveLastBeltAdress(this, device.Id.ToString());
             _progressBar.Visibility = ViewStates.Invisible;
             _statusTextView.Visibility = ViewStates.Visible;
-            _nameTextViexw.Text = device.Name;
+            _nameTextView.Text = device.Name;
             }
             catch(Exception e)
             {
                 _progressBar.Visibility = ViewStates.Invisible;
                 _statusTextView.Visibility = ViewStates.Visible;
                 _statusTextView.Text = _resourceManager.GetString("app-planCreator-noBeltFound", _cultureInfo);
-                _nameTextViexw.Visibility = ViewStates.Gone;
+                _nameTextView.Visibility = ViewStates.Gone;
                 _retryButton.Visibility = ViewStates.Visible;
             }
         }
@@ -475,17 +475,17 @@ namespace LanneTra.Droid.Activities
             _progressBar = FindViewById<ProgressBar>(Resource.Id.progressBar);
             _statusTextView = FindViewById<TextView>(Resource.Id.statusTextView);
             _retryButton = FindViewById<Button>(Resource.Id.retryButton);
-            _nameTextViexw = FindViewById<TextView>(Resource.Id.beltNameTextView);
+            _nameTextView = FindViewById<TextView>(Resource.Id.beltNameTextView);
 
 
             // Initial state: searching text and a spinner are shown, and the bpm text and retry
             // button stay hidden until a belt connects or the search fails.
-            _nameTextViexw.Text = _resourceManager.GetString("app-settings-seachingDevice", _cultureInfo);
+            _nameTextView.Text = _resourceManager.GetString("app-settings-seachingDevice", _cultureInfo);
             _statusTextView.Text = "- bpm";
             _retryButton.Text = _resourceManager.GetString("app-settings-bluetooth-retry", _cultureInfo);
             _retryButton.Click += _retryButton_Click;
             _retryButton.Visibility = ViewStates.Gone;
-            _nameTextViexw.Visibility = ViewStates.Visible;
+            _nameTextView.Visibility = ViewStates.Visible;
             _statusTextView.Visibility = ViewStates.Invisible;
             _progressBar.Visibility = ViewStates.Visible;
         }

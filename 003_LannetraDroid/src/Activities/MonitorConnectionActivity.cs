@@ -42,7 +42,7 @@ namespace LanneTra.Droid.Activities
       LayoutInflater _inflater;
       ProgressBar _progressBar;
       TextView _statusTextView;
-      TextView _nameTextViexw;
+      TextView _nameTextView;
       Button _retryButton;
       TextView _titleTextView;
       ListView _devicesListView;
@@ -165,7 +165,7 @@ namespace LanneTra.Droid.Activities
             _progressBar.Visibility = ViewStates.Invisible;
             _statusTextView.Visibility = ViewStates.Visible;
             _statusTextView.Text = _resourceManager.GetString("app-planCreator-noBeltFound", _cultureInfo);
-            _nameTextViexw.Visibility = ViewStates.Gone;
+            _nameTextView.Visibility = ViewStates.Gone;
             _retryButton.Visibility = ViewStates.Visible;
          }
       }
@@ -216,7 +216,7 @@ namespace LanneTra.Droid.Activities
                   _progressBar.Visibility = ViewStates.Invisible;
                   _statusTextView.Visibility = ViewStates.Visible;
                   _statusTextView.Text = _resourceManager.GetString("app-planCreator-noBeltFound", _cultureInfo);
-                  _nameTextViexw.Visibility = ViewStates.Gone;
+                  _nameTextView.Visibility = ViewStates.Gone;
                   _retryButton.Visibility = ViewStates.Visible;
 
                }
@@ -225,7 +225,7 @@ namespace LanneTra.Droid.Activities
                   _progressBar.Visibility = ViewStates.Invisible;
                   _statusTextView.Visibility = ViewStates.Visible;
                   _statusTextView.Text = _resourceManager.GetString("app-planCreator-noBeltFound", _cultureInfo);
-                  _nameTextViexw.Visibility = ViewStates.Gone;
+                  _nameTextView.Visibility = ViewStates.Gone;
                   _retryButton.Visibility = ViewStates.Visible;
                }         
          }            
@@ -281,7 +281,7 @@ namespace LanneTra.Droid.Activities
             _localStorageManager.SaveLastBeltAdress(this, device.Id.ToString());
             _progressBar.Visibility = ViewStates.Invisible;
             _statusTextView.Visibility = ViewStates.Visible;
-            _nameTextViexw.Text = device.Name;
+            _nameTextView.Text = device.Name;
 
          }
          catch
@@ -289,7 +289,7 @@ namespace LanneTra.Droid.Activities
             _progressBar.Visibility = ViewStates.Invisible;
             _statusTextView.Visibility = ViewStates.Visible;
             _statusTextView.Text = _resourceManager.GetString("app-planCreator-noBeltFound", _cultureInfo);
-            _nameTextViexw.Visibility = ViewStates.Gone;
+            _nameTextView.Visibility = ViewStates.Gone;
             _retryButton.Visibility = ViewStates.Visible;
          }
 
@@ -506,9 +506,9 @@ namespace LanneTra.Droid.Activities
          _retryButton.Visibility = ViewStates.Gone;
          _statusTextView.Visibility = ViewStates.Invisible;
          _progressBar.Visibility = ViewStates.Visible;
-         _nameTextViexw.Visibility = ViewStates.Visible;
+         _nameTextView.Visibility = ViewStates.Visible;
 
-         _nameTextViexw.Text = _resourceManager.GetString("app-settings-seachingDevice", _cultureInfo);
+         _nameTextView.Text = _resourceManager.GetString("app-settings-seachingDevice", _cultureInfo);
          _statusTextView.Text = "- bpm";
 
       }
@@ -532,16 +532,16 @@ namespace LanneTra.Droid.Activities
 
          _statusTextView = popupView.FindViewById<TextView>(Resource.Id.bpmTextView);
          _retryButton = popupView.FindViewById<Button>(Resource.Id.retryButton);
-         _nameTextViexw = popupView.FindViewById<TextView>(Resource.Id.searchingTextView);
+         _nameTextView = popupView.FindViewById<TextView>(Resource.Id.searchingTextView);
          _progressBar = popupView.FindViewById<ProgressBar>(Resource.Id.profileProgressBar);
 
-         _nameTextViexw.Text = _resourceManager.GetString("app-settings-seachingDevice", _cultureInfo);
+         _nameTextView.Text = _resourceManager.GetString("app-settings-seachingDevice", _cultureInfo);
          _statusTextView.Text = "- bpm";
          _retryButton.Text = _resourceManager.GetString("app-settings-bluetooth-retry", _cultureInfo);
          _retryButton.Click += _retryButton_Click;
 
          _retryButton.Visibility = ViewStates.Gone;
-         _nameTextViexw.Visibility = ViewStates.Visible;
+         _nameTextView.Visibility = ViewStates.Visible;
          _statusTextView.Visibility = ViewStates.Invisible;
          _progressBar.Visibility = ViewStates.Visible;
 
