@@ -22,7 +22,7 @@ namespace LanneTra.Droid
     [Activity(Label = "ColorActivity")]
     public class ColorActivity : Activity
     {
-        private System.Resources.ResourceManager _ResourceManager;
+        private System.Resources.ResourceManager _resourceManager;
         private CultureInfo _cultureInfo;
         private ListView _colorListView;
         private SettingsApp _settings;
@@ -34,7 +34,7 @@ namespace LanneTra.Droid
             base.OnCreate(savedInstanceState);
 
             SetContentView(Resource.Layout.ColorSetting);
-            _ResourceManager = LanneTra.Resources.Strings.Resources.ResourceManager;
+            _resourceManager = LanneTra.Resources.Strings.Resources.ResourceManager;
             _cultureInfo = Thread.CurrentThread.CurrentCulture;
 
             var cultureInfoManager = new CultureInfoManager();  //cultuur is afhankelijk van de plaats waar de app gebruikt wordt vb teksten opgems detail
@@ -46,7 +46,7 @@ namespace LanneTra.Droid
             _colorListView = FindViewById<ListView>(Resource.Id.colorSettingListView);
             _toolbar = FindViewById<Toolbar>(Resource.Id.lannetra_toolbar);
 
-            _toolbar.Title = _ResourceManager.GetString("app-settings-color", _cultureInfo);
+            _toolbar.Title = _resourceManager.GetString("app-settings-color", _cultureInfo);
             _toolbar.SetNavigationIcon(Resource.Drawable.arrow);
             _toolbar.NavigationClick += _toolbar_NavigationClick;
             // The list order defines the stored ThemeSelected values, so reordering or inserting
