@@ -73,7 +73,7 @@ namespace LanneTra.Droid.Activities
 	            OnBackPressed();
 	        }
 	    }
-	    public async void ParseUrlForAccessToken(string url, bool IsLocalUser)
+	    public async void ParseUrlForAccessToken(string url, bool isLocalUser)
 	    {
 	        try
 	        {
@@ -93,7 +93,7 @@ namespace LanneTra.Droid.Activities
                     // An external-only cookie means the account does not exist yet: it is
                     // registered first, then the page is reloaded so the next finished load
                     // carries the local cookie and reaches the login branch.
-                    if (!IsLocalUser)
+                    if (!isLocalUser)
 	                {
 	                    var model = new RegisterExternalModel();
                         model.Email = "test";
