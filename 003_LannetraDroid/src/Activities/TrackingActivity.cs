@@ -155,7 +155,7 @@ namespace LanneTra.Droid.Activities
                 _duration = value;
                 if (IsBackground == false)
                 {
-                    var list = CheckIfElapsedTimeChecked(Info.ElapsedTime);
+                    var list = GetValueViewsShowing(Info.ElapsedTime);
                     if (list != null)
                     {
                         foreach (var item in list)
@@ -1127,7 +1127,7 @@ namespace LanneTra.Droid.Activities
         /// </summary>
         public void UpdateInstants()
         {
-            List<TextView> list = CheckIfElapsedTimeChecked(Info.InstantSpeed);
+            List<TextView> list = GetValueViewsShowing(Info.InstantSpeed);
             if (list != null)
             {
                 foreach (var item in list)
@@ -1136,7 +1136,7 @@ namespace LanneTra.Droid.Activities
                 }
             }
 
-            list = CheckIfElapsedTimeChecked(Info.InstantPace);
+            list = GetValueViewsShowing(Info.InstantPace);
             if (list != null)
             {
                 foreach (var item in list)
@@ -1170,7 +1170,7 @@ namespace LanneTra.Droid.Activities
         {
             try
             {
-                List<TextView> list = CheckIfElapsedTimeChecked(Info.AverageSpeed);
+                List<TextView> list = GetValueViewsShowing(Info.AverageSpeed);
                 if (list != null)
                 {
                     foreach (var item in list)
@@ -1179,7 +1179,7 @@ namespace LanneTra.Droid.Activities
                     }
                 }
 
-                list = CheckIfElapsedTimeChecked(Info.TotalDistance);
+                list = GetValueViewsShowing(Info.TotalDistance);
                 if (list != null)
                 {
                     foreach (var item in list)
@@ -1188,7 +1188,7 @@ namespace LanneTra.Droid.Activities
                     }
                 }
 
-                list = CheckIfElapsedTimeChecked(Info.AveragePace);
+                list = GetValueViewsShowing(Info.AveragePace);
                 if (list != null)
                 {
                     foreach (var item in list)
@@ -1197,7 +1197,7 @@ namespace LanneTra.Droid.Activities
                     }
                 }
 
-                list = CheckIfElapsedTimeChecked(Info.ElevationGain);
+                list = GetValueViewsShowing(Info.ElevationGain);
                 if (list != null)
                 {
                     foreach (var item in list)
@@ -1205,7 +1205,7 @@ namespace LanneTra.Droid.Activities
                         item.Text = SetValueToLabel(Info.ElevationGain);
                     }
                 }
-                list = CheckIfElapsedTimeChecked(Info.ElevationLoss);
+                list = GetValueViewsShowing(Info.ElevationLoss);
                 if (list != null)
                 {
                     foreach (var item in list)
@@ -1214,7 +1214,7 @@ namespace LanneTra.Droid.Activities
                     }
                 }
 
-                list = CheckIfElapsedTimeChecked(Info.LastKmPace);
+                list = GetValueViewsShowing(Info.LastKmPace);
                 if (list != null)
                 {
                     foreach (var item in list)
@@ -1237,34 +1237,34 @@ namespace LanneTra.Droid.Activities
         }
 
         /// <summary>
-        /// Returns the value views of every tile set to the given Info, despite the name. The list
+        /// Returns the value views of every tile set to the given Info. The list
         /// is never null and is empty when no tile shows it. One value can appear in several tiles.
         /// </summary>
-        public List<TextView> CheckIfElapsedTimeChecked(Info check)
+        public List<TextView> GetValueViewsShowing(Info info)
         {
             List<TextView> valuesList = new List<TextView>();
-            if (_settings.Frame1 == check)
+            if (_settings.Frame1 == info)
             {
                 valuesList.Add(_frame1ValueTextView);
             }
-            if (_settings.Frame2 == check)
+            if (_settings.Frame2 == info)
             {
                 valuesList.Add(_frame2ValueTextView);
             }
-            if (_settings.Frame3 == check)
+            if (_settings.Frame3 == info)
             {
                 valuesList.Add(_frame3ValueTextView);
             }
 
-            if (_settings.Frame4 == check)
+            if (_settings.Frame4 == info)
             {
                 valuesList.Add(_frame4ValueTextView);
             }
-            if (_settings.Frame5 == check)
+            if (_settings.Frame5 == info)
             {
                 valuesList.Add(_frame5ValueTextView);
             }
-            if (_settings.Frame6 == check)
+            if (_settings.Frame6 == info)
             {
                 valuesList.Add(_frame6ValueTextView);
             }
@@ -1730,7 +1730,7 @@ namespace LanneTra.Droid.Activities
         {
 
             _averageHeartrate = averageHR;
-            List<TextView> list = CheckIfElapsedTimeChecked(Info.AverageHeartrate);
+            List<TextView> list = GetValueViewsShowing(Info.AverageHeartrate);
             if (list != null)
             {
                 foreach (var item in list)
@@ -1759,7 +1759,7 @@ namespace LanneTra.Droid.Activities
         {
             _currentHeartrate = heartrate;
 
-            var list = CheckIfElapsedTimeChecked(Info.InstantHeartrate);
+            var list = GetValueViewsShowing(Info.InstantHeartrate);
             if (list != null)
             {
                 foreach (var item in list)
