@@ -496,7 +496,7 @@ namespace LanneTra.Droid.Activities
             _progressBar = FindViewById<ProgressBar>(Resource.Id.progressBar1);
             _startTrackingButton.Click += (a, b) =>
             {
-                PreWaiting();
+                RequestStart();
             };
 
             _stopTrackingButton.Click += (a, b) =>
@@ -684,7 +684,7 @@ namespace LanneTra.Droid.Activities
         /// The start button only sends the start command; the countdown and the switch to running
         /// arrive later through UpdateCountdown and StartTracking.
         /// </summary>
-        private void PreWaiting()
+        private void RequestStart()
         {
             _service.SetAction("Start");
             StartService(_service);

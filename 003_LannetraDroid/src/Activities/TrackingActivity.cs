@@ -873,7 +873,7 @@ namespace LanneTra.Droid.Activities
             _lapTrackingFragment = new LapTrackingFragment(this);
 
             _unlockButton.Click += (a, b) => UnlockPauseStop();
-            _startTrackingButton.Click += (a, b) => PreWaiting();
+            _startTrackingButton.Click += (a, b) => RequestStart();
             _stopTrackingButton.Click += (a, b) => StopTracking();
             _pauseTrackingButton.Click += (a, b) => PauseActivity();
         }
@@ -1378,7 +1378,7 @@ namespace LanneTra.Droid.Activities
         /// This only asks the service to start. The countdown and StartTracking come back from the
         /// service.
         /// </summary>
-        private void PreWaiting()
+        private void RequestStart()
         {
             _service.SetAction("Start");
             StartService(_service);
