@@ -68,7 +68,7 @@ namespace LanneTra.Droid.Services
                             {
                                 if (i % 2 == 0)
                                 {
-                                    trainingItemDto = new TrainingItemDTO(RenameExercices(currentExercice), activeTime, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, true, false, false, false, false);
+                                    trainingItemDto = new TrainingItemDTO(GetExerciseName(currentExercice), activeTime, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, true, false, false, false, false);
                                 }
                                 else
                                 {
@@ -80,7 +80,7 @@ namespace LanneTra.Droid.Services
                         }
                         else
                         {
-                            trainingItemDto = new TrainingItemDTO(RenameExercices(currentExercice), currentExercice.Duration, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, false, false, false, false, false);
+                            trainingItemDto = new TrainingItemDTO(GetExerciseName(currentExercice), currentExercice.Duration, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, false, false, false, false, false);
                             listTrainingItemDto.Add(trainingItemDto);
                         }
                         break;
@@ -106,7 +106,7 @@ namespace LanneTra.Droid.Services
                                 {
                                     if (i % 2 == 0)
                                     {
-                                        trainingItemDto = new TrainingItemDTO(RenameExercices(currentExercice), activeTime, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, true, true, true, false, false);
+                                        trainingItemDto = new TrainingItemDTO(GetExerciseName(currentExercice), activeTime, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, true, true, true, false, false);
                                     }
                                     else
                                     {
@@ -123,7 +123,7 @@ namespace LanneTra.Droid.Services
                                     {
                                         if (i % 2 == 0)
                                         {
-                                            trainingItemDto = new TrainingItemDTO(RenameExercices(currentExercice), activeTime, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, true, true, true, false, false);
+                                            trainingItemDto = new TrainingItemDTO(GetExerciseName(currentExercice), activeTime, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, true, true, true, false, false);
                                             listTrainingItemDto.Add(trainingItemDto);
                                         }
                                         else if (i != currentExercice.Repetitions * 2 - 1)
@@ -142,7 +142,7 @@ namespace LanneTra.Droid.Services
                         else
                         {
                             // Unlike the VMA4 fallback, this item sets the fourth flag.
-                            trainingItemDto = new TrainingItemDTO(RenameExercices(currentExercice), currentExercice.Duration, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, false, false, false, true, false);
+                            trainingItemDto = new TrainingItemDTO(GetExerciseName(currentExercice), currentExercice.Duration, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, false, false, false, true, false);
                             listTrainingItemDto.Add(trainingItemDto);
                         }
                         break;
@@ -163,7 +163,7 @@ namespace LanneTra.Droid.Services
                             {
                                 if (i % 2 == 0)
                                 {
-                                    trainingItemDto = new TrainingItemDTO(RenameExercices(currentExercice), activeTimeSprint, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, true, false, false, false, false);
+                                    trainingItemDto = new TrainingItemDTO(GetExerciseName(currentExercice), activeTimeSprint, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, true, false, false, false, false);
                                 }
                                 else
                                 {
@@ -181,7 +181,7 @@ namespace LanneTra.Droid.Services
                                 {
                                     if (i % 2 == 0)
                                     {
-                                        trainingItemDto = new TrainingItemDTO(RenameExercices(currentExercice), activeTimeSprint, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, true, false, true, false, false);
+                                        trainingItemDto = new TrainingItemDTO(GetExerciseName(currentExercice), activeTimeSprint, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, true, false, true, false, false);
                                         listTrainingItemDto.Add(trainingItemDto);
                                     }
                                     else if (i != currentExercice.Repetitions * 2 - 1)
@@ -199,12 +199,12 @@ namespace LanneTra.Droid.Services
 
                     case ExerciseType.RunningRegeneration:
                         // Regeneration is the only type that sets the last flag.
-                        trainingItemDto = new TrainingItemDTO(RenameExercices(currentExercice), currentExercice.Duration, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, false, false, false, false, true);
+                        trainingItemDto = new TrainingItemDTO(GetExerciseName(currentExercice), currentExercice.Duration, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, false, false, false, false, true);
                         listTrainingItemDto.Add(trainingItemDto);
                         break;
 
                     default:
-                        trainingItemDto = new TrainingItemDTO(RenameExercices(currentExercice), currentExercice.Duration, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, false, false, false, false, false);
+                        trainingItemDto = new TrainingItemDTO(GetExerciseName(currentExercice), currentExercice.Duration, rpm.FirstOrDefault(), bpm.FirstOrDefault(), currentExercice.ExerciseType, currentExercice.Repetitions, false, false, false, false, false);
                         listTrainingItemDto.Add(trainingItemDto);
                         break;
                 }
@@ -223,7 +223,7 @@ namespace LanneTra.Droid.Services
 
             foreach (ExerciseDTO _exercice in _exercises)
             {
-                trainingItemDto = new TrainingItemDTO(RenameExercices(_exercice), _exercice.Duration, _exercice.Speed, 0, _exercice.ExerciseType, _exercice.Repetitions, false, false, false, false, false);
+                trainingItemDto = new TrainingItemDTO(GetExerciseName(_exercice), _exercice.Duration, _exercice.Speed, 0, _exercice.ExerciseType, _exercice.Repetitions, false, false, false, false, false);
                 listTrainingItemDto.Add(trainingItemDto);
             }
 
@@ -235,7 +235,7 @@ namespace LanneTra.Droid.Services
         /// name, and unlisted types get the generic exercise label. GetString returns null for a
         /// key missing from the resources.
         /// </summary>
-        public string RenameExercices(ExerciseDTO exercise)
+        public string GetExerciseName(ExerciseDTO exercise)
         {
             switch (exercise.ExerciseType)
             {
