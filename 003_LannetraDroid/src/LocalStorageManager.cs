@@ -273,7 +273,7 @@ namespace LanneTra.Droid
         /// </summary>
         /// <param name="context"></param>
         /// <returns></returns>
-        public ActivityDTO ReadYoungerTest(Context context)
+        public ActivityDTO ReadLatestRecentTest(Context context)
         {
             try
             {

@@ -399,7 +399,7 @@ namespace LanneTra.Droid
         {
             _localStorageManager.SaveRequirements(this, _requirements);
 
-            ActivityDTO lastTest = _localStorageManager.ReadYoungerTest(this);
+            ActivityDTO lastTest = _localStorageManager.ReadLatestRecentTest(this);
 
             if (lastTest != null)
             {
