@@ -269,7 +269,7 @@ namespace LanneTra.Droid
                 var localVersion = FitStorageManager.GetVersion();
                 var remoteVersion = await _request.GetFitRanksVersionAsync(_token);
                 //first time:
-                if (remoteVersion != localVersion || FitStorageManager.CheckIfEmpty())
+                if (remoteVersion != localVersion || FitStorageManager.AreTablesMissing())
                 {
                     //FIT --> POINTS LIST
                     var distributions = JsonConvert.DeserializeObject<List<FitPointsDistributionDTO>>(await _request.GetFitsDistributionAsync(_token));

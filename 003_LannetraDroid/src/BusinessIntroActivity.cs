@@ -431,7 +431,7 @@ namespace LanneTra.Droid
 
                 // Example: local version 3, remote 4, means a full reload; equal versions with
                 // data present skip every request.
-                if (remoteVersion != localVersion || FitStorageManager.CheckIfEmpty())
+                if (remoteVersion != localVersion || FitStorageManager.AreTablesMissing())
                 {
                     var fitPointsDistribution = JsonConvert.DeserializeObject<List<FitPointsDistributionDTO>>(await _requests.GetFitsDistributionAsync(token));
 

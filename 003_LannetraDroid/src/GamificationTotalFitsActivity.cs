@@ -548,12 +548,12 @@ namespace LanneTra.Droid
             }
         }
 
-        public static bool CheckIfEmpty()
+        public static bool AreTablesMissing()
         {
             using (var conn = new SQLite.SQLiteConnection(GetPath()))
             {
                 // This checks only that the three tables exist. A table that exists with no rows
-                // still counts as not empty.
+                // still counts as present.
                 if (conn.GetTableInfo("FitPointsDistributionModel").Count == 0)
                 {
                     return true;

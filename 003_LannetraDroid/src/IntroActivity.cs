@@ -262,7 +262,7 @@ namespace LanneTra.Droid
 
                 // Downloads again when the server version differs from the stored one, or when the
                 // local tables are empty, even if the versions match.
-                if (remoteVersion != localVersion || FitStorageManager.CheckIfEmpty())
+                if (remoteVersion != localVersion || FitStorageManager.AreTablesMissing())
                 {
                     // Point distributions arrive as JSON DTOs and are converted one by one before
                     // the stored list is replaced in one step.

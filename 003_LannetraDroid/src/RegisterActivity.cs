@@ -381,7 +381,7 @@ namespace LanneTra.Droid
                 string remoteVersion = await _requests.GetFitRanksVersionAsync(_token);
 
                 //Si c'est la même version, on s'arrête là
-                if (remoteVersion != localVersion || FitStorageManager.CheckIfEmpty())
+                if (remoteVersion != localVersion || FitStorageManager.AreTablesMissing())
                 {
                     // On récupère la liste des FitPoints données par objectifs
                     var fetcheddistribution = JsonConvert.DeserializeObject<List<FitPointsDistributionDTO>>(await _requests.GetFitsDistributionAsync(_token));

@@ -318,7 +318,7 @@ namespace LanneTra.Droid
 
                 // Refresh when the server version differs or the local tables are empty, so a
                 // first install fills them even if the versions happen to match.
-                if(remoteVersion != localVersion || FitStorageManager.CheckIfEmpty())
+                if(remoteVersion != localVersion || FitStorageManager.AreTablesMissing())
                 {
                     List<FitPointsDistributionDTO> distribution = JsonConvert.DeserializeObject<List<FitPointsDistributionDTO>>(await _requests.GetFitsDistributionAsync(_token));
                     List<FitPointsDistributionModel> fitsDistribution = new List<FitPointsDistributionModel>();

@@ -157,7 +157,7 @@ namespace LanneTra.Droid.Activities
                 //Sync Gamification Fit points and FitRank
                 var localVersion = FitStorageManager.GetVersion();
                 var remoteVersion = await _requests.GetFitRanksVersionAsync(_token);
-                if (remoteVersion != localVersion || FitStorageManager.CheckIfEmpty())
+                if (remoteVersion != localVersion || FitStorageManager.AreTablesMissing())
                 {
                     var fitsDistributionRemote = JsonConvert.DeserializeObject<List<FitPointsDistributionDTO>>(await _requests.GetFitsDistributionAsync(_token));
                     var distributions = new List<FitPointsDistributionModel>();
