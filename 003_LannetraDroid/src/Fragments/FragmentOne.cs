@@ -6,7 +6,7 @@ using Android.Views;
 using Android.Widget;
 using LanneTra.Droid.Activities;
 using LanneTra.Resources.Strings;
-using FragmentCompat = Android.Support.V4.App.Fragment;
+using V4Fragment = Android.Support.V4.App.Fragment;
 
 namespace LanneTra.Droid.Fragments
 {
@@ -14,7 +14,7 @@ namespace LanneTra.Droid.Fragments
     /// First tab of live workout figures: two frames, each with a value and a label. The getters
     /// below hand these views to the caller.
     /// </summary>
-    public class FragmentOne : FragmentCompat
+    public class FragmentOne : V4Fragment
     {
         private LinearLayout _frame1Layout;
         private LinearLayout _frame2Layout;
