@@ -199,7 +199,7 @@ namespace LanneTra.Droid.Activities
         }
         private void _endPredictionInfoImageView_Click(object sender, EventArgs e)
         {
-                Android.Support.V7.App.AlertDialog.Builder builder = new Android.Support.V7.App.AlertDialog.Builder(this, 2131558829);
+                Android.Support.V7.App.AlertDialog.Builder builder = new Android.Support.V7.App.AlertDialog.Builder(this, Resource.Style.AlertDialogCustom);
                 builder.SetTitle(_resourceManager.GetString("app-information", _cultureInfo));
                 builder.SetMessage(_resourceManager.GetString("app-prediction-finalInfo", _cultureInfo));
                 builder.SetPositiveButton("Ok", (a, b) =>
@@ -210,7 +210,7 @@ namespace LanneTra.Droid.Activities
 
         private void _todayPredictionInfoImageView_Click(object sender, EventArgs e)
         {
-                Android.Support.V7.App.AlertDialog.Builder builder = new Android.Support.V7.App.AlertDialog.Builder(this, 2131558829);
+                Android.Support.V7.App.AlertDialog.Builder builder = new Android.Support.V7.App.AlertDialog.Builder(this, Resource.Style.AlertDialogCustom);
                 builder.SetTitle(_resourceManager.GetString("app-information", _cultureInfo));
                 builder.SetMessage(_resourceManager.GetString("app-prediction-todayInfo", _cultureInfo));
                 builder.SetPositiveButton("Ok", (a, b) =>

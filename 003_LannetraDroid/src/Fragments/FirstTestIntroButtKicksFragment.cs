@@ -28,7 +28,7 @@ namespace LanneTra.Droid.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);
-            _view = inflater.Inflate(2130903120, null);
+            _view = inflater.Inflate(Resource.Layout.FirstTestIntroButtKicksFragment, null);
 
             _resourceManager = LanneTra.Resources.Strings.Resources.ResourceManager;
             _cultureInfo = Thread.CurrentThread.CurrentCulture;

@@ -173,7 +173,7 @@ namespace LanneTra.Droid.Fragments
             }
             ImageView closeImageView = (ImageView)popupView.FindViewById(Resource.Id.closeImageView);
             closeImageView.Click += closeImageView_Click;
-            TextView titleTextView = popupView.FindViewById<TextView>(2131624313);
+            TextView titleTextView = popupView.FindViewById<TextView>(Resource.Id.popup_title_textView);
             TextView text1 = popupView.FindViewById<TextView>(Resource.Id.text1);
             TextView text2 = popupView.FindViewById<TextView>(Resource.Id.text2);
             TextView text3 = popupView.FindViewById<TextView>(Resource.Id.text3);
