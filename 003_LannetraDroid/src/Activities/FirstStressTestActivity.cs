@@ -636,7 +636,7 @@ namespace LanneTra.Droid.Activities
                 if (_locationManager != null)
                 {
                     bool isMessageRead = false;
-                    while (!_locationManager.IsProviderEnabled("gps"))
+                    while (!_locationManager.IsProviderEnabled(LocationManager.GpsProvider))
                     {
                         if (!isMessageRead && !_isAlertDialogShown)
                         {

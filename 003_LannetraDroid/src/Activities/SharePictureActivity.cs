@@ -764,7 +764,7 @@ namespace LanneTra.Droid.Activities
             _popupWindow.ShowAtLocation(_relative, GravityFlags.Center, 0, 0);
 
             //Opacity
-            var wm = GetSystemService ("window").JavaCast<IWindowManager> ();
+            var wm = GetSystemService (Context.WindowService).JavaCast<IWindowManager> ();
 
             try {
                 // The dim flags have to be set on the popup's window container, which is the

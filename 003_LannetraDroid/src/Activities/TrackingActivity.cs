@@ -232,7 +232,7 @@ namespace LanneTra.Droid.Activities
 
             // _locationManager may be null. StartingGps checks for this before polling the GPS
             // provider.
-            _locationManager = GetSystemService("location") as LocationManager;
+            _locationManager = GetSystemService(Context.LocationService) as LocationManager;
             _instantSpeeds = new List<double>();
             // The frame picker must be built before InitializeViewComponents, and both before
             // SetupViewPager. SetupViewPager adds fragments that InitializeViewComponents creates.
@@ -416,7 +416,7 @@ namespace LanneTra.Droid.Activities
             // becomes 142.
             _averageHeartrate = (int)activity.AverageHeartRate;
             _timeOfLastInsertedLocationPoint = ActivityInProgressStorageManager.GetLastLocationPointTime(_user.Email);
-            _lastLocation = new Location("gps");
+            _lastLocation = new Location(LocationManager.GpsProvider);
             _lastLocation.Longitude = _lastLocationPoint.Longitude;
             _lastLocation.Latitude = _lastLocationPoint.Latitude;
             _activityType = activity.ActivityType;
@@ -1561,7 +1561,7 @@ namespace LanneTra.Droid.Activities
             _popupWindow.ShowAtLocation(_relative, GravityFlags.Center, 0, 0);
             #endregion
             #region "Gestion fond écran"
-            IWindowManager wm = GetSystemService("window").JavaCast<IWindowManager>();
+            IWindowManager wm = GetSystemService(Context.WindowService).JavaCast<IWindowManager>();
 
             try
             {

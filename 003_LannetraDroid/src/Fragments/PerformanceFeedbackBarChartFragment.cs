@@ -240,7 +240,7 @@ namespace LanneTra.Droid.Fragments
             _popupWindow.ShowAtLocation(_relative, GravityFlags.Center, 0, 0);
 
             // Dim the background.
-            IWindowManager windowManager = Activity.GetSystemService("window").JavaCast<IWindowManager>();
+            IWindowManager windowManager = Activity.GetSystemService(Context.WindowService).JavaCast<IWindowManager>();
             // Dimming needs the popup's window container. Its parent is tried first, and if that
             // cast fails the layout's own parameters are used.
             try

@@ -231,7 +231,7 @@ namespace Services
 
             // _lastLocation is rebuilt from the stored last point so later distances are measured
             // from where the run stopped.
-            _lastLocation = new Location("gps");
+            _lastLocation = new Location(LocationManager.GpsProvider);
             _lastLocation.Longitude = _lastLocationPoint.Longitude;
             _lastLocation.Latitude = _lastLocationPoint.Latitude;
 
@@ -1269,7 +1269,7 @@ namespace Services
         /// </summary>
         private float GetBatteryLevel()
         {
-            IntentFilter ifilter = new IntentFilter("android.intent.action.BATTERY_CHANGED");
+            IntentFilter ifilter = new IntentFilter(Intent.ActionBatteryChanged);
             Intent batteryStatus = RegisterReceiver(null, ifilter);
             int level = batteryStatus.GetIntExtra("level", -1);
             int scale = batteryStatus.GetIntExtra("scale", -1);

@@ -102,7 +102,7 @@ namespace LanneTra.Droid.Services
                     // which releases the audio focus.
                     var map = new Dictionary<string, string>
                 {
-                    { "utteranceId", "ThisUtterance" }
+                    { TextToSpeech.Engine.KeyParamUtteranceId, "ThisUtterance" }
                 };
 
                     // Only the two-letter language is used, so regional variants of the session
@@ -133,7 +133,7 @@ namespace LanneTra.Droid.Services
                 {
                     var map = new Dictionary<string, string>
                 {
-                    { "utteranceId", "ThisUtterance" }
+                    { TextToSpeech.Engine.KeyParamUtteranceId, "ThisUtterance" }
                 };
 
                     Locale locale = new Locale(_cultureInfo.TwoLetterISOLanguageName);
