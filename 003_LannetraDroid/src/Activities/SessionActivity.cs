@@ -560,7 +560,7 @@ namespace LanneTra.Droid.Activities
 			_recyclerView = FindViewById<RecyclerView> ( Resource.Id.Session_RecyclerView );
 			_layoutManager = new LinearLayoutManager ( this , LinearLayoutManager.Horizontal , false );
 			_recyclerView.SetLayoutManager ( _layoutManager );
-			_recyclerView.AddItemDecoration ( new EqualSpacingItemDecoration ( PxFromDp ( this , 10 ) , 0 ) );
+			_recyclerView.AddItemDecoration ( new EqualSpacingItemDecoration ( PxFromDp ( this , 10 ) , EqualSpacingItemDecoration.HORIZONTAL ) );
 			_lapListView = FindViewById<ListView> ( Resource.Id.Session_LapListView );
 			_pauseButton = FindViewById<Button> ( Resource.Id.Session_PauseButton );
 			_beginButton = FindViewById<Button> ( Resource.Id.Session_BeginButton );
