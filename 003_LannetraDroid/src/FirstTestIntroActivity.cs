@@ -195,7 +195,7 @@ namespace LanneTra.Droid
             int statusBarHeight = GetStatusBarHeight();
 
             // Indicamos el margen del header para que se adapte a los distintos tipos de pantallas
-            View header = (View)FindViewById<LinearLayout>(Resource.Id.IntroFirstTest_statusBar_linearLayout);
+            View header = FindViewById<LinearLayout>(Resource.Id.IntroFirstTest_statusBar_linearLayout);
             ViewGroup.LayoutParams parameter = header.LayoutParameters;
             // The header grows by the status bar height because, on API levels above 19, the
             // layout is drawn under a transparent status bar.

@@ -433,7 +433,7 @@ namespace LanneTra.Droid
             }
             catch (Exception)
             {
-                var container = (View)contentView;
+                var container = contentView;
                 var layoutParams = (WindowManagerLayoutParams)container.LayoutParameters;
                 layoutParams.Flags = WindowManagerFlags.DimBehind;
                 layoutParams.DimAmount = 0.65f;

@@ -884,9 +884,9 @@ namespace LanneTra.Droid
                         ((Paint)paint).Color = newColor;
 
                         EditText npEdittext = (EditText)childAt;
-                        ((TextView)npEdittext).SetTextSize(ComplexUnitType.Sp, textSizeSp);
-                        ((TextView)npEdittext).SetTextColor(newColor);
-                        ((TextView)npEdittext).Typeface = roboto_regular;
+                        npEdittext.SetTextSize(ComplexUnitType.Sp, textSizeSp);
+                        npEdittext.SetTextColor(newColor);
+                        npEdittext.Typeface = roboto_regular;
                     }
                 }
                 catch (Exception e)

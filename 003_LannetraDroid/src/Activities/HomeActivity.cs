@@ -446,7 +446,7 @@ namespace LanneTra.Droid.Activities
             // The top area grows by the status bar height so its content is not hidden behind the
             // bar.
             int statusbarHeight = GetStatusBarHeight();
-            View v = (View)FindViewById<LinearLayout>(Resource.Id.innerLinear);
+            View v = FindViewById<LinearLayout>(Resource.Id.innerLinear);
             ViewGroup.LayoutParams relativeParams = v.LayoutParameters;
             relativeParams.Height = relativeParams.Height + statusbarHeight;
             v.LayoutParameters = relativeParams;

@@ -476,7 +476,7 @@ namespace LanneTra.Droid.Activities
          // Dims the activity behind the popup to 65%. The window layout params sit on the content
          // view's parent when the popup wraps its content, and on the content view itself
          // otherwise. The catch handles the case where the parent cast fails.
-         var wm = (IWindowManager)this.GetSystemService(Context.WindowService).JavaCast<IWindowManager>();
+         var wm = this.GetSystemService(Context.WindowService).JavaCast<IWindowManager>();
          try
          {
             var popupViewParent = (View)_popupWindow.ContentView.Parent;
@@ -557,7 +557,7 @@ namespace LanneTra.Droid.Activities
          // connecting.
          _popupWindow.ShowAtLocation(_relative, GravityFlags.Center, 0, 0);
 
-         var wm = (IWindowManager)this.GetSystemService(Context.WindowService).JavaCast<IWindowManager>();
+         var wm = this.GetSystemService(Context.WindowService).JavaCast<IWindowManager>();
          try
          {
             var popupViewParent = (View)_popupWindow.ContentView.Parent;

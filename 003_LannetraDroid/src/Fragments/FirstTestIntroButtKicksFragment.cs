@@ -57,7 +57,7 @@ namespace LanneTra.Droid.Fragments
             _videoView = (VideoView)_view.FindViewById(Resource.Id.videoView);
             // Builds an android.resource URI from the package name and raw resource id of the
             // Intro2 clip.
-            global::Android.Net.Uri uri = global::Android.Net.Uri.Parse("android.resource://" + ((Context)Activity).PackageName + "/" + Resource.Raw.Intro2);
+            global::Android.Net.Uri uri = global::Android.Net.Uri.Parse("android.resource://" + Activity.PackageName + "/" + Resource.Raw.Intro2);
             _videoView.SetVideoURI(uri);
             // Looping is set from the prepared callback because the player is not ready before
             // then.

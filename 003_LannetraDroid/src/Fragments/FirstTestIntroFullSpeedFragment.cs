@@ -56,7 +56,7 @@ namespace LanneTra.Droid.Fragments
             _videoView = (VideoView)_view.FindViewById(Resource.Id.videoView);
             // Builds an android.resource URI from the package name and raw resource id of the
             // Intro6 clip.
-            global::Android.Net.Uri uri = global::Android.Net.Uri.Parse("android.resource://" + ((Context)Activity).PackageName + "/" + Resource.Raw.Intro6);
+            global::Android.Net.Uri uri = global::Android.Net.Uri.Parse("android.resource://" + Activity.PackageName + "/" + Resource.Raw.Intro6);
             _videoView.SetVideoURI(uri);
             // Looping can only be set once the player is prepared, so it is done from this
             // listener.

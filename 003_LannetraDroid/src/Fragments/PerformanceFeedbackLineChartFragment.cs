@@ -164,7 +164,7 @@ namespace LanneTra.Droid.Fragments
         private void ShowDisclamer()
         {
             _inflater = (LayoutInflater)Activity.GetSystemService(Context.LayoutInflaterService);
-            View popupView = (View)_inflater.Inflate(Resource.Layout.GraphDisclamerPopUp, null);
+            View popupView = _inflater.Inflate(Resource.Layout.GraphDisclamerPopUp, null);
             // The popup fills the whole screen; the dim applied below darkens what is behind it.
             _popupWindow = new PopupWindow(popupView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             if ((int)Build.VERSION.SdkInt >= 21)
@@ -191,7 +191,7 @@ namespace LanneTra.Droid.Fragments
             // The popup must be shown before its window parameters exist, so the dim is applied
             // only after ShowAtLocation.
             _popupWindow.ShowAtLocation(_relative, Android.Views.GravityFlags.Center, 0, 0);
-            IWindowManager manager = (IWindowManager)Activity.GetSystemService(Context.WindowService).JavaCast<IWindowManager>();
+            IWindowManager manager = Activity.GetSystemService(Context.WindowService).JavaCast<IWindowManager>();
             // The content view is normally wrapped in a parent holding the window parameters; if
             // that cast fails the popup view itself is used instead.
             try
