@@ -468,8 +468,7 @@ namespace LanneTra.Droid
             }
 
             double kcalPerKgPerKm = caloriesByKm[speedKey];
-            double calculatedCalories = kcalPerKgPerKm * _user.Weight * _outdoorActivity.TotalDistance;
-            return calculatedCalories;
+            return kcalPerKgPerKm * _user.Weight * _outdoorActivity.TotalDistance;
         }
 
         // // // Layout Behaviour

@@ -93,7 +93,6 @@ namespace LanneTra.BLL
         //Calculating pace for a lap
         public TimeSpan CalculatePaceForLap(double distance, TimeSpan duration)
         {
-            TimeSpan pace;
             try
             {
                 // A distance under 0.01 would give a huge or meaningless pace, so it returns a
@@ -116,8 +115,7 @@ namespace LanneTra.BLL
                     }
                     else
                     {
-                        pace = TimeSpan.FromMinutes(minPerKm);
-                        return pace;
+                        return TimeSpan.FromMinutes(minPerKm);
                     }
                 }
             }

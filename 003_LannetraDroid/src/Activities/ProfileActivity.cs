@@ -647,12 +647,10 @@ namespace LanneTra.Droid.Activities
         /// </summary>
         private async Task<MediaFile> TakePicture()
         {
-            var file = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
+            return await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
             {
                 DefaultCamera = CameraDevice.Rear
             });
-
-            return file;
         }
 
         /// <summary>
@@ -660,9 +658,7 @@ namespace LanneTra.Droid.Activities
         /// </summary>
         private async Task<MediaFile> PickPicture()
         {
-            var file = await CrossMedia.Current.PickPhotoAsync();
-
-            return file;
+            return await CrossMedia.Current.PickPhotoAsync();
         }
 
         /// <summary>

@@ -1458,7 +1458,6 @@ namespace Services
             Crashlytics.Instance.Log("OnSaveFreeRunTracking");
             await Task.Delay(500);
             string token = _storageManager.ReadToken(ApplicationContext);
-            var _activityJson = JsonConvert.SerializeObject(_outdoorActivity);
             try
             {
                 var sentActivity = await RequestsSingleton.Instance.SendActivity(this,JsonConvert.SerializeObject(_outdoorActivity));

@@ -577,8 +577,7 @@ namespace LanneTra.Droid.Services
             int scale = battery.GetIntExtra("scale", -1);
             // Registering a null receiver returns the last sticky battery broadcast. For example,
             // a level of 45 with a scale of 100 gives 0.45.
-            float batteryLevel = (float)level / scale;
-            return batteryLevel;
+            return (float)level / scale;
         }
 
         public void OnProviderDisabled(string provider)
