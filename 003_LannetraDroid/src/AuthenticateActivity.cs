@@ -36,7 +36,7 @@ namespace LanneTra.Droid
         private IApiRequests _request;
 
         private TextView _titleTextView;
-        private EditText _userNameEditText;
+        private EditText _emailEditText;
         private EditText _passwordEditText;
         private Button _loginButton;
         private ProgressBar _progressBar;
@@ -97,7 +97,7 @@ namespace LanneTra.Droid
             var fontTypefaceNormal = Typeface.CreateFromAsset(Assets, "fonts/RobotoCondensed/RobotoCondensed-Light.ttf");
 
             _titleTextView.Typeface = fontTypefaceTitle;
-            _userNameEditText.Typeface = fontTypefaceNormal;
+            _emailEditText.Typeface = fontTypefaceNormal;
             _passwordEditText.Typeface = fontTypefaceNormal;
             _loginButton.Typeface = fontTypefaceLabel;
             _termsTextView.Typeface = fontTypefaceLabel;
@@ -106,7 +106,7 @@ namespace LanneTra.Droid
         private void InitializeViewComponents()
         {
             _titleTextView = FindViewById<TextView>(Resource.Id.login_titleTextView);
-            _userNameEditText = FindViewById<EditText>(Resource.Id.login_emailEditText);
+            _emailEditText = FindViewById<EditText>(Resource.Id.login_emailEditText);
             _passwordEditText = FindViewById<EditText>(Resource.Id.login_passwordEditText);
             _loginButton = FindViewById<Button>(Resource.Id.login_loginButton);
             _progressBar = FindViewById<ProgressBar>(Resource.Id.login_progressBar);
@@ -142,7 +142,7 @@ namespace LanneTra.Droid
 
         private void InitializeTextsAndHints()
         {
-            _userNameEditText.Hint = _resourceManager.GetString("emailAdress", _cultureInfo);
+            _emailEditText.Hint = _resourceManager.GetString("emailAdress", _cultureInfo);
             _passwordEditText.Hint = _resourceManager.GetString("passwordHintText", _cultureInfo);
             _loginButton.Text = _resourceManager.GetString("loginButton", _cultureInfo);
 
@@ -171,7 +171,7 @@ namespace LanneTra.Droid
             _loginButton.Enabled = false;
             var userToAuthenticate = new AuthenticationDTO()
             {
-                Email = _userNameEditText.Text,
+                Email = _emailEditText.Text,
                 Password = _passwordEditText.Text
             };
 
