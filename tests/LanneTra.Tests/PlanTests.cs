@@ -68,6 +68,16 @@ namespace LanneTra.Tests
         }
 
         [Fact]
+        public async Task WithoutATestThePredictionScreenStaysOpen()
+        {
+            var (email, _) = await TestServer.NewUser();
+            var phone = AppHost.LoggedIn(email);
+            var log = string.Concat(new[] { "start PredictionActivity", "wait 1", "item tabLayout 1", "pick unfilledSeekBar 9" }.Select(phone.Run));
+            Assert.DoesNotContain("[crash]", log);
+            Assert.IsType<PredictionActivity>(phone.Current);
+        }
+
+        [Fact]
         public async Task FeedbackChartsTheStoredTestsAndASwitchHidesOne()
         {
             var (phone, _) = await LoggedIn();
