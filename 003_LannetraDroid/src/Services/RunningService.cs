@@ -340,11 +340,6 @@ namespace Services
         {
             try
             {
-                if(!_isHeartrateAvailable && Convert.ToInt32(heartrate) != 0)
-                {
-                    _isHeartrateAvailable = true;
-                }
-
                 int hr = Convert.ToInt32(heartrate);
                 var time = DateTime.Now;
 
@@ -357,6 +352,7 @@ namespace Services
                 if (heartRate.HeartRate != 0)
                 {
                     _currentHeartrate = heartRate;
+                    _isHeartrateAvailable = true;
 
                     _intent.PutExtra("Action", "UpdateHRUI");
                     _intent.PutExtra("HR", JsonConvert.SerializeObject(_currentHeartrate));
