@@ -15,8 +15,6 @@ namespace LanneTra.BLL
             try
             {
                 var elevationGain = new List<double>();
-                // This is set to the first altitude in the lap once the points are collected.
-                double last = 0;
 
                 var altitudes = new List<double>();
                 foreach (var point in locationPoints)
@@ -29,7 +27,8 @@ namespace LanneTra.BLL
                     }
                 }
 
-                last = altitudes.FirstOrDefault();
+                // Changes are measured from the lap's first altitude.
+                double last = altitudes.FirstOrDefault();
 
                 for (int i = 1; i < altitudes.Count; i++)
                 {
@@ -57,8 +56,6 @@ namespace LanneTra.BLL
             try
             {
                 var elevationLoss = new List<double>();
-                // This is set to the first altitude in the lap once the points are collected.
-                double last = double.MaxValue;
 
                 var altitudes = new List<double>();
                 foreach (var point in locationPoints)
@@ -69,7 +66,8 @@ namespace LanneTra.BLL
                     }
                 }
 
-                last = altitudes.FirstOrDefault();
+                // Changes are measured from the lap's first altitude.
+                double last = altitudes.FirstOrDefault();
 
                 for (int i = 1; i < altitudes.Count; i++)
                 {
