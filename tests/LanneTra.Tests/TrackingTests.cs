@@ -37,10 +37,7 @@ namespace LanneTra.Tests
 
         public void Dispose() => SettingsSingleton.GetInstance(null).UpdateSingle(JsonConvert.DeserializeObject<SettingsApp>(_settings));
 
-        void Fixes(params double[] latitudes)
-        {
-            foreach (var lat in latitudes) _phone.Run(FormattableString.Invariant($"gps {lat} 4.35"));
-        }
+        string Fixes(params double[] latitudes) => string.Concat(latitudes.Select(lat => _phone.Run(FormattableString.Invariant($"gps {lat} 4.35"))));
 
         [Fact]
         public void AFreeRunOverGpsPointsEndsOnTheSummaryStoredAndSent()
@@ -100,7 +97,7 @@ namespace LanneTra.Tests
         {
             foreach (var line in new[] { "back", "tap HRMImageButton", "wait 1", "back", "start TrackingActivity", "gps 50.85 4.35", "tap startTrackingButton", "hr 0" })
                 _phone.Run(line);
-            var log = string.Concat(new[] { 50.850, 50.851 }.Select(lat => _phone.Run(FormattableString.Invariant($"gps {lat} 4.35"))));
+            var log = Fixes(50.850, 50.851);
             foreach (var line in new[] { "tap unlockButton", "tap pauseTrackingButton", "item pager 2", "tap LapButton" })
                 log += _phone.Run(line);
 
