@@ -562,9 +562,9 @@ namespace LanneTra.Droid
                         textPaint.Color = textColor;
 
                         var editText = (EditText)child;
-                        // fontSize is already in pixels but is passed as sp, so the edit text ends
-                        // up with a larger size than the wheel paint.
-                        editText.SetTextSize(ComplexUnitType.Sp, fontSize);
+                        // fontSize is already in pixels, so it is passed as pixels and the edit
+                        // text matches the wheel paint.
+                        editText.SetTextSize(ComplexUnitType.Px, fontSize);
                         editText.SetTextColor(textColor);
                         editText.Typeface = regularTypeFace;
                     }

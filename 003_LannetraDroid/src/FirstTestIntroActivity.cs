@@ -114,11 +114,10 @@ namespace LanneTra.Droid
             // Tenemos que aceder a los datos del usuario
             await GetProfile();
 
-            // When the profile is still null here, an error dialog is already on screen, and
-            // HomeActivity is started at the same time without waiting for Ok.
+            // When the profile is still null here, an error dialog is already on screen, and its
+            // Ok button opens HomeActivity.
             if (_user == null)
             {
-                StartActivity(typeof(Activities.HomeActivity));
                 return;
             }
 
@@ -278,6 +277,12 @@ namespace LanneTra.Droid
 
         private void _goToTestButton_Click(object sender, EventArgs e)
         {
+            // The test is built from the profile, so a tap does nothing until it has loaded.
+            if (_user == null)
+            {
+                return;
+            }
+
             // The timer is stopped before leaving, so the pager does not keep advancing behind the
             // session screen.
             _handler.RemoveCallbacks(_runnable);
@@ -290,8 +295,7 @@ namespace LanneTra.Droid
             // assigned here, so the session gets whatever value it already holds, which may be
             // null.
             SessionActivity.Requirements = _requirements;
-            // This reads _user.Gender and Birthday, so it fails if the profile could not be
-            // loaded.
+            // This reads _user.Gender and Birthday, which the check above makes sure of.
             SessionActivity.TrainingItems = BuildStressTestItems();
             intent.PutExtra("activityType", (int)ActivityType.RunningTrainingFirstTest);
             intent.PutExtra("fieldType", (int)FieldType.Outdoor);

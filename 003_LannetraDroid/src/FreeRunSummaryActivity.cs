@@ -108,11 +108,12 @@ namespace LanneTra.Droid
             _localStorageManager = new LocalStorageManager();
             _request = new JsonApiRequests();
             _user = _localStorageManager.ReadUserProfile(ApplicationContext);
-            // StartActivity only queues the navigation; this method keeps going and the following
-            // calls still read _outdoorActivity.
+            // StartActivity only queues the navigation, so the screen returns before the calls
+            // below read _outdoorActivity.
             if (_outdoorActivity == null)
             {
                 StartActivity(typeof(HomeActivity));
+                return;
             }
             InitializeViewComponents();
             InitializeActivityText();
@@ -516,10 +517,10 @@ namespace LanneTra.Droid
                 _speaker.SetOnUtteranceProgressListener(new FreerunSummaryUtteranceProgressListener(this));
                 if (_settings.Voice)
                 {
-                    if (_outdoorActivity.ActivityType == ActivityType.RunningTrainingTest)
+                    if (_outdoorActivity.ActivityType == ActivityType.RunningTrainingTest && _outdoorActivity.Laps.Count > 4)
                     {
-                        // A WLTest is expected to have at least five laps; the fifth lap's
-                        // distance is multiplied by 10 for the spoken result.
+                        // The fifth lap's distance is multiplied by 10 for the spoken result. A
+                        // test ended before its fifth lap gets the plain summary below.
                         Speak($"{_resourceManager.GetString("app-freeRunSummary-summaryTrainingTestCongrats", _cultureInfo)} {(_outdoorActivity.Laps[4].TotalDistance * 10).ToString("F1")} {_resourceManager.GetString("app-freeRunSummary-summaryTrainingTest", _cultureInfo)}");
                     }
                     else if (_outdoorActivity.TotalDuration > new TimeSpan(1, 0, 0))

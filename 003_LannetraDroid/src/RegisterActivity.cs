@@ -230,7 +230,7 @@ namespace LanneTra.Droid
                 Password = registerDTO.Password
             };
 
-            // When no connection is available, nothing is sent, and the button stays disabled.
+            // When no connection is available, nothing is sent, and the button is enabled again.
             if (_networkConnectionManager.IsConnectionAvailable())
             {
                 try
@@ -266,7 +266,7 @@ namespace LanneTra.Droid
 
 
                     // On affiche le popup pour sélectionner sa team (ou non)
-                    if (_teams != null)
+                    if (_teams != null && _teams.Count > 0)
                     {
                         _laterButton.Click += (a, b) =>
                         {
@@ -318,6 +318,10 @@ namespace LanneTra.Droid
                     // which prevents a second registration.
                     _registerButton.Enabled = true;
                 }
+            }
+            else
+            {
+                _registerButton.Enabled = true;
             }
 
         }
@@ -470,10 +474,9 @@ namespace LanneTra.Droid
 
 
                             EditText view = (EditText)child;
-                            // This call takes sp units, so the same pixel value is applied as sp
-                            // here. On a density of 3, that is 60 sp for the visible EditText,
-                            // compared with 60 px for the wheel items.
-                            view.SetTextSize(ComplexUnitType.Sp, textSize);
+                            // The same pixel value is applied in pixels, so the visible EditText
+                            // matches the wheel items.
+                            view.SetTextSize(ComplexUnitType.Px, textSize);
                             view.SetTextColor(numberPickerColor);
                             view.Typeface = robotoCondensedRegular;
                         }

@@ -27,6 +27,9 @@ namespace LanneTra.Tests
             phone.Run("type register_email_edittext " + email);
             phone.Run("type register_password_edittext secret1");
             phone.Run("type register_confirm_password_edittext other22");
+            Android.App.DeviceHost.Online = false; // nothing is sent, and the button can be tapped again
+            try { phone.Run("tap register_button"); }
+            finally { Android.App.DeviceHost.Online = true; }
             phone.Run("tap register_button");
             Assert.Contains("do not match", phone.Screen());
             phone.Run("dialog positive");

@@ -68,6 +68,16 @@ namespace LanneTra.Tests
         }
 
         [Fact]
+        public async Task ADayWithARestAmongItsExercisesIsANumberedTrainingDay()
+        {
+            var (phone, email) = await LoggedIn();
+            ApiServer.Store.ByEmail(email).Plan.Trainings[0].Exercises.Insert(1, new ExerciseDTO { ExerciseType = ExerciseType.Resting, Duration = TimeSpan.FromMinutes(2), Repetitions = 1, Sets = 1 });
+            phone.Run("tap trainingProgramLinear");
+            phone.Run("wait 1.5");
+            Assert.Contains("[0]\n        #TitleTextView TextView \"Day 1\"", phone.Screen().Replace("\r", ""));
+        }
+
+        [Fact]
         public async Task WithoutATestThePredictionScreenStaysOpen()
         {
             var (email, _) = await TestServer.NewUser();

@@ -16,14 +16,15 @@ namespace LanneTra.Tests
     public class RaceTests : SessionUser
     {
         // Taps the button that starts SessionActivity and, before SessionActivity opens (its service reads the first item's
-        // length then), cuts the items the screen hands it to about a second each.
-        void TapCuttingItems(string button)
+        // length then), cuts the items the screen hands it to about a second each, the first to firstSeconds when given.
+        void TapCuttingItems(string button, int firstSeconds = 0)
         {
             var settle = Phone.MaxSettle;
             Phone.MaxSettle = TimeSpan.Zero;
             try { Run("tap " + button); }
             finally { Phone.MaxSettle = settle; }
             SessionActivity.TrainingItems.ForEach(i => i.Duration = TimeSpan.Zero);
+            SessionActivity.TrainingItems[0].Duration = TimeSpan.FromSeconds(firstSeconds);
             Run("wait 0.5");
             Assert.IsType<SessionActivity>(_phone.Current);
         }
@@ -95,6 +96,38 @@ namespace LanneTra.Tests
             Assert.Equal(6, sent.Laps.Count);
             Assert.True(sent.TotalDistance > 0 && sent.HeartRates.Any());
             Assert.Contains(string.Format(CultureInfo.InvariantCulture, "\"{0:F2}km\"", sent.TotalDistance), _phone.Screen());
+        }
+
+        [Fact]
+        public async Task AnOnDemandTestStoppedInItsFirstExerciseEndsOnItsSpokenSummary()
+        {
+            var email = await LoggedIn(true);
+            ApiServer.Store.GiveSubscription(email, SubscriptionType.SmartMonthly, 30);
+            Run("tap onDemandTestLinear");
+            Run("wait 1");
+            TapCuttingItems("goToTestBtn", 12); // three quarters of the test's time pass within its first exercise
+            Run("hr 140");
+            Gps(50.85);
+            Run("tap Session_BeginButton");
+            Run("wait 10");
+            Stop();
+
+            Assert.IsType<FreeRunSummaryActivity>(_phone.Current);
+            Assert.True(Assert.Single(ApiServer.Store.ByEmail(email).Activities).Laps.Count < 5);
+            Assert.DoesNotContain("[crash]", _log.ToString());
+            Assert.Contains("[speech] Congratulations", _log.ToString());
+        }
+
+        [Fact]
+        public async Task AnOnDemandTestWhosePlanCannotBeLoadedSaysItCannotStart()
+        {
+            var email = await LoggedIn(true);
+            ApiServer.Store.GiveSubscription(email, SubscriptionType.SmartMonthly, 30);
+            ApiServer.Store.ByEmail(email).Plan.Trainings.Clear(); // the backend fails to answer the plan
+            Run("tap onDemandTestLinear");
+            Run("wait 1");
+            Assert.True(_phone.Current is OnDemandTestActivity, _log.ToString());
+            Assert.Contains("[toast] An error has occurred.", Run("tap goToTestBtn"));
         }
     }
 }

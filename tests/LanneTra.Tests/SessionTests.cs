@@ -6,6 +6,7 @@ using DrariZo.Models.Enums;
 using LanneTra.Api;
 using LanneTra.Device;
 using LanneTra.Droid;
+using LanneTra.Droid.Activities;
 using Xunit;
 
 namespace LanneTra.Tests
@@ -84,6 +85,37 @@ namespace LanneTra.Tests
             var sent = Assert.Single(ApiServer.Store.ByEmail(email).Activities);
             Assert.Equal(FieldType.Indoor, sent.FieldType);
             Assert.Equal(6.5, sent.TotalDistance);
+        }
+
+        [Fact]
+        public async Task AnIndoorRunningTrainingKeepsItsSpeedsHiddenAsItsExercisesChange()
+        {
+            var email = await LoggedIn(true);
+            ApiServer.Store.ByEmail(email).Plan.Trainings[0].Exercises.ForEach(e => e.Duration = TimeSpan.FromSeconds(3));
+            foreach (var line in new[] { "tap trainingProgramLinear", "wait 1.5", "item list_view_days 0", "tap letsGoButton", "tap bottomSheetMode_indooRunButton", "hr 140" })
+                Run(line);
+            Assert.Contains("#itemSpeedValue TextView \"-\"", _phone.Screen());
+            Run("tap Session_BeginButton");
+            Run("wait 4");
+            Assert.Contains("Next exercise", _log.ToString());
+            Assert.DoesNotMatch("#itemSpeedValue TextView \"[0-9]", _phone.Screen());
+            foreach (var line in new[] { "wait 6", "type ManualTrackingData_DistanceEditText 1", "tap ManualTrackingData_NextButton", "wait 1" })
+                Run(line);
+            Assert.IsType<FreeRunSummaryActivity>(_phone.Current);
+        }
+
+        [Fact]
+        public async Task ASessionOrSummaryOpenedWithoutItsDataGoesHome()
+        {
+            await LoggedIn(false);
+            SessionActivity.TrainingItems = null;
+            Assert.DoesNotContain("[crash]", Run("start SessionActivity isTraining=true"));
+            Assert.IsType<HomeActivity>(_phone.Current);
+            Assert.Contains("message: This session has no exercises.", _phone.Screen());
+            Run("dialog neutral");
+            FreeRunSummaryActivity._outdoorActivity = null;
+            Assert.DoesNotContain("[crash]", Run("start FreeRunSummaryActivity"));
+            Assert.IsType<HomeActivity>(_phone.Current);
         }
 
         [Fact]

@@ -36,6 +36,33 @@ namespace LanneTra.Tests
         };
 
         [Fact]
+        public async Task TheTestIntroWaitsForTheProfileAndWithoutOneGoesHomeOnOk()
+        {
+            var (phone, _) = await LoggedIn();
+            var storage = new LocalStorageManager();
+            string token = storage.ReadToken(phone.Current);
+            storage.SaveProfile(phone.Current, null);
+            storage.SaveToken(phone.Current, "expired");
+            var log = phone.Run("start FirstTestIntroActivity");
+            Assert.Contains("[dialog] ", log);
+            Assert.DoesNotContain("HomeActivity", log);
+            Assert.Contains("[screen] HomeActivity", phone.Run("dialog positive"));
+
+            // With the token back, the profile comes from the network, and the start button waits for it.
+            storage.SaveToken(phone.Current, token);
+            var settle = Phone.MaxSettle;
+            Phone.MaxSettle = TimeSpan.Zero;
+            try { phone.Run("start FirstTestIntroActivity"); }
+            finally { Phone.MaxSettle = settle; }
+            Assert.DoesNotContain("[crash]", phone.Run("tap IntroFirstTest_GoToTest_button"));
+            Assert.IsType<FirstTestIntroActivity>(phone.Current);
+            phone.Run("wait 1");
+            phone.Run("tap IntroFirstTest_GoToTest_button");
+            Assert.IsType<SessionActivity>(phone.Current);
+            phone.Run("back"); // leaves the unstarted session, which stops its service
+        }
+
+        [Fact]
         public async Task TheEndOfTheFirstTestGeneratesThePlanAndShowsTheVma()
         {
             var (phone, email) = await LoggedIn();

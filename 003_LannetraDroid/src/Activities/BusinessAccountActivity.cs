@@ -422,9 +422,9 @@ namespace LanneTra.Droid.Activities
                         paint.Color = color;
 
                         EditText editText = (EditText)child;
-                        // The EditText receives the already scaled value in sp, so its size is
-                        // scaled twice; the 60 from above is drawn as 60 sp.
-                        editText.SetTextSize(Android.Util.ComplexUnitType.Sp, size);
+                        // The EditText receives the already scaled value in pixels, so the 60
+                        // from above is drawn as 60 px, like the wheel.
+                        editText.SetTextSize(Android.Util.ComplexUnitType.Px, size);
                         editText.SetTextColor(color);
                         editText.Typeface = typeface;
                     }

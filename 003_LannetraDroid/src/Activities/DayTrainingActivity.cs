@@ -343,7 +343,8 @@ namespace LanneTra.Droid.Activities
                         DayItemDTO dayItemDTO;
                         // The order of these checks decides the label. A day holding only a rest
                         // exercise is a resting day, shown as done with no duration. Any test
-                        // exercise comes before the race-day rule.
+                        // exercise comes before the race-day rule, and so does a rest among other
+                        // exercises, which makes a numbered training day.
                         if (training.Exercises.Count == 1 && training.Exercises.SingleOrDefault().ExerciseType == ExerciseType.Resting)
                         {
         
@@ -355,7 +356,7 @@ namespace LanneTra.Droid.Activities
                         }
                         else if (training.Exercises.Any(e => e.ExerciseType == ExerciseType.Resting))
                         {
-                            dayItemDTO = new DayItemDTO(_resourceManager.GetString("app-dayTraining-testDay", _cultureInfo), training.TrainingDuration, training.Exercises.Count(), training.IsDone, true);
+                            dayItemDTO = new DayItemDTO(string.Format("{0} {1}", _resourceManager.GetString("app-dayTraining-day", _cultureInfo), day), training.TrainingDuration, training.Exercises.Count(), training.IsDone, true);
                         }
                         else if (_subCycle.CoachingPlanGoal != CoachingPlanGoal.RunningImprovement && _subCycle.MonthNumber == 6 && training.TrainingWeekNumber == 4 && training == _subCycle.Trainings.LastOrDefault())
                         {

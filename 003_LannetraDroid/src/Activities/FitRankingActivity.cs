@@ -282,10 +282,9 @@ namespace LanneTra.Droid.Activities
 
 
             List<BusinessUserDTO> _businessTeamUsers = new List<BusinessUserDTO>();
-            // Teams are numbered in the order they first appear in _businessUsers, not re-sorted
-            // by their summed fits. For example, rows A:10, B:5, A:7 give A position 1 with 17
-            // fits and B position 2 with 5 fits.
-            var teams = _businessUsers.GroupBy(b => b.Team).ToList();
+            // Teams are numbered by their summed fits, highest first. For example, rows A:10, B:5,
+            // A:7, B:20 give B position 1 with 25 fits and A position 2 with 17 fits.
+            var teams = _businessUsers.GroupBy(b => b.Team).OrderByDescending(t => t.Sum(i => i.Fits)).ToList();
             int position = 1;
 
             foreach (var team in teams)

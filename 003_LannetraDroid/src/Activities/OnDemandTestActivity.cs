@@ -261,8 +261,11 @@ namespace LanneTra.Droid.Activities
                 intent.PutExtra("fieldType", (int)FieldType.Outdoor);
                 StartActivity(intent);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // Without a plan the test cannot be built: the failure is recorded and shown.
+                Crashlytics.Instance.RecordException(ex);
+                Toast.MakeText(this, _resourceManager.GetString("app-errorHasOccured", _cultureInfo), ToastLength.Long).Show();
             }
         }
 

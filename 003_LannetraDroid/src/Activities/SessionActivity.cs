@@ -568,8 +568,11 @@ namespace LanneTra.Droid.Activities
 			_stopButton = FindViewById<Button> ( Resource.Id.Session_StopButton );
 			_lockImageButton = FindViewById<ImageButton> ( Resource.Id.Session_LockImageButton );
 			_sateliteImageView = FindViewById<ImageView> ( Resource.Id.Ssession_GhostImageView );
+			// _service is null until the location permission has started the service, so the
+			// buttons do nothing before that.
 			_pauseButton.Click += ( a , b ) =>
 			{
+				if ( _service == null ) return;
 				_service.SetAction ( "Pause" );
 				StartService ( _service );
 			};
@@ -580,6 +583,7 @@ namespace LanneTra.Droid.Activities
 				       .SetTitle ( _resourceManager.GetString ( "app-caution" , _cultureInfo ) )
 				       .SetPositiveButton ( _resourceManager.GetString ( "yesText" , _cultureInfo ) , ( d , e ) =>
 				       {
+					       if ( _service == null ) return;
 					       _service.SetAction ( "Stop" );
 					       StartService ( _service );
 				       } )
@@ -590,6 +594,7 @@ namespace LanneTra.Droid.Activities
 			_lockImageButton.Click += _lockImageButton_Click;
 			_lapButton.Click += ( a , b ) =>
 			{
+				if ( _service == null ) return;
 				_service.SetAction ( "NewLap" );
 				StartService ( _service );
 			};
@@ -617,6 +622,7 @@ namespace LanneTra.Droid.Activities
 
 		private void _beginButton_Click ( object sender , EventArgs e )
 		{
+			if ( _service == null ) return;
 			// 60 is the same threshold LocationFound uses for the green signal colour, so starting
 			// without a warning is only possible once the satellite icon is green.
 			if ( _precision <= 60 )
@@ -1036,10 +1042,9 @@ namespace LanneTra.Droid.Activities
 		{
 			this.RunOnUiThread ( ( ) =>
 			{
-				// The fourth argument tells the adapter whether rest exercises are shown. It
-				// follows the same rule as SetRightLapListAdapter: false only for TapiG sessions
-				// that are not classic coaching.
-				if ( _fieldType == FieldType.Indoor && _activityType != ActivityType.RunningTraining )
+				// The fourth argument tells the adapter whether speeds are shown. It follows the
+				// same rule as SetRightLapListAdapter: false only for indoor running trainings.
+				if ( _fieldType == FieldType.Indoor && _activityType == ActivityType.RunningTraining )
 				{
 					_lapListView.Adapter = new SessionTrainingItemsListAdapter ( this , SessionService.TrainingItems , _isTraining , false );
 				}
@@ -1354,7 +1359,7 @@ namespace LanneTra.Droid.Activities
 				case 0:
 					{
 						// A denied permission leaves the screen without a started service, so
-						// _service stays null.
+						// _service stays null and the session buttons do nothing.
 						if ( grantResults.Length > 0 && grantResults[0] == Permission.Granted )
 						{
 							if ( _map != null )
@@ -1427,8 +1432,8 @@ namespace LanneTra.Droid.Activities
 				Console.WriteLine ( "InitializeSecondaryData : _recyclerView is OK" );
 			}
 			// This runs from OnCreate after CustomizeView. If CustomizeView returned early,
-			// _recyclerView is null and this throws.
-			_recyclerView.SetAdapter ( _adapter );
+			// _recyclerView is null and there is no list to fill.
+			_recyclerView?.SetAdapter ( _adapter );
 		}
 
 		/// <summary>

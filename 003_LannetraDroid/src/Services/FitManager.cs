@@ -43,9 +43,8 @@ namespace LanneTra.Droid.Services
         public Dictionary<string, int> GetFits(ActivityDTO activityDTO)
         {
             _pointsDictionary = new Dictionary<string, int>();
-            // Read before the null check, so a null activityDTO fails here rather than reaching
-            // the else branch.
-            int lastHourActivityCount = _storageManager.CountLastHourFitActivities(activityDTO.StartTime, _context);
+            // A null activityDTO counts nothing here and reaches the else branch.
+            int lastHourActivityCount = activityDTO == null ? 0 : _storageManager.CountLastHourFitActivities(activityDTO.StartTime, _context);
 
           
             // Any other activity found by the storage check blocks all points and reports the
