@@ -126,7 +126,7 @@ namespace LanneTra.Tests
             ApiServer.Store.ByEmail(email).Plan.Trainings.Clear(); // the backend fails to answer the plan
             Run("tap onDemandTestLinear");
             Run("wait 1");
-            Assert.True(_phone.Current is OnDemandTestActivity, _log.ToString());
+            Assert.IsType<OnDemandTestActivity>(_phone.Current);
             Assert.Contains("[toast] An error has occurred.", Run("tap goToTestBtn"));
         }
     }
